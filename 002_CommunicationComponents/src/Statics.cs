@@ -1,0 +1,128 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace CommunicationComponents
+{
+    public partial class Statics
+    {
+        public static string HOST_ID;
+        public static string HOST_ID_TYPE;
+        public static string SERVER_HOST_ID;
+        public static string ORDER_ID;
+        public static string CULTURE_INFO;
+        public static string LICENSE_STRING;
+        public static string LOG_INFO;
+        public static string LOG_INFO_ARRAY;
+        public static string LOG_GZ_INFO;
+        public static string LOG_GZ_INFO_ARRAY;
+        public static string VER_INFO;
+        public static string SAX_PACK;
+        public static string SAX_GZ_PACK;
+        public static string SE_SNIPPET;
+        public static string UPDATES_STATUS;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Statics()
+        {
+            InitializeRuntime();
+            RegisterInstance(this);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static Statics()
+        {
+            if (AppText.TextLookup.IsSet(8))
+            {
+                return;
+            }
+            if (NotEqualStrings(CombineStrings(ToBase64String(GetPublicKeyToken9(GetAssemblyName(ResolveType(GetTypeHandle(33554439)).Assembly))), "eZREPQVAM"), "XdD++cJOuzjz8WMbTh9cLsL+epJiNuOpECkIr5wWphw="))
+            {
+                while (true)
+                {
+                    WaitForever();
+                }
+            }
+            InitializeRuntime();
+            HOST_ID = AppText.TextLookup.GetString(362);
+            HOST_ID_TYPE = AppText.TextLookup.GetString(380);
+            SERVER_HOST_ID = AppText.TextLookup.GetString(408);
+            ORDER_ID = AppText.TextLookup.GetString(440);
+            CULTURE_INFO = AppText.TextLookup.GetString(460);
+            LICENSE_STRING = AppText.TextLookup.GetString(488);
+            LOG_INFO = AppText.TextLookup.GetString(520);
+            LOG_INFO_ARRAY = AppText.TextLookup.GetString(540);
+            LOG_GZ_INFO = AppText.TextLookup.GetString(564);
+            LOG_GZ_INFO_ARRAY = AppText.TextLookup.GetString(590);
+            VER_INFO = AppText.TextLookup.GetString(620);
+            SAX_PACK = AppText.TextLookup.GetString(640);
+            SAX_GZ_PACK = AppText.TextLookup.GetString(660);
+            SE_SNIPPET = AppText.TextLookup.GetString(686);
+            UPDATES_STATUS = AppText.TextLookup.GetString(710);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InitializeRuntime()
+        {
+            Startup.Bootstrap.Initialize();
+        }
+
+        internal static bool IsEnabled()
+        {
+            return true;
+        }
+
+        internal static bool IsDisabled()
+        {
+            return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static RuntimeTypeHandle GetTypeHandle(int token)
+        {
+            return MetadataAccess.MetadataResolver.GetTypeHandleFromToken(token);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Type ResolveType(RuntimeTypeHandle handle)
+        {
+            return Type.GetTypeFromHandle(handle);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetAssemblyName(object assembly)
+        {
+            return ((Assembly)assembly).GetName();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetPublicKeyToken9(object assemblyName)
+        {
+            return ((AssemblyName)assemblyName).GetPublicKeyToken();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object ToBase64String(object bytes)
+        {
+            return Convert.ToBase64String((byte[])bytes);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object CombineStrings(object first, object second)
+        {
+            return AppText.TextLookup.Combine((string)first, (string)second);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool NotEqualStrings(object first, object second)
+        {
+            return (string)first != (string)second;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void WaitForever()
+        {
+            AppText.TextLookup.Wait();
+        }
+    }
+}

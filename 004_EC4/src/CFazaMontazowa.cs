@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Controls;
+using MigraDoc;
+using MigraDoc.DocumentObjectModel;
+using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDoc.DocumentObjectModel.Tables;
+using PdfSharp.Drawing;
+using System.Windows;
+using OxyPlot.Wpf;
+using OxyPlot.Axes;
+using Point = OxyPlot.DataPoint;
+using LinearAxis = OxyPlot.Axes.LinearAxis;
+using MigraDoc.Rendering;
+using System.Windows.Forms;
+
+using PdfSharp.Pdf;
+
+namespace EC4
+{
+    class CFazaMontazowa
+    {
+        public CKlasaBlachy klasaBlachy;
+        public List<CPrzeslo> przesla;
+        public CBlacha blacha;
+        double gruboscPlyty;
+        double ciezarBetonu;
+        CWspolczynniki wspolczynniki;
+        List<CWspolczynnikiWinklera> wspolczynnikiWinklera;
+
+        public CFazaMontazowa(CKlasaBlachy b, CBlacha e, List<CPrzeslo> przesla, double x, double z, CWspolczynniki ap, List<CWspolczynnikiWinklera> WspolczynnikiWinklera)
+        {
+            klasaBlachy = b;
+            this.przesla = przesla;
+            gruboscPlyty = x;
+            blacha = e;
+            ciezarBetonu = z;
+            wspolczynniki = ap;
+            wspolczynnikiWinklera = WspolczynnikiWinklera;
+        }
+
+        public double ObliczCiezarPlytyFazaMontazowa()
+        {
+            List<double> balance = new List<double>();
+            int modul_sprezystosci = 210;
+            double rwrd_podpora_posrednia = klasaBlachy.rwrd60 + 0.4 * (klasaBlachy.rwrd160 - klasaBlachy.rwrd60);
+            double rozpietosc = 0; // [m]
+            double ugiecie_ciezar_plyty = 0;
+            double ciezar_plyty = klasaBlachy.gp / 100.0 + (gruboscPlyty - (double)blacha.ezred / 10.0) / 100.0 * ciezarBetonu;
+            double obciazenie_montazowe, obciazenie_stale = 0;
+            double ciezar_maksymalny = 0;
+            double teta;
+            double wytezenie_moment_ujemny, wytezenie_podpora_skrajna, wytezenie_podpora_posrednia, wytezenie_ugiecie;
+            double u_max_montazowe, u_max_stale_i_montazowe;
+            int ilosc_podpor, ile_podpor, p;
+
+            // Obciążenie montażowe (obciążenie od worka z cementem, człowieka)
+            obciazenie_montazowe = 0.1 * (gruboscPlyty - (double)blacha.ezred / 10.0) / 100.0 * ciezarBetonu; // [kN/m]
+            if (obciazenie_montazowe > 1.5)
+                obciazenie_montazowe = 1.5;
+            else if (obciazenie_montazowe < 0.75)
+                obciazenie_montazowe = 0.75;
+
+            teta = 1;
+
+            for (ile_podpor = 0; ile_podpor < przesla.Count; ile_podpor++)
+            {
+                for (ilosc_podpor = 0; ilosc_podpor < 20; ilosc_podpor++)
+                {
+                    if (ilosc_podpor >= 3)
+                        p = 2;
+                    else
+                        p = ilosc_podpor;
+                    rozpietosc = (double)przesla[ile_podpor].rozpietosc / (double)(ilosc_podpor + 1);
+
+                    // Ciężar płyty z uwzględnieniem ugięcia blachy
+                    ugiecie_ciezar_plyty = (wspolczynnikiWinklera[p].u_fin_s * teta * ciezar_plyty + wspolczynnikiWinklera[p].u_fin_z * teta * obciazenie_montazowe) * Math.Pow(rozpietosc * 1000.0, 4.0) / (modul_sprezystosci * klasaBlachy.ipe * Math.Pow(10.0, 7.0));
+                    obciazenie_stale = ciezar_plyty + 0.7 * ugiecie_ciezar_plyty / 1000.0 * ciezarBetonu;
+
+#region Warunek nośności wytrzymałościowej
+
+                    if (!((wspolczynnikiWinklera[p].md_plus_s * obciazenie_stale * wspolczynniki.wspolczynnikObciazeniaStale + wspolczynnikiWinklera[p].md_plus_z * obciazenie_montazowe * wspolczynniki.wspolczynnikObciazeniaZmianne) * Math.Pow(rozpietosc, 2.0) / (klasaBlachy.mcrdPlus / wspolczynniki.wspolczynnikMaterialowy) <= 1.0))
+                        continue;
+
+                    wytezenie_moment_ujemny = (wspolczynnikiWinklera[p].md_minus_s * obciazenie_stale * wspolczynniki.wspolczynnikObciazeniaStale + wspolczynnikiWinklera[p].md_minus_z * obciazenie_montazowe * wspolczynniki.wspolczynnikObciazeniaZmianne) * Math.Pow(rozpietosc, 2.0) / (klasaBlachy.mcrdMinus / wspolczynniki.wspolczynnikMaterialowy);
+                    wytezenie_podpora_skrajna = (wspolczynnikiWinklera[p].fa_s * obciazenie_stale * wspolczynniki.wspolczynnikObciazeniaStale + wspolczynnikiWinklera[p].fa_z * obciazenie_montazowe * wspolczynniki.wspolczynnikObciazeniaZmianne) * rozpietosc / (klasaBlachy.rwrd50 / wspolczynniki.wspolczynnikMaterialowy);
+                    wytezenie_podpora_posrednia = (wspolczynnikiWinklera[p].fb_s * obciazenie_stale * wspolczynniki.wspolczynnikObciazeniaStale + wspolczynnikiWinklera[p].fb_z * obciazenie_montazowe * wspolczynniki.wspolczynnikObciazeniaZmianne) * rozpietosc / (rwrd_podpora_posrednia / wspolczynniki.wspolczynnikMaterialowy);
+
+#endregion
+#region Warunek ugięć
+
+                    u_max_stale_i_montazowe = (wspolczynnikiWinklera[p].u_fin_s * teta * obciazenie_stale + wspolczynnikiWinklera[p].u_fin_z * teta * obciazenie_montazowe) * Math.Pow(rozpietosc * 1000.0, 4.0) / (modul_sprezystosci * klasaBlachy.ipe * Math.Pow(10.0, 7.0));
+                    if (CUstawienia.Instance.Wspolpracujace)
+                        u_max_montazowe = rozpietosc / (int.Parse(((CUstawienia)CUstawienia.Instance).ParametryWspolpracujace.UgiecieDopuszczalneMontazowe) / 1000.0);
+                    else
+                        u_max_montazowe = rozpietosc / (int.Parse(((CUstawienia)CUstawienia.Instance).ParametryNiewspolpracujace.UgiecieDopuszczalneMontazowe) / 1000.0);
+                    wytezenie_ugiecie = u_max_stale_i_montazowe / u_max_montazowe;
+
+#endregion
+
+                    if (wytezenie_moment_ujemny <= 1.0
+                        && wytezenie_podpora_skrajna <= 1.0
+                        && wytezenie_moment_ujemny + wytezenie_podpora_posrednia <= 1.25
+                        && wytezenie_podpora_posrednia <= 1.0
+                        && wytezenie_ugiecie <= 1.0)
+                    {
+                        balance.Add(obciazenie_stale);
+                        przesla[ile_podpor].iloscPodporMontazowych = ilosc_podpor;
+                        break;
+                    }
+                }
+            }
+
+            if (balance.Count > 0)
+                ciezar_maksymalny = balance.Max();
+            ((CUstawienia)CUstawienia.Instance).CiezarPlytyFazaMontazowa = ciezar_maksymalny;
+            return ciezar_maksymalny;
+        }
+    }
+
+}

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Data;
+using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
+using System.Xml.Serialization;
+using System.Windows.Resources;
+using System.Runtime.CompilerServices;
+using System.IO;
+
+using PopupControl;
+
+namespace EC4
+{
+  /// <summary>
+  /// Interaction logic for MainWindow.xaml
+  /// </summary>
+  public partial class MainWindow : Window
+  {
+    CStrop _strop;
+    CBaza baza;
+    bool wspolpracujace;
+    string plikBazy = "";
+    List<CSiatka> siatki = new List<CSiatka>();
+    List<CWspolczynnikiWinklera> wspolczynnikiWinklera = new List<CWspolczynnikiWinklera>();
+
+    CWspolczynniki wspolczynniki;
+    List<COdpornoscOgniowa> odpornosciOgniowe;
+    InputData inputData;
+    Ugiecia UgieciaMax;
+    Momenty MomentyMax;
+    Tnace TnacaMax;
+
+    FirstChoiceWindow FirstChoiceWindow;
+    StaticWindow StaticGraphWindow;
+    NotaObliczeniowa NotaObliczeniowaWindow;
+    Wymiarowanie WymiarowanieWindow;
+    Materialy MaterialyWindow;
+    ParametryObliczeniowe ParametryObliczeniowe;
+
+
+
+    bool window1;
+    bool momentsGraph;
+    bool deflectionGraph;
+    List<string> widoki;
+    System.IO.MemoryStream MS = new System.IO.MemoryStream();
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void Obciazenia_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+      MenuActions();
+    }
+
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void Przesla_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+      if (e.OldItems != null)
+        foreach (CObciazenia s in e.OldItems)
+        {
+          s.PropertyChanged -= ObciazenieChanged;
+         
+        }
+      if (e.NewItems != null)
+        foreach (CObciazenia s in e.NewItems)
+        {
+          s.PropertyChanged += ObciazenieChanged;
+        }
+    }
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void ObciazenieChanged(object sender, PropertyChangedEventArgs e)
+    {
+      MenuActions();
+    }
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void OtulinaZaznaczony_Click(object sender, RoutedEventArgs e)
+    {
+      if (sender is TextBox)
+        MenuActions((sender as TextBox));
+    }
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void MenuActions()
+    {
+      if (dimensionsButton.IsEnabled)
+        dimensionsButton.IsEnabled = false;
+      if (calculationNoteButton.IsEnabled)
+        calculationNoteButton.IsEnabled = false;
+      if (momentsGraphButton.IsEnabled)
+        momentsGraphButton.IsEnabled = false;
+      if (cuttingGraphButton.IsEnabled)
+        cuttingGraphButton.IsEnabled = false;
+      if (deflectionGraphButton.IsEnabled)
+        deflectionGraphButton.IsEnabled = false;
+    }
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void PrzeliczStrop()
+    {
+      RunEC4();
+      _strop.Oblicz();
+      _strop.Rysuj();
+    }
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void RunEC4()
+    {
+      _strop = new CStrop();
+
+      _strop.wspolpracujace = wspolpracujace;
+
+      _strop.WspolczynnikiWinklera = wspolczynnikiWinklera;
+
+      _strop.rei = Convert.ToInt32(odpornosciOgniowe.Where(g => g.numer == 12).Select(g => g.A10).First());
+
+      _strop.Beton = CBetonLista.Instance.Where(c => c.Nazwa == "B35").First();
+
+      _strop.Blacha = CBlachaLista.Instance.Where(c => c.Nazwa == "T158").First();
+
+      _strop.KlasaBlachy = CKlasaBlachyList.Instance.Where(f => f.Nazwa == "S350").First();
+
+      _strop.Stal = CStalLista.Instance.Where(c => c.Nazwa == "B500SP").First();
+
+      _strop.Siatki = siatki;
+
+      if (_strop.wspolpracujace)
+      {
+        _strop.Wspolczynniki = CUstawienia.Instance.wspolczynnikiWspolpracujace;
+      }
+      else
+      {
+        _strop.Wspolczynniki = CUstawienia.Instance.wspolczynnikiNiewspolpracujace;
+      }
+
+      _strop.CiezarBetonu = Convert.ToDouble(CUstawienia.Instance.Wspolpracujace ? CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy : CUstawienia.Instance.MaterialyNiewspolpracujace.CiezarWlasciwy);
+
+      _strop.GruboscPlytyStropowej = Convert.ToDouble((inputData.gruboscPlytyStropowej as TextBox).Text);
+
+      _strop.iloscPretow = Convert.ToDouble((inputData.iloscPretow as TextBox).Text);
+
+      _strop.obciazenieStale = 0.0;
+
+      _strop.srednicaPretaWFaldzie = Convert.ToDouble((inputData.srednicaPretowWFaldzie as TextBox).Text);
+
+      _strop.srednicaPretaNadPodpora = Convert.ToDouble(inputData.srednicaPretaNadPodpora.SelectedValue);
+
+      if (inputData.otulinaGorna.Text.Length > 0)
+        _strop.otulinaGorna = Convert.ToDouble(inputData.otulinaGorna.Text);
+      else
+        _strop.otulinaGorna = 0;
+
+      if (inputData.otulinaDolna.Text.Length > 0)
+        _strop.otulinaDolna = Convert.ToDouble(inputData.otulinaDolna.Text);
+      else
+        _strop.otulinaDolna = 0;
+
+      for (int i = 0; i < StaticGraphWindow.przesla.Count; i++)
+      {
+        StaticGraphWindow.przesla[i].obciazenia.Clear();
+      }
+      _strop.przesla = StaticGraphWindow.przesla;
+
+      for (int i = 0; i < StaticGraphWindow.obciazenia.Count; i++)
+      {
+        CObciazenia obciazenie = StaticGraphWindow.obciazenia[i];
+        int nrPrzesla = obciazenie.NR_przesla;
+        if (nrPrzesla < 0)
+        {
+          for (int j = 0; j < _strop.przesla.Count; j++)
+          {
+            CObciazenia temp = new CObciazenia(obciazenie.wartosc, obciazenie.wartosc, 0.0, _strop.przesla[j].rozpietosc, 0, obciazenie.nowyrodzaj, false, obciazenie.wymiar, _strop.przesla[j].rozpietosc, obciazenie.skupione, false);
+            temp.NR_przesla = j;
+            _strop.przesla[j].obciazenia.Add(temp);
+          }
+        }
+        else
+        {
+          obciazenie.Przelicz();
+          _strop.przesla[nrPrzesla].obciazenia.Add(obciazenie);
+        }
+      }
+    }
+
+  }
+}
