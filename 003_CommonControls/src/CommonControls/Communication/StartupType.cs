@@ -6,6 +6,11 @@ namespace CommonControls.Communication
     public enum StartupType
     {
         /// <summary>
+        /// Manual start (the default)
+        /// </summary>
+        Manual = 0,
+
+        /// <summary>
         /// <see cref="Revit"/>
         /// </summary>
         Revit = 1,

@@ -12,6 +12,8 @@ using Microsoft.VisualBasic;
 
 namespace CommonControls.ScriptEngine
 {
+    public delegate void CodeOutputHandler(string code, string generatedSource);
+
     public partial class ExpressionEngine
     {
         //External Function Handlers

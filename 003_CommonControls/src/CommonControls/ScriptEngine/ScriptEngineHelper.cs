@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using CommonControls.System_;
 
 namespace CommonControls.ScriptEngine
 {

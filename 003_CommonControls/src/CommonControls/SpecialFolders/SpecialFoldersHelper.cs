@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using CommonControls.System_;
 
 namespace CommonControls.SpecialFolders
 {

@@ -1,0 +1,44 @@
+using System.Configuration;
+using CommonControls.Configuration;
+using Xunit;
+
+namespace EC4.Tests
+{
+    public class CommonControlsTests
+    {
+        private class AppSettings : CommonAppSettings
+        {
+            [UserScopedSetting, DefaultSettingValue("0")]
+            public string Counter
+            {
+                get { return (string)this["Counter"]; }
+                set { this["Counter"] = value; }
+            }
+        }
+
+        [Fact]
+        public void SaveMemberOnly_StoresThatMemberAndKeepsTheOthersUnsaved()
+        {
+            var settings = new AppSettings();
+            settings.VersionInfo = "";
+            settings.Counter = "0";
+            settings.Save();
+
+            settings.VersionInfo = "EC4 2.1.0";
+            settings.Counter = "7";
+            settings.SaveMemberOnly(() => settings.VersionInfo);
+            Assert.Equal("7", settings.Counter);
+
+            var reread = new AppSettings();
+            Assert.Equal("EC4 2.1.0", reread.VersionInfo);
+            Assert.Equal("0", reread.Counter);
+        }
+
+        [Fact]
+        public void ParsedVersionString_TakesTheVersionNumber()
+        {
+            Assert.Equal("2.1.0", CommonAppSettings.ParsedVersionString("EC4 v2.1.0 (beta)"));
+            Assert.Equal("", CommonAppSettings.ParsedVersionString(null));
+        }
+    }
+}
