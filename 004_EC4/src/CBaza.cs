@@ -20,9 +20,24 @@ namespace EC4
             com = new SQLiteCommand();
 
             cs = AppDomain.CurrentDomain.BaseDirectory;
-            SQLconnection.ConnectionString = cs + "EC4.sqlite3";
+            SQLconnection.ConnectionString = "Data Source=" + cs + "EC4.sqlite3";
             SQLconnection.Open();
             com.Connection = SQLconnection;
+        }
+
+        /// <summary>
+        /// Wczytuje listy materiałów z bazy; wywoływana przed pierwszym CUstawienia.Instance.
+        /// </summary>
+        public static void WczytajListyMaterialow()
+        {
+            CBaza baza = new CBaza();
+            CBetonLista.Instance = baza.PobierzBeton();
+            CBlachaLista.Instance = baza.PobierzBlachy();
+            CKlasaBlachyList.Instance = baza.PobierzKlasaBlachy();
+            CStalLista.Instance = baza.PobierzStal();
+            CWspolczynnikiLista.Instance = baza.PobierzWspolczynniki();
+            CZalacnzikiKrahoweLista.Instance = baza.PobierzZalacznikiKrajowe();
+            baza.SQLconnection.Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

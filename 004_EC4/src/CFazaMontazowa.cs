@@ -2,20 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
-using MigraDoc;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp.Drawing;
 using System.Windows;
-using OxyPlot.Wpf;
-using OxyPlot.Axes;
-using Point = OxyPlot.DataPoint;
-using LinearAxis = OxyPlot.Axes.LinearAxis;
-using MigraDoc.Rendering;
 using System.Windows.Forms;
-
-using PdfSharp.Pdf;
 
 namespace EC4
 {

@@ -1,9 +1,7 @@
 using System.Xml.Serialization;
-using WelvidexInfo;
 using System.Windows.Controls;
 using System.Windows;
 using CommonControls;
-using CommonComponentsEC4;
 
 namespace EC4
 {

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using WelvidexInfo;
 using System.Windows.Controls;
 using System.Windows;
 using CommonControls;
-using CommonComponentsEC4;
-using CommonComponents;
 
 namespace EC4
 {

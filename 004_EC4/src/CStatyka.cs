@@ -39,6 +39,38 @@ namespace EC4
         private double otulina;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public CStatyka(int gruboscPlyty, int srednicaPretow, int liczbaPretow, double otulina, double maksymalnyCiezarPlyty, List<CPrzeslo> przesla, CWspolczynniki wspolczynniki, double ciezarPlyty, CBlacha blacha, CKlasaBlachy klasaBlachy, CBeton beton)
+        {
+            this.gruboscPlyty = gruboscPlyty;
+            this.srednicaPretow = srednicaPretow;
+            this.liczbaPretow = liczbaPretow;
+            this.otulina = otulina;
+            wartoscPomocnicza1 = maksymalnyCiezarPlyty;
+            this.przesla = przesla;
+            this.wspolczynniki = wspolczynniki;
+            wartoscPomocnicza2 = ciezarPlyty;
+            this.blacha = blacha;
+            this.klasaBlachy = klasaBlachy;
+            this.beton = beton;
+            modulStali = 210;
+            CiezarWlasnyPlytyWPrzesle = new List<double>();
+            ListaMaksymalnychMomentowNadObliczeniowych = new List<List<double>>();
+            ListaMaksymalnychMomentowNadDlaOgnia = new List<List<double>>();
+
+            PoliczWysokoscNadBlacha();
+            PoliczOdlegloscSrodkaBlachy();
+            PoliczPoleZbrojenia();
+            PoliczOdlegloscZbrojenia();
+            PoliczMomentyBezwladnosci();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void UstawElementMacierzy(double[,] S, int n, int k, double wartosc)
+        {
+            S[n, k] = wartosc;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         double PoliczWysokoscNadBlacha()
         {
             wysokoscNadBlacha = 

@@ -45,7 +45,7 @@ namespace EC4
 
         public CStatyka statyka;
         public CWymiarowanie wymiarowanie;
-        private CPlyta_moduly plyta_Moduly;
+        private CFazaMontazowa plyta_Moduly;
         public ObservableCollection<CPrzeslo> przesla;
 
         public List<double[]> momentyCharakterystyczneNad, momentyCharakterystycznePod, momentyCharakterystyczne;
@@ -108,14 +108,14 @@ namespace EC4
         }
         public double CiezarPlty()
         {
-            plyta_Moduly = new CPlyta_moduly(KlasaBlachy, Blacha, new List<CPrzeslo>(przesla), GruboscPlytyStropowej, CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
-            return plyta_Moduly.CiezarPojedynczejPlytyStropowej();           
+            plyta_Moduly = new CFazaMontazowa(KlasaBlachy, Blacha, new List<CPrzeslo>(przesla), GruboscPlytyStropowej, CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
+            return plyta_Moduly.ObliczCiezarPlytyFazaMontazowa();           
         }
 
         public void InicjujObiekty()
         {
-            plyta_Moduly = new CPlyta_moduly(KlasaBlachy,Blacha,new List<CPrzeslo>(przesla), GruboscPlytyStropowej,CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
-            obciazenieStalePlusCiezarPlty = this.plyta_Moduly.CiezarPojedynczejPlytyStropowej();                
+            plyta_Moduly = new CFazaMontazowa(KlasaBlachy,Blacha,new List<CPrzeslo>(przesla), GruboscPlytyStropowej,CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
+            obciazenieStalePlusCiezarPlty = this.plyta_Moduly.ObliczCiezarPlytyFazaMontazowa();                
             statyka = new CStatyka(GruboscPlytyStropowej,srednicaPretaWFaldzie, iloscPretow, otulinaDolna,MaksymalnyCiezarPlyty, new List<CPrzeslo>(przesla), Wspolczynniki, obciazenieStalePlusCiezarPlty,Blacha,KlasaBlachy,Beton);
             wymiarowanie = new CWymiarowanie(obciazenieStalePlusCiezarPlty,rei, iloscPretow, srednicaPretaWFaldzie,srednicaPretaNadPodpora, GruboscPlytyStropowej, otulinaDolna,otulinaGorna,Beton,Blacha,KlasaBlachy,Stal, Siatki, Wspolczynniki, new List<CPrzeslo>(przesla), statyka.ListaMaksymalnychMomentowNadObliczeniowych);
         }
@@ -421,7 +421,7 @@ namespace EC4
               
         public void policzStrop()
         {            
-            double ciezarPlyty = plyta_Moduly.CiezarPojedynczejPlytyStropowej();
+            double ciezarPlyty = plyta_Moduly.ObliczCiezarPlytyFazaMontazowa();
 
             for (int i = 0; i < przesla.Count; i++)
             {

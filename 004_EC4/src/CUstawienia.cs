@@ -90,7 +90,7 @@ namespace EC4
             ParametryNiewspolpracujace = new CParametry();
 
             cmd = new SQLiteCommand();
-            string databaseFileName = AppDomain.CurrentDomain.BaseDirectory + @"Pomocnicze\bazaEC4Plyta_Kanalowa.sqlite";
+            string databaseFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Pomocnicze", "bazaEC4Plyta_Kanalowa.sqlite");
 
             conn = new SQLiteConnection();
             conn.ConnectionString = "DataSource=" + databaseFileName + ";Version=3;";

@@ -11,6 +11,30 @@ namespace EC4{
           
         }
 
+        public CWymiarowanie(double ciezarWlasnyPlyty, int rei, int liczbaPretowWZebrze, int srednicaPretowWZebrze, int srednicaPretowNadPodpora, int wysokoscPlyty, int otulinaDolna, int otulinaGorna, CBeton beton, CBlacha blacha, CKlasaBlachy klasaBlachy, CStal stal, List<CSiatka> siatki, CWspolczynniki wspolczynniki, List<CPrzeslo> przesla, List<List<double>> ListaMaksymalnychMomentowNadObliczeniowych)
+        {
+            this.ciezarWlasnyPlyty = ciezarWlasnyPlyty;
+            this.rei = rei;
+            this.liczbaPretowWZebrze = liczbaPretowWZebrze;
+            this.srednicaPretowWZebrze = srednicaPretowWZebrze;
+            this.srednicaPretowNadPodpora = srednicaPretowNadPodpora;
+            this.wysokoscPlyty = wysokoscPlyty;
+            this.otulinaDolna = otulinaDolna;
+            this.otulinaGorna = otulinaGorna;
+            this.beton = beton;
+            this.blacha = blacha;
+            this.klasaBlachy = klasaBlachy;
+            this.stal = stal;
+            this.siatki = siatki;
+            this.wspolczynniki = wspolczynniki;
+            this.przesla = przesla;
+            this.ListaMaksymalnychMomentowNadObliczeniowych = ListaMaksymalnychMomentowNadObliczeniowych;
+            listaNosnosciNaZginanieNadPodpora = new List<double>();
+            listaPolPrzekrojuZbrojeniaNadPodpora = new List<double>();
+            listaRozstawowNadPodpora = new List<double>();
+            m_MFiRdMinus = new List<double>();
+        }
+
         /// <summary>
         /// metoda do liczenia nośnosci na zginanie w przesle
         /// </summary>
