@@ -20,7 +20,7 @@ namespace EC4
             com = new SQLiteCommand();
 
             cs = AppDomain.CurrentDomain.BaseDirectory;
-            SQLconnection.ConnectionString = "Data Source=" + cs + "EC4.sqlite3";
+            SQLconnection.ConnectionString = "Data Source=" + System.IO.Path.Combine(cs, "EC4.sqlite3");
             SQLconnection.Open();
             com.Connection = SQLconnection;
         }

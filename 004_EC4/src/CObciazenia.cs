@@ -67,12 +67,13 @@ namespace EC4{
 			//numer obciążenia
 			this._nr_label = nr_label;
 			//przypisanie etykiet rodzaju obciążenia
-			ListaNazw = new List<string>() {Strings.Stale, Strings.Zmienne, Strings.Snieg, Strings.Wiatr};
+			ListaNazw = new List<string>() {"rodzaj_stale", "rodzaj_zmienne", "rodzaj_snieg", "rodzaj_wiatr", "rodzaj_ciezar_plyty"};
 			ListaTypow = new List<string>();
 			ListaTypow.Add(Strings.Stale);
 			ListaTypow.Add(Strings.Zmienne);
 			ListaTypow.Add(Strings.Snieg);
 			ListaTypow.Add(Strings.Wiatr);
+			ListaTypow.Add(Strings.CiezarWlasny);
 			//Rodzaj obciazenia
 			_rodzaj = rodzaj_obciazenia;
 			//pozostałe opcje

@@ -506,7 +506,7 @@ namespace EC4
         {
             double wspolczynnik = 0;
             double wspolczynnikOgien = 0;
-            if (obciazenie.nowyrodzaj == RodzajObciazeniaStale || obciazenie.nowyrodzaj == RodzajObciazeniaStaleDodatkowe)
+            if (obciazenie.nowyrodzaj == RodzajObciazeniaStale || obciazenie.nowyrodzaj == RodzajObciazeniaStaleDodatkowe || obciazenie.nowyrodzaj == RodzajObciazeniaCiezarPlyty)
             {
                 wspolczynnik = Wspolczynniki.wspolczynnikObciazeniaStale;
                 if (rei > 30) wspolczynnikOgien = Wspolczynniki.wspolczynnikObciazeniaStaleOgien;
