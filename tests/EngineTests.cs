@@ -123,6 +123,39 @@ namespace EC4.Tests
         }
 
         [Fact]
+        public void NonCompositeSlabCountsTheBarsAlone()
+        {
+            CStrop strop = Strop(20, 4);
+            double Ns = 500 / 1.15 * Math.PI * 144 / 4 / 200 * 10 / 10;
+            double x = Ns / (0.85 * 28 / 1.4 * 1000);
+            CUstawienia.Instance.Wspolpracujace = false;
+            try
+            {
+                Assert.Equal(Ns * (0.2 - 0.020 - 0.006 - x / 2), strop.wymiarowanie.PoliczNosnoscNaZginanieWPrzesle(), 3);
+            }
+            finally
+            {
+                CUstawienia.Instance.Wspolpracujace = true;
+            }
+        }
+
+        [Fact]
+        public void FireResistanceForInsulationFollowsAnnexDTableD1()
+        {
+            CStrop strop = Strop(20, 4);
+            strop.rei = 60;
+            strop.InicjujObiekty();
+            strop.wymiarowanie.PoliczD5();
+
+            // T158: l1 = 120, l2 = 60, l3 = 80, h2 = 60 mm; h1 = 200 - 60 mm
+            double A = 0.5 * (60 + 120) * 60, Lr = 60 + 2 * Math.Sqrt(60 * 60 + 30 * 30);
+            double Phi = (Math.Sqrt(60 * 60 + 110 * 110) - Math.Sqrt(60 * 60 + 30 * 30)) / 80;
+            double ti = -28.8 + 1.55 * 140 - 12.6 * Phi + 0.33 * A / Lr - 735 / 80.0 + 48.0 * A / Lr / 80;
+            Assert.Equal(ti, strop.wymiarowanie.czasPalenia, 6);
+            Assert.True(strop.wymiarowanie.MFIrdPLUS > 0);
+        }
+
+        [Fact]
         public void SaggingResistanceIsZeroWhenTheCompressionZoneReachesTheDeck()
         {
             CStrop strop = Strop(10, 4);
@@ -145,6 +178,30 @@ namespace EC4.Tests
             Assert.Equal("B35", CUstawienia.Instance.MaterialyWspolpracujace.KlasaBetonu);
             Assert.Equal("180", CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneMontazowe);
             Assert.True(CUstawienia.Instance.ParametryWspolpracujace.UwzglednijSiatke);
+        }
+
+        [Fact]
+        public void ProjectFileKeepsSpansAndLoads()
+        {
+            string plik = System.IO.Path.GetTempFileName();
+            try
+            {
+                CZapisz zapis = CZapisz.Instance();
+                zapis.Dane.Beton = "B35";
+                zapis.Dane.DlugoscPrzesel = new List<string> { "4", "5.5" };
+                zapis.Dane.ListaObciazen = new List<List<string>> { new CObciazenia(2, 3, 0, 4, 1, "rodzaj_snieg", false, "1", 4).Zapisz() };
+                zapis.Zapisz(plik);
+                zapis.Dane = null;
+                zapis.Wczytaj(plik);
+
+                Assert.Equal("B35", zapis.Dane.Beton);
+                Assert.Equal(new[] { "4", "5.5" }, zapis.Dane.DlugoscPrzesel);
+                Assert.Equal("rodzaj_snieg", zapis.Dane.ListaObciazen[0][5]);
+            }
+            finally
+            {
+                System.IO.File.Delete(plik);
+            }
         }
 
         [Fact]
