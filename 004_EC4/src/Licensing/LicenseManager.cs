@@ -110,14 +110,14 @@ namespace EC4.Licensing
             {
                 return;
             }
-            languageCode = Welvidex.Protection.Managed.LanguageCode.English;
+            languageCode = Welvidex.Protection.Managed.LanguageCode.eEnglish;
             switch (language)
             {
                 case "ge":
-                    languageCode = Welvidex.Protection.Managed.LanguageCode.German;
+                    languageCode = Welvidex.Protection.Managed.LanguageCode.eDeutsch;
                     break;
                 case "fr":
-                    languageCode = Welvidex.Protection.Managed.LanguageCode.French;
+                    languageCode = Welvidex.Protection.Managed.LanguageCode.eFrancais;
                     break;
             }
             licenseChecker = new LicenseChecker(applicationName, languageCode);

@@ -47,6 +47,42 @@ namespace Welvidex.Protection.Managed
     {
         private unsafe Native.WelvidexInfo * m_pWelvidexInfo = null;
 
+        public unsafe WelvidexInfo(String stringAppDataName, String stringAppName)
+        {
+            Native.WelvidexInfo * pInfo = GetWelvidexInfo();
+            if (pInfo != null)
+            {
+                fixed (char* pAppDataName = stringAppDataName, pAppName = stringAppName)
+                {
+                    Module1.SetApplicationInfo(pInfo, pAppDataName, pAppName);
+                }
+            }
+        }
+
+        public unsafe void SetSpecificInfo(String stringSpecificInfo, int iLanguage)
+        {
+            Native.WelvidexInfo * pInfo = GetWelvidexInfo();
+            if (pInfo != null)
+            {
+                fixed (char* pSpecificInfo = stringSpecificInfo)
+                {
+                    Module1.SetSpecificInfo(pInfo, pSpecificInfo, iLanguage);
+                }
+            }
+        }
+
+        public unsafe void SetDemoASRPath(String stringPath)
+        {
+            Native.WelvidexInfo * pInfo = GetWelvidexInfo();
+            if (pInfo != null)
+            {
+                fixed (char* pPath = stringPath)
+                {
+                    Module1.SetDemoASRPath(pInfo, pPath);
+                }
+            }
+        }
+
         private unsafe Native.WelvidexInfo * GetWelvidexInfo()
         {
             if (m_pWelvidexInfo == null)
@@ -93,6 +129,34 @@ namespace Welvidex.Protection.Managed
         {
             return AlternateCheckOut( stringFeature, stringAlternateFeature, iFeatVersion,  bTest, "");
 
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool CheckOut(String stringFeature, int iFeatVersion, [MarshalAs(UnmanagedType.U1)] bool bTest, String stringDescription)
+        {
+            Native.WelvidexInfo * pInfo = GetWelvidexInfo();
+            if (pInfo == null)
+            {
+                return false;
+            }
+            fixed (char* pFeature = stringFeature, pDescription = stringDescription)
+            {
+                return Module1.CheckOut(pInfo, pFeature, iFeatVersion, bTest, pDescription);
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool AlternateCheckOut(String stringFeature, String stringAlternateFeature, int iFeatVersion, [MarshalAs(UnmanagedType.U1)] bool bTest, String stringDescription)
+        {
+            Native.WelvidexInfo * pInfo = GetWelvidexInfo();
+            if (pInfo == null)
+            {
+                return false;
+            }
+            fixed (char* pFeature = stringFeature, pAlternateFeature = stringAlternateFeature, pDescription = stringDescription)
+            {
+                return Module1.AlternateCheckOut(pInfo, pFeature, pAlternateFeature, iFeatVersion, bTest, pDescription);
+            }
         }
         #endregion
 
@@ -157,6 +221,30 @@ namespace Welvidex.Protection.Managed
         public void AddMandatoryIfExistFeature(String stringFeature, int nFeatVersion)
         {
             AddMandatoryIfExistFeature( stringFeature,  nFeatVersion, "");
+        }
+
+        public unsafe void AddMandatoryFeature(String stringFeature, int nFeatVersion, String stringDescription)
+        {
+            Native.WelvidexInfo * pInfo = GetWelvidexInfo();
+            if (pInfo != null)
+            {
+                fixed (char* pFeature = stringFeature, pDescription = stringDescription)
+                {
+                    Module1.AddMandatoryFeature(pInfo, pFeature, nFeatVersion, pDescription);
+                }
+            }
+        }
+
+        public unsafe void AddMandatoryIfExistFeature(String stringFeature, int nFeatVersion, String stringDescription)
+        {
+            Native.WelvidexInfo * pInfo = GetWelvidexInfo();
+            if (pInfo != null)
+            {
+                fixed (char* pFeature = stringFeature, pDescription = stringDescription)
+                {
+                    Module1.AddMandatoryIfExistFeature(pInfo, pFeature, nFeatVersion, pDescription);
+                }
+            }
         }
             #endregion
 
