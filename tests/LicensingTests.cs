@@ -17,7 +17,7 @@ namespace EC4.Tests
 
             object granted = checkOut.Invoke(null, new object[] { application, "", false, "" });
 
-            Assert.Equal(false, granted);
+            Assert.False((bool)granted);
         }
     }
 }
