@@ -1,40 +1,59 @@
-using System.Windows.Forms;
-
 using CommunicationComponents.Helpers;
+using System.Windows.Forms;
+using System.Drawing;
+using CommonComponentsEC4.Data;
 
-namespace CommonComponentsEC4.License {
-  public class LicenseHelper : CommonLicenseHelper {
-    /// <summary>
-    /// The explicit static constructor delays creating the instance until Instance() is first
-    /// called, and the runtime runs it once, so every caller shares one helper.
-    /// </summary>
-    private class Nested {
-      internal static readonly LicenseHelper instance;
+namespace CommonComponentsEC4.License
+{
+    public class LicenseHelper : CommonLicenseHelper
+    {
+        /// <summary>
+        /// Supplies DataHelper's folder so licensing works in the application's data folder.
+        /// </summary>
+        public override string WorkingFolderPath
+        {
+            get
+            {
+                return (DataHelper.WorkingFolderPath);
+            }
+        }
+        private LicenseHelper() : base(CommonComponentsEC4.Configuration.Settings.Instance())
+        {
+        }
 
-      static Nested () {
-        instance = new LicenseHelper ();
-      }
+        public static LicenseHelper Instance()
+        {
+            return InstanceHolder.Value;
+        }
+        public static DialogResult ShowLicenseModeDialog(string title)
+        {
+            return ((CommonLicenseHelper)Instance()).ShowLicenseModeDialogBase(title);
+        }
+        public static DialogResult ShowLicenseModeDialog(string title, IWin32Window parent)
+        {
+            return ((CommonLicenseHelper)Instance()).ShowLicenseModeDialogBase(title, parent);
+
+        }
+        public static DialogResult ShowLicenseModeDialog(string title, IWin32Window parent, Icon ico)
+        {
+            return ((CommonLicenseHelper)Instance()).ShowLicenseModeDialogBase(title, parent, ico);
+        }
+
+        private class InstanceHolder
+        {
+            internal static readonly LicenseHelper Value;
+
+            /// <summary>
+            /// The static constructor runs once, on first use of Value, so the shared instance is
+            /// created only when Instance() is first called, and the CLR keeps concurrent first
+            /// calls from building two.
+            /// </summary>
+            static InstanceHolder()
+            {
+                Value = new LicenseHelper();
+            }
+        }
+
+
     }
-
-    public static LicenseHelper Instance () {
-      return Nested.instance;
-    }
-
-    public static DialogResult ShowLicenseModeDialog ( string title ) {
-      return Instance ().ShowLicenseModeDialogBase ( title );
-    }
-
-    public static DialogResult ShowLicenseModeDialog ( string title, IWin32Window parent ) {
-      return Instance ().ShowLicenseModeDialogBase ( title, parent );
-    }
-
-    public static DialogResult ShowLicenseModeDialog ( string title, IWin32Window parent, System.Drawing.Icon ico ) {
-      return Instance () .ShowLicenseModeDialogBase ( title, parent, ico );
-    }
-
-    /// <summary>
-    /// The licensing base gets the same working folder that DataHelper reports.
-    /// </summary>
-    public override string WorkingFolderPath { get { return CommonComponentsEC4.Data.DataHelper.WorkingFolderPath; } }
-  }
 }

@@ -11,6 +11,8 @@ using System.Xml;
 
 namespace CommunicationComponents {
 	public class CommunicationComponentsHelper {
+		public const string GET_ERROR_TITLE = "Error";
+
 		#region Serialize/Deserialize
 		public static string Serialize(string fileName) {
 			string serializedFile = string.Empty;

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using CommunicationComponents.Configuration.CommonCommunicationSettings;
 using CommonControls.Configuration;
+using CommonControls.Delegates;
 using CommunicationComponents.Properties;
 using System.Reflection;
 using System.Threading;
@@ -29,7 +30,7 @@ namespace CommunicationComponents {
             AssemblyName assemblyName = this.GetType().Assembly.GetName();
             String resourceLocater = ("/" + this.GetType().Name);
 
-            System.Windows.Application.LoadComponent(this, new Uri(String.Format("/{0};{1}{2}.xaml", assemblyName.Name, assemblyName.Version, resourceLocater), UriKind.Relative));
+            System.Windows.Application.LoadComponent(this, new Uri(String.Format("/{0};v{1};component{2}.xaml", assemblyName.Name, assemblyName.Version, resourceLocater), UriKind.Relative));
 
             this.InitializeComponent();
 		}

@@ -40,6 +40,27 @@ namespace CommunicationComponents
 
         }
 
+        public LicenseModeWindow(Configuration.CommonLicenseSettings.ICommonLicenseSettings Settings, string Title, Icon Ico, bool EnableDemoOrTrial)
+            : this()
+        {
+            this.Title = Title;
+            if (Ico != null)
+                this.Icon = Imaging.CreateBitmapSourceFromHIcon(Ico.Handle, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            licenseControl = new LicenseMode(Settings, Ico) { EnableDemoOrTrial = EnableDemoOrTrial };
+            licenseControl.SetParentWindow(this);
+            licensePanel.Children.Add(licenseControl);
+        }
+
+        /// <summary>
+        /// A dialog as large as the licence control it holds, in the middle of the screen.
+        /// </summary>
+        private static void InitializeWindow(Window window)
+        {
+            window.SizeToContent = SizeToContent.WidthAndHeight;
+            window.ResizeMode = ResizeMode.NoResize;
+            window.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+        }
+
         protected void Window_Loaded(object sender, RoutedEventArgs e)
         {
         }

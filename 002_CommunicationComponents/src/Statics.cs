@@ -21,29 +21,19 @@ namespace CommunicationComponents
         public static string SAX_GZ_PACK;
         public static string SE_SNIPPET;
         public static string UPDATES_STATUS;
+        // hidden in the pool too; their ids are not in the first commit
+        public static string TrialLicenseRequestKeyVal;
+        public static string ActivateTrialKeyVal;
+        public static string ActivateNodelockedKeyVal;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Statics()
         {
-            InitializeRuntime();
-            RegisterInstance(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Statics()
         {
-            if (AppText.TextLookup.IsSet(8))
-            {
-                return;
-            }
-            if (NotEqualStrings(CombineStrings(ToBase64String(GetPublicKeyToken9(GetAssemblyName(ResolveType(GetTypeHandle(33554439)).Assembly))), "eZREPQVAM"), "XdD++cJOuzjz8WMbTh9cLsL+epJiNuOpECkIr5wWphw="))
-            {
-                while (true)
-                {
-                    WaitForever();
-                }
-            }
-            InitializeRuntime();
             HOST_ID = AppText.TextLookup.GetString(362);
             HOST_ID_TYPE = AppText.TextLookup.GetString(380);
             SERVER_HOST_ID = AppText.TextLookup.GetString(408);
@@ -64,7 +54,6 @@ namespace CommunicationComponents
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            Startup.Bootstrap.Initialize();
         }
 
         internal static bool IsEnabled()
@@ -75,12 +64,6 @@ namespace CommunicationComponents
         internal static bool IsDisabled()
         {
             return false;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RuntimeTypeHandle GetTypeHandle(int token)
-        {
-            return MetadataAccess.MetadataResolver.GetTypeHandleFromToken(token);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -108,21 +91,9 @@ namespace CommunicationComponents
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CombineStrings(object first, object second)
-        {
-            return AppText.TextLookup.Combine((string)first, (string)second);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool NotEqualStrings(object first, object second)
         {
             return (string)first != (string)second;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void WaitForever()
-        {
-            AppText.TextLookup.Wait();
         }
     }
 }

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace CommunicationComponents
 {
-    public class WebBrowserExtendedNavigatingEventArgs : CancelEventArgs
+    public partial class WebBrowserExtendedNavigatingEventArgs : CancelEventArgs
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="WebBrowserExtendedNavigatingEventArgs"/> class.

@@ -10,6 +10,14 @@ namespace CommunicationComponents
         private int statusCode;
         private bool cancel;
 
+        public WebBrowserNavigateErrorEventArgs(string url, string frame, int statusCode, bool cancel)
+        {
+            this.url = url;
+            this.frame = frame;
+            this.statusCode = statusCode;
+            this.cancel = cancel;
+        }
+
         public string Url { get => url; set => url = value; }
         public string Frame { get => frame; set => frame = value; }
         public int StatusCode { get => statusCode; set => statusCode = value; }

@@ -9,8 +9,13 @@ namespace CommonControls.Containers
     ///     Generic base class for WPF control display forms.
     /// </summary>
     /// <typeparam name="T">The hosted WPF control type.</typeparam>
-    public class WPFHost<T> : WPFHostBase where T : Control
+    public class WPFHost<T> : CommonForm<T> where T : Control
     {
+        public WPFHost(T control, string title, System.Drawing.Icon ico)
+        {
+            InitializeComponentInternal(control, title, ico);
+        }
+
         private void InitializeComponentInternal(Control control, string title, 
             System.Drawing.Icon icon)
         {

@@ -1,0 +1,13 @@
+namespace CommunicationComponents.AppText
+{
+    /// <summary>
+    /// The obfuscator's string pool. Its encoded pool is not in the first commit and nothing is decoded: every id gives an empty string.
+    /// </summary>
+    internal static class TextLookup
+    {
+        internal static string GetString(int id)
+        {
+            return "";
+        }
+    }
+}
