@@ -3,6 +3,7 @@ using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.DocumentObjectModel.Tables;
 using MigraDoc.Rendering;
+using PdfSharp.Fonts;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,6 +73,11 @@ namespace EC4CS.Raporty
             return tabela;
         }
 
+        static string Zamien(this string tekst, string stary, string nowy)
+        {
+            return stary == "" ? tekst : tekst.Replace(stary, nowy);
+        }
+
         static List<string[]> ZestawienieObciazen(EC4.CStrop strop, string rodzaj)
         {
             List<string[]> lista = new List<string[]>();
@@ -121,6 +127,7 @@ namespace EC4CS.Raporty
 
         public static void GenerujRaport(string sciezka, string autor, string tytul, Action<string> OpenPrintedDoc, string biuro, EC4.CStrop strop, Func<string, int> ileSil, bool poprawnie, List<string> wyniki, bool rtf)
         {
+            GlobalFontSettings.FontResolver ??= new CCzcionki();
             Document dokument = new Document();
             dokument.DefaultPageSetup.LeftMargin = (Unit)50;
             dokument.DefaultPageSetup.RightMargin = (Unit)50;
@@ -129,17 +136,17 @@ namespace EC4CS.Raporty
             dokument.DefaultPageSetup.PageFormat = PageFormat.A4;
             dokument.Info.Author = autor;
             dokument.Info.Title = tytul;
-            Style styl = dokument.Styles[StringTable.Get(898)];
+            Style styl = dokument.Styles[StringTable.Get(898)] ?? new Style();
             styl.Font.Name = StringTable.Get(914);
             styl.Font.Size = (Unit)10;
-            Style naglowek = dokument.Styles[StringTable.Get(928)];
+            Style naglowek = dokument.Styles[StringTable.Get(928)] ?? new Style();
             naglowek.Font.Name = StringTable.Get(948);
             naglowek.Font.Size = (Unit)12;
             naglowek.Font.Bold = true;
             naglowek.ParagraphFormat.PageBreakBefore = false;
             naglowek.ParagraphFormat.SpaceBefore = (Unit)6;
             naglowek.ParagraphFormat.SpaceAfter = (Unit)6;
-            naglowek = dokument.Styles[StringTable.Get(962)];
+            naglowek = dokument.Styles[StringTable.Get(962)] ?? new Style();
             naglowek.Font.Name = StringTable.Get(982);
             naglowek.Font.Size = (Unit)10;
             naglowek.Font.Bold = true;
@@ -209,7 +216,7 @@ namespace EC4CS.Raporty
             tabela = new string[2, 2]
             {
                 { EC4.Strings.Concrete, string.Concat(new object[] { EC4.Strings.ConcreteClass, StringTable.Get(1420), System.Math.Round(strop.Beton.fck / (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu), 2), StringTable.Get(1440), System.Math.Round(strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu, 2) }) },
-                { EC4.Strings.ConcreteWeight, (strop.wspolpracujace ? EC4.CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy : EC4.CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy) + StringTable.Get(1464) }
+                { EC4.Strings.ConcreteWeight, (strop.wspolpracujace ? EC4.CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy : EC4.CUstawienia.Instance.MaterialyNiewspolpracujace.CiezarWlasciwy) + StringTable.Get(1464) }
             };
             DodajTabele(sekcja, tabela, szerokosc);
             sekcja.AddParagraph(StringTable.Get(1480) + EC4.Strings.Zalozenia).Style = StringTable.Get(1494);
@@ -259,8 +266,8 @@ namespace EC4CS.Raporty
                 { "", normaPozarowa },
                 { EC4.Strings.Zalacznik, EC4.CUstawienia.Instance.WybranyKraj },
                 { StringTable.Get(1640), StringTable.Get(1646) },
-                { EC4.Strings.UgieciaDopuszczalneFazaMontazowa, StringTable.Get(1652) + (strop.wspolpracujace ? EC4.CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneMontazowe : EC4.CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneMontazowe) },
-                { EC4.Strings.UgieciaDopuszczalneFazaUzytkowa, StringTable.Get(1664) + (strop.wspolpracujace ? EC4.CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe : EC4.CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe) }
+                { EC4.Strings.UgieciaDopuszczalneFazaMontazowa, StringTable.Get(1652) + (strop.wspolpracujace ? EC4.CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneMontazowe : EC4.CUstawienia.Instance.ParametryNiewspolpracujace.UgiecieDopuszczalneMontazowe) },
+                { EC4.Strings.UgieciaDopuszczalneFazaUzytkowa, StringTable.Get(1664) + (strop.wspolpracujace ? EC4.CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe : EC4.CUstawienia.Instance.ParametryNiewspolpracujace.UgiecieDopuszczalneUzytkowe) }
             };
             DodajTabele(sekcja, tabela, szerokosc);
             sekcja.AddPageBreak();
@@ -325,7 +332,7 @@ namespace EC4CS.Raporty
                 StringTable.Get(1970)
             }));
             sekcja.AddParagraph(StringTable.Get(1986) + EC4.Strings.Obciazenia).Style = StringTable.Get(2000);
-            sekcja.AddParagraph(EC4.Strings.CiezarWlasny + StringTable.Get(2020) + string.Format(StringTable.Get(2026), System.Math.Round(strop.CiezarPlty() * (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale : EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale), 2)) + StringTable.Get(2046));
+            sekcja.AddParagraph(EC4.Strings.CiezarWlasny + StringTable.Get(2020) + string.Format(StringTable.Get(2026), System.Math.Round(strop.CiezarPlty() * (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikObciazeniaStale), 2)) + StringTable.Get(2046));
             if (ileSil(EC4.Strings.Stale) > 0)
             {
                 sekcja.AddParagraph(StringTable.Get(2062) + EC4.Strings.Stale).Style = StringTable.Get(2078);
@@ -353,10 +360,10 @@ namespace EC4CS.Raporty
             sekcja.AddParagraph(EC4.Strings.SafetyFactor).Style = StringTable.Get(2206);
             tabela = new string[4, 2]
             {
-                { EC4.Strings.CiezarWlasny, string.Format(StringTable.Get(2226), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale : EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale), 2) },
-                { EC4.Strings.Wspobcstale, string.Format(StringTable.Get(2246), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale : EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale), 2) },
-                { EC4.Strings.Wspobczmienne, string.Format(StringTable.Get(2266), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaZmianne : EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaZmianne), 2) },
-                { EC4.Strings.Obciazenie_zmienne_ogien, string.Format(StringTable.Get(2286), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaZmienneOgien : EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaZmienneOgien), 2) }
+                { EC4.Strings.CiezarWlasny, string.Format(StringTable.Get(2226), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikObciazeniaStale), 2) },
+                { EC4.Strings.Wspobcstale, string.Format(StringTable.Get(2246), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikObciazeniaStale), 2) },
+                { EC4.Strings.Wspobczmienne, string.Format(StringTable.Get(2266), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaZmianne : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikObciazeniaZmianne), 2) },
+                { EC4.Strings.Obciazenie_zmienne_ogien, string.Format(StringTable.Get(2286), (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaZmienneOgien : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikObciazeniaZmienneOgien), 2) }
             };
             DodajTabele(sekcja, tabela, szerokosc);
             sekcja.AddParagraph(StringTable.Get(2306) + EC4.Strings.ObliczStatyczne).Style = StringTable.Get(2318);
@@ -365,7 +372,8 @@ namespace EC4CS.Raporty
             string nazwaSchematu = StringTable.Get(2376);
             string zrodloSchematu = Path.Combine(katalogTymczasowy, nazwaSchematu);
             string kopiaSchematu = Path.Combine(katalogTymczasowy, nazwaSchematu + StringTable.Get(2398));
-            File.Copy(zrodloSchematu, kopiaSchematu, true);
+            if (File.Exists(zrodloSchematu))
+                File.Copy(zrodloSchematu, kopiaSchematu, true);
             Image schemat = sekcja.AddImage(kopiaSchematu);
             schemat.Width = (Unit)szerokosc;
             sekcja.AddParagraph(StringTable.Get(2410) + EC4.Strings.MaksymalneMomentyWPrzesle).Style = StringTable.Get(2428);
@@ -461,9 +469,12 @@ namespace EC4CS.Raporty
             sekcja.AddPageBreak();
             sekcja.AddParagraph(StringTable.Get(2730) + EC4.Strings.Graphs).Style = StringTable.Get(2740);
             string wykresMomentow = StringTable.Get(2760), wykresTnacych = StringTable.Get(2774), wykresUgiec = StringTable.Get(2792);
-            File.Copy(katalogTymczasowy + wykresMomentow, katalogTymczasowy + wykresMomentow + StringTable.Get(2810), true);
-            File.Copy(katalogTymczasowy + wykresTnacych, katalogTymczasowy + wykresTnacych + StringTable.Get(2822), true);
-            File.Copy(katalogTymczasowy + wykresUgiec, katalogTymczasowy + wykresUgiec + StringTable.Get(2834), true);
+            if (File.Exists(katalogTymczasowy + wykresMomentow))
+                File.Copy(katalogTymczasowy + wykresMomentow, katalogTymczasowy + wykresMomentow + StringTable.Get(2810), true);
+            if (File.Exists(katalogTymczasowy + wykresTnacych))
+                File.Copy(katalogTymczasowy + wykresTnacych, katalogTymczasowy + wykresTnacych + StringTable.Get(2822), true);
+            if (File.Exists(katalogTymczasowy + wykresUgiec))
+                File.Copy(katalogTymczasowy + wykresUgiec, katalogTymczasowy + wykresUgiec + StringTable.Get(2834), true);
             Image obrazMomentow = sekcja.AddImage(katalogTymczasowy + wykresMomentow + StringTable.Get(2846));
             obrazMomentow.Left = ShapePosition.Center;
             obrazMomentow.Width = (Unit)szerokosc;
@@ -484,24 +495,24 @@ namespace EC4CS.Raporty
             }
             sekcja.AddParagraph(StringTable.Get(2912) + EC4.Strings.FazaMontazowa).Style = StringTable.Get(2926);
             sekcja.AddParagraph(EC4.Strings.IloscPodpor).Style = StringTable.Get(2946);
-            sekcja.AddParagraph(wyniki[0].Replace(StringTable.Get(2966), StringTable.Get(2974)));
+            sekcja.AddParagraph(wyniki[0].Zamien(StringTable.Get(2966), StringTable.Get(2974)));
             sekcja.AddParagraph(StringTable.Get(2980) + EC4.Strings.FazaUzytkowa).Style = StringTable.Get(2994);
             sekcja.AddParagraph(StringTable.Get(3014) + EC4.Strings.StanGraniczny).Style = StringTable.Get(3032);
             sekcja.AddParagraph(EC4.Strings.NosnoscObliczeniowaPlytyNaZginanieWPrzesle).Style = StringTable.Get(3052);
-            sekcja.AddParagraph(wyniki[1].Replace(StringTable.Get(3072), StringTable.Get(3080)));
+            sekcja.AddParagraph(wyniki[1].Zamien(StringTable.Get(3072), StringTable.Get(3080)));
             sekcja.AddParagraph(EC4.Strings.nosnoscObliczeniowaPlytyNaZginanieNadPodpora).Style = StringTable.Get(3086);
-            sekcja.AddParagraph(wyniki[2].Replace(StringTable.Get(3106), StringTable.Get(3114)));
+            sekcja.AddParagraph(wyniki[2].Zamien(StringTable.Get(3106), StringTable.Get(3114)));
             sekcja.AddParagraph(EC4.Strings.nosnoscObliczeniowaPlytyNaScinaniePodluzne).Style = StringTable.Get(3120);
-            sekcja.AddParagraph(wyniki[3].Replace(StringTable.Get(3140), StringTable.Get(3148)));
+            sekcja.AddParagraph(wyniki[3].Zamien(StringTable.Get(3140), StringTable.Get(3148)));
             sekcja.AddParagraph(EC4.Strings.nosnoscObliczeniowaPlytyNaScinaniePionowe).Style = StringTable.Get(3154);
-            sekcja.AddParagraph(wyniki[4].Replace(StringTable.Get(3174), StringTable.Get(3182)));
+            sekcja.AddParagraph(wyniki[4].Zamien(StringTable.Get(3174), StringTable.Get(3182)));
             sekcja.AddParagraph(StringTable.Get(3188) + EC4.Strings.StanGranicznyUzytkowalnosci).Style = StringTable.Get(3206);
             sekcja.AddParagraph(EC4.Strings.UgieciePlytyZespolonej).Style = StringTable.Get(3226);
-            sekcja.AddParagraph(wyniki[5].Replace(StringTable.Get(3246), StringTable.Get(3254)));
+            sekcja.AddParagraph(wyniki[5].Zamien(StringTable.Get(3246), StringTable.Get(3254)));
             sekcja.AddParagraph(EC4.Strings.ZbrojeniePrzeciwkurczowe).Style = StringTable.Get(3260);
-            sekcja.AddParagraph(wyniki[6].Replace(StringTable.Get(3280), StringTable.Get(3288)));
+            sekcja.AddParagraph(wyniki[6].Zamien(StringTable.Get(3280), StringTable.Get(3288)));
             sekcja.AddParagraph(EC4.Strings.Drgania).Style = StringTable.Get(3294);
-            sekcja.AddParagraph(wyniki[7].Replace(StringTable.Get(3314), StringTable.Get(3322)));
+            sekcja.AddParagraph(wyniki[7].Zamien(StringTable.Get(3314), StringTable.Get(3322)));
             if (Convert.ToInt32(strop.rei) > 30)
             {
                 sekcja.AddParagraph(StringTable.Get(3328) + EC4.Strings.OdpornoscOgniowa).Style = StringTable.Get(3346);
@@ -510,16 +521,16 @@ namespace EC4CS.Raporty
                 {
                     EC4.Strings.NosnoscWPrzesleOgien,
                     StringTable.Get(3386),
-                    wyniki[8].Replace(StringTable.Get(3392), StringTable.Get(3400)),
+                    wyniki[8].Zamien(StringTable.Get(3392), StringTable.Get(3400)),
                     StringTable.Get(3406),
                     EC4.Strings.NosnoscNadPodporaOgien,
                     StringTable.Get(3412),
-                    wyniki[9].Replace(StringTable.Get(3418), StringTable.Get(3426))
+                    wyniki[9].Zamien(StringTable.Get(3418), StringTable.Get(3426))
                 }));
                 sekcja.AddParagraph(EC4.Strings.OdpornoscOgniowa_E ?? "").Style = StringTable.Get(3432);
                 sekcja.AddParagraph(EC4.Strings.OdpornoscOgniowa_E_Text ?? "").Style = StringTable.Get(3452);
                 sekcja.AddParagraph(EC4.Strings.OdpornoscOgniowa_I ?? "").Style = StringTable.Get(3472);
-                sekcja.AddParagraph(wyniki[10].Replace(StringTable.Get(3492), StringTable.Get(3500)) ?? "");
+                sekcja.AddParagraph(wyniki[10].Zamien(StringTable.Get(3492), StringTable.Get(3500)) ?? "");
                 sekcja.AddParagraph(StringTable.Get(3506) + EC4.Strings.ZestawienieMat).Style = StringTable.Get(3518);
                 tabela = new string[4, 3]
                 {
