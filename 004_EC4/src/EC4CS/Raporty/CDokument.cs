@@ -129,11 +129,12 @@ namespace EC4CS.Raporty
         {
             GlobalFontSettings.FontResolver ??= new CCzcionki();
             Document dokument = new Document();
-            dokument.DefaultPageSetup.LeftMargin = (Unit)50;
-            dokument.DefaultPageSetup.RightMargin = (Unit)50;
-            dokument.DefaultPageSetup.TopMargin = (Unit)36;
-            dokument.DefaultPageSetup.BottomMargin = (Unit)36;
-            dokument.DefaultPageSetup.PageFormat = PageFormat.A4;
+            PageSetup strona = dokument.DefaultPageSetup.Clone();
+            strona.LeftMargin = (Unit)50;
+            strona.RightMargin = (Unit)50;
+            strona.TopMargin = (Unit)36;
+            strona.BottomMargin = (Unit)36;
+            strona.PageFormat = PageFormat.A4;
             dokument.Info.Author = autor;
             dokument.Info.Title = tytul;
             Style styl = dokument.Styles[StringTable.Get(898)] ?? new Style();
@@ -153,9 +154,10 @@ namespace EC4CS.Raporty
             naglowek.ParagraphFormat.PageBreakBefore = false;
             naglowek.ParagraphFormat.SpaceBefore = (Unit)18;
             naglowek.ParagraphFormat.SpaceAfter = (Unit)18;
-            float szerokosc = (float)dokument.DefaultPageSetup.PageWidth - (float)dokument.DefaultPageSetup.LeftMargin - (float)dokument.DefaultPageSetup.RightMargin;
+            float szerokosc = (float)strona.PageWidth - (float)strona.LeftMargin - (float)strona.RightMargin;
             float cwiartka = szerokosc / 4f;
             Section sekcja = dokument.AddSection();
+            sekcja.PageSetup = strona;
             Table ramka = sekcja.AddTable();
             ramka.Borders.Width = (Unit)0.25;
             ramka.Shading.Color = new Color(238, 236, 225);
