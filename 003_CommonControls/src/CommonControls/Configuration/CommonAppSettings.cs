@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
@@ -24,22 +23,15 @@ namespace CommonControls.Configuration
         public void LoadMemberOnly(Expression<Func<object>> propertyNameLambda)
         {
             string name = MemberName(propertyNameLambda);
-            Dictionary<string, object> current = Snapshot();
-            Reload();
-            foreach (KeyValuePair<string, object> pair in current)
-                if (pair.Key != name)
-                    this[pair.Key] = pair.Value;
+            this[name] = Stored()[name];
         }
 
         public void SaveMemberOnly(Expression<Func<object>> propertyNameLambda)
         {
             string name = MemberName(propertyNameLambda);
-            Dictionary<string, object> current = Snapshot();
-            Reload();
-            this[name] = current[name];
-            Save();
-            foreach (KeyValuePair<string, object> pair in current)
-                this[pair.Key] = pair.Value;
+            CommonAppSettings stored = Stored();
+            stored[name] = this[name];
+            stored.Save();
         }
 
         [UserScopedSetting, DefaultSettingValue("")]
@@ -67,12 +59,12 @@ namespace CommonControls.Configuration
             return match.Success ? match.Value : "";
         }
 
-        private Dictionary<string, object> Snapshot()
+        /// <summary>
+        /// A second instance of this settings class: it holds the values as they are stored.
+        /// </summary>
+        private CommonAppSettings Stored()
         {
-            Dictionary<string, object> values = new Dictionary<string, object>();
-            foreach (SettingsProperty property in Properties)
-                values[property.Name] = this[property.Name];
-            return values;
+            return (CommonAppSettings)Activator.CreateInstance(GetType(), true);
         }
 
         private static string MemberName(Expression<Func<object>> propertyNameLambda)
