@@ -15,6 +15,22 @@ namespace EC4
         double q_1 = 0.0;
         double q_2 = 0.0;
 
+        public AddForce(List<CPrzeslo> przesla)
+        {
+            InitializeComponent();
+            this.przesla = przesla;
+            obc = new CObciazenia();
+            foreach (CPrzeslo przeslo in przesla)
+            {
+                PrzeslaCombo.Items.Add(przeslo.Numer);
+            }
+            PrzeslaCombo.Items.Add(Strings.Wszystkie);
+            TypSily.ItemsSource = obc.ListaTypow;
+            TypSily.SelectedIndex = 0;
+            Rozlozone.IsChecked = true;
+            PrzeslaCombo.SelectedIndex = 0;
+        }
+
         public string X_1
         {
             get
@@ -73,7 +89,7 @@ namespace EC4
                 }
                 if (q_2 < -30 || q_2 > 30)
                 {
-                    x_2 = 30;
+                    q_2 = 30;
                 }
             }
         }
@@ -92,7 +108,7 @@ namespace EC4
                 }
                 if (q_1 < -30 || q_1 > 30)
                 {
-                    x_1 = 30;
+                    q_1 = 30;
                 }
             }
         }
@@ -102,8 +118,10 @@ namespace EC4
             obc.rozpietosc = this.przesla[this.PrzeslaCombo.SelectedIndex].rozpietosc;
             X_2 = (string)x2.Text;
             X_1 = (string)x1.Text;
+            Q_1 = q1.Text;
+            Q_2 = q2.Text;
             obc.Q1 = this.q_1;
-            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count - 1)
+            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count)
             {
                 obc.Q2 = this.q_1;
             }
@@ -113,7 +131,7 @@ namespace EC4
             }
             obc.X2 = this.x_2;
             obc.X1 = this.x_1;
-            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count - 1)
+            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count)
             {
                 obc.NR_przesla = -99;
             }
@@ -131,7 +149,7 @@ namespace EC4
             {
                 this.obc.na_calosci = true;
             }
-            this.Close();
+            this.DialogResult = true;
         }
         public CObciazenia NoweObciazenie
         {

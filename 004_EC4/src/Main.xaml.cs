@@ -28,26 +28,25 @@ namespace EC4
 			try
 			{
 				CultureInfo culture = CultureInfo.CurrentCulture;
-				Assembly assembly = (Assembly)oq();
-				AssemblyName assemblyName = (AssemblyName)lw(assembly);
-				string name = (string)od(assemblyName);
-				string version = (string)rj(lx(assemblyName), 2);
-				string cultureName = (string)nq(culture);
-				string message = (string)rb(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15862), name, version, cultureName);
-				oe(message);
+				Assembly assembly = (Assembly)GetEntryAssembly();
+				AssemblyName assemblyName = (AssemblyName)GetAssemblyName(assembly);
+				string name = (string)GetAssemblySimpleName(assemblyName);
+				string version = (string)VersionToString(GetAssemblyVersion(assemblyName), 2);
+				string cultureName = (string)GetCultureName(culture);
+				string message = (string)FormatThree(EC4CS.Security.StringTable.Get(15862), name, version, cultureName);
+				ShowSimpleMessage(message);
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show((string)nh(ex));
+				MessageBox.Show((string)GetExceptionMessage(ex));
 			}
 		}
 
 		private void VersionCheckMenuItem_Click(object sender, RoutedEventArgs e)
 		{
-			pi();
-			if (!PHHPNCOMDMFHEPFGGLIKFODEPJKJPAMEBABL.EMBNOPCELPKNLEFFIAAKIMICOIDNLFHJPDJP.LMBAFOMNBHEJEBFPAGLAFJAOJDFKDPPCECLE((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(lx(lw(oq())).ToString(), 0, 4), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15990), false, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(16014)))
+			if (!EC4.Licensing.LicenseManager.CheckOut((string)StringSubstring(GetAssemblyVersion(GetAssemblyName(GetEntryAssembly())).ToString(), 0, 4), EC4CS.Security.StringTable.Get(15990), false, EC4CS.Security.StringTable.Get(16014)))
 			{
-				((Application)os()).Shutdown();
+				((Application)GetCurrentApplication()).Shutdown();
 			}
 		}
 
@@ -55,18 +54,18 @@ namespace EC4
 		{
 			try
 			{
-				of(this);
-				System.Windows.Forms.IWin32Window owner = new WindowWrapper(og(new WindowInteropHelper(this)));
+				GetPresentationSource(this);
+				System.Windows.Forms.IWin32Window owner = new WindowWrapper(GetWindowHandle(new WindowInteropHelper(this)));
 				try
 				{
-					qz(owner, CommonComponentsEC4.Configuration.Settings.Instance(), GetApplicationIcon());
+					ShowUpdates(owner, CommonComponentsEC4.Configuration.Settings.Instance(), GetApplicationIcon());
 				}
 				catch
 				{
-					qs(owner, pj());
+					qs(owner, GetAppSettings());
 				}
-				AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pj(), pk());
-				((CommonControls.Configuration.CommonAppSettings)pj()).SaveMemberOnly(() => CommonComponentsEC4.Configuration.Settings.Instance().UpdateLastTimeValue);
+				StringSubstring(GetAppSettings(), pk());
+				((CommonControls.Configuration.CommonAppSettings)GetAppSettings()).SaveMemberOnly(() => CommonComponentsEC4.Configuration.Settings.Instance().UpdateLastTimeValue);
 			}
 			catch
 			{
@@ -75,9 +74,9 @@ namespace EC4
 
 		private Icon GetApplicationIcon()
 		{
-			Uri uri = new Uri(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(16022), UriKind.Relative);
-			StreamResourceInfo resourceInfo = (StreamResourceInfo)oh(uri);
-			return new Icon((Stream)oi(resourceInfo));
+			Uri uri = new Uri(EC4CS.Security.StringTable.Get(16022), UriKind.Relative);
+			StreamResourceInfo resourceInfo = Application.GetResourceStream(uri);
+			return new Icon(resourceInfo.Stream);
 		}
 
 		private void CloseMenuItem_Click(object sender, RoutedEventArgs e)
@@ -87,27 +86,27 @@ namespace EC4
 
 		private bool IsSelectedFireResistance(COdpornoscOgniowa fireResistance)
 		{
-			return fireResistance.time == mm(ml(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.REI));
+			return fireResistance.time == ObjectToInt32(GetSelectedValue(inputData.REI));
 		}
 
 		private bool IsSelectedConcrete(CBeton concrete)
 		{
-			return concrete.klasa == (string)nw(ml(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.beton));
+			return concrete.klasa == (string)ObjectToString(GetSelectedValue(inputData.beton));
 		}
 
 		private bool IsSelectedSheet(CBlacha sheet)
 		{
-			return sheet.klasa == (string)nw(ml(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaCombo));
+			return sheet.klasa == (string)ObjectToString(GetSelectedValue(inputData.blachaCombo));
 		}
 
 		private bool IsSelectedSheetClass(CKlasaBlachy sheetClass)
 		{
-			return sheetClass.id_klasy == ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL.Blacha.id && sheetClass.tnom == oj(ml(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaGrubosc));
+			return sheetClass.id_klasy == _strop.Blacha.id && sheetClass.tnom == StringToDouble(GetSelectedValue(inputData.blachaGrubosc));
 		}
 
 		private bool IsSelectedSteel(CStal steel)
 		{
-			return steel.klasa == (string)nw(ml(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.stal));
+			return steel.klasa == (string)ObjectToString(GetSelectedValue(inputData.stal));
 		}
 		#endregion
 		#region Static Methods

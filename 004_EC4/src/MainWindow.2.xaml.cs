@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
-using Txt = StringPool.Strings;
+using Txt = EC4CS.Security.StringTable;
 
 
 namespace EC4
@@ -16,11 +16,6 @@ namespace EC4
     {
         private void OnCalculatePressed(object sender, RoutedEventArgs e)
         {
-            if (Txt.Flag(356))
-            {
-                return;
-            }
-
             Double ratio, nosnoscNaScinanie, tnaceLewe, tnacePrawe, maksTnace, ugiecieDopuszczalne, ugiecie, momentNadPodpora;
             Double[] nosnosciNadPodporami;
             Int32 ugiecieGraniczne;
@@ -28,34 +23,34 @@ namespace EC4
             Int32 p, k;
             Run run;
 
-            WykonajObliczenia();
+            PrzeliczStrop();
             wynikPoprawny = true;
             ratio = 0.0;
-            widokWymiarowania = new Wymiarowanie();
+            WymiarowanieWindow = new Wymiarowanie();
             wynik = null;
             raport.Clear();
             StringBuilder sb = new StringBuilder("");
 
-            var wymiarowanie = obliczenia.wymiarowanie;
+            var wymiarowanie = _strop.wymiarowanie;
 
             // podpory montażowe
-            for (p = 0; p < obliczenia.przesla.Count; p++)
+            for (p = 0; p < _strop.przesla.Count; p++)
             {
-                sb.Append(String.Concat(Environment.NewLine, (p + 1).ToString(), Txt.Get(13152), obliczenia.przesla[p].iloscPodporMontazowych));
-                if (p < obliczenia.przesla.Count - 1)
+                sb.Append(String.Concat(Environment.NewLine, (p + 1).ToString(), Txt.Get(13152), _strop.przesla[p].iloscPodporMontazowych));
+                if (p < _strop.przesla.Count - 1)
                 {
                     sb.Append(Txt.Get(13160));
                 }
             }
-            widokWymiarowania.PodporyMontazowe.Text = sb.ToString();
+            WymiarowanieWindow.PodporyMontazowe.Text = sb.ToString();
             raport.Add(sb.ToString());
 
             // zginanie w przęśle
-            for (p = 0; p < obliczenia.przesla.Count; p++)
+            for (p = 0; p < _strop.przesla.Count; p++)
             {
                 sb.Clear();
-                sb.Append(String.Concat((p + 1).ToString(), Txt.Get(13168), Math.Round(obliczenia.nosnoscNaZginanieWPrzesle, 2).ToString(Txt.Get(13194)), Txt.Get(13202)));
-                if (Math.Round(obliczenia.nosnoscNaZginanieWPrzesle, 2) > Math.Round(obliczenia.przesla[p].momentMaksymalnyPodWPrzesleObliczeniowe, 2))
+                sb.Append(String.Concat((p + 1).ToString(), Txt.Get(13168), Math.Round(_strop.nosnoscNaZginanieWPrzesle, 2).ToString(Txt.Get(13194)), Txt.Get(13202)));
+                if (Math.Round(_strop.nosnoscNaZginanieWPrzesle, 2) > Math.Round(_strop.przesla[p].momentMaksymalnyPodWPrzesleObliczeniowe, 2))
                 {
                     sb.Append(Txt.Get(13218));
                 }
@@ -63,10 +58,10 @@ namespace EC4
                 {
                     sb.Append(Txt.Get(13228));
                 }
-                sb.Append(String.Concat(Txt.Get(13238), Math.Round(obliczenia.maksymalneMomentyWPrzesle[p][1], 2).ToString(Txt.Get(13254)), Txt.Get(13262)));
-                ratio = Math.Abs(Math.Round(Math.Round(obliczenia.maksymalneMomentyWPrzesle[p][1], 2) / Math.Round(obliczenia.nosnoscNaZginanieWPrzesle, 2) * 100d));
+                sb.Append(String.Concat(Txt.Get(13238), Math.Round(_strop.maksymalneMomentyWPrzesle[p][1], 2).ToString(Txt.Get(13254)), Txt.Get(13262)));
+                ratio = Math.Abs(Math.Round(Math.Round(_strop.maksymalneMomentyWPrzesle[p][1], 2) / Math.Round(_strop.nosnoscNaZginanieWPrzesle, 2) * 100d));
                 sb.Append(String.Concat(Txt.Get(13278), ratio.ToString(), Txt.Get(13286)));
-                if (p < obliczenia.przesla.Count - 1)
+                if (p < _strop.przesla.Count - 1)
                 {
                     sb.Append(Txt.Get(13294));
                 }
@@ -77,7 +72,7 @@ namespace EC4
                     run.Foreground = Brushes.Red;
                     wynikPoprawny = false;
                 }
-                widokWymiarowania.nosnoscObliczeniowaPlytyNaZginanieWPrzesle.Inlines.Add(run);
+                WymiarowanieWindow.nosnoscObliczeniowaPlytyNaZginanieWPrzesle.Inlines.Add(run);
                 wynik = wynik + sb.ToString();
             }
             raport.Add(wynik);
@@ -85,12 +80,12 @@ namespace EC4
 
             // zginanie nad podporami
             k = 0;
-            for (p = 0; p < obliczenia.przesla.Count + 1; p++)
+            for (p = 0; p < _strop.przesla.Count + 1; p++)
             {
-                momentNadPodpora = obliczenia.maksymalneMomentyNadPodporami[p];
+                momentNadPodpora = _strop.maksymalneMomentyNadPodporami[p];
                 sb.Clear();
                 sb.Append((p + 1).ToString() + Txt.Get(13302));
-                if (p == 0 || p == obliczenia.przesla.Count)
+                if (p == 0 || p == _strop.przesla.Count)
                 {
                     sb.Append(Txt.Get(13310));
                 }
@@ -107,24 +102,24 @@ namespace EC4
                     }
                     sb.Append(String.Concat(Txt.Get(13378), Math.Abs(Math.Round(momentNadPodpora, 2)).ToString(Txt.Get(13394)), Txt.Get(13402)));
                     sb.Append(String.Concat(Txt.Get(13418), Math.Round(wymiarowanie.listaPolPrzekrojuZbrojeniaNadPodpora[k], 2).ToString(Txt.Get(13440)), Txt.Get(13448)));
-                    sb.Append(String.Concat(Txt.Get(13464), obliczenia.srednicaPretaNadPodpora.ToString(), Txt.Get(13478)));
+                    sb.Append(String.Concat(Txt.Get(13464), _strop.srednicaPretaNadPodpora.ToString(), Txt.Get(13478)));
                     sb.Append(String.Concat(Txt.Get(13492), Math.Round(wymiarowanie.listaRozstawowNadPodpora[k]), Txt.Get(13504)));
                     ratio = Math.Abs(Math.Round(Math.Round(momentNadPodpora, 2) / Math.Round(wymiarowanie.listaNosnosciNaZginanieNadPodpora[k], 2) * 100d));
                     sb.Append(String.Concat(Txt.Get(13518), ratio.ToString(), Txt.Get(13526)));
                     k++;
                 }
-                if (p < obliczenia.przesla.Count)
+                if (p < _strop.przesla.Count)
                 {
                     sb.Append(Txt.Get(13534));
                 }
 
                 run = new Run(sb.ToString());
-                if (ratio > 100d && p < obliczenia.przesla.Count && p > 0)
+                if (ratio > 100d && p < _strop.przesla.Count && p > 0)
                 {
                     run.Foreground = Brushes.Red;
                     wynikPoprawny = false;
                 }
-                widokWymiarowania.nosnoscObliczeniowaPlytyNaZginanieNadPodpora.Inlines.Add(run);
+                WymiarowanieWindow.nosnoscObliczeniowaPlytyNaZginanieNadPodpora.Inlines.Add(run);
                 wynik = wynik + sb.ToString();
             }
             raport.Add(wynik);
@@ -133,8 +128,8 @@ namespace EC4
             // ścinanie podłużne
             if (CUstawienia.Instance.Wspolpracujace)
             {
-                widokWymiarowania.scinanieShow.Visibility = Visibility.Visible;
-                for (p = 0; p < obliczenia.przesla.Count; p++)
+                WymiarowanieWindow.scinanieShow.Visibility = Visibility.Visible;
+                for (p = 0; p < _strop.przesla.Count; p++)
                 {
                     sb.Clear();
                     sb.Append((p + 1).ToString() + Txt.Get(13542));
@@ -150,7 +145,7 @@ namespace EC4
                     sb.Append(String.Concat(Txt.Get(13642), Math.Round(wymiarowanie.najwiekszyIlorazPrzyRozwarstwieniu[p][2], 2).ToString(Txt.Get(13658)), Txt.Get(13666)));
                     ratio = Math.Abs(Math.Round(Math.Round(wymiarowanie.najwiekszyIlorazPrzyRozwarstwieniu[p][2], 2) / Math.Round(wymiarowanie.najwiekszyIlorazPrzyRozwarstwieniu[p][3], 2) * 100d));
                     sb.Append(String.Concat(Txt.Get(13682), ratio.ToString(), Txt.Get(13690)));
-                    if (p < obliczenia.przesla.Count - 1)
+                    if (p < _strop.przesla.Count - 1)
                     {
                         sb.Append(Txt.Get(13698));
                     }
@@ -161,7 +156,7 @@ namespace EC4
                         run.Foreground = Brushes.Red;
                         wynikPoprawny = false;
                     }
-                    widokWymiarowania.nosnoscObliczeniowaPlytyNaScinaniePodluzne.Inlines.Add(run);
+                    WymiarowanieWindow.nosnoscObliczeniowaPlytyNaScinaniePodluzne.Inlines.Add(run);
                     wynik = wynik + sb.ToString();
                 }
                 raport.Add(wynik);
@@ -169,31 +164,31 @@ namespace EC4
             }
             else
             {
-                widokWymiarowania.scinanieShow.Visibility = Visibility.Hidden;
-                widokWymiarowania.scinanieShow.Height = 0d;
+                WymiarowanieWindow.scinanieShow.Visibility = Visibility.Hidden;
+                WymiarowanieWindow.scinanieShow.Height = 0d;
                 raport.Add("");
             }
 
             // ścinanie pionowe
-            nosnoscNaScinanie = wymiarowanie.NosnoscNaScinaniePionowe();
-            nosnosciNadPodporami = wymiarowanie.NosnosciNaScinanieNadPodporami();
+            nosnoscNaScinanie = wymiarowanie.NosnoscNaScinaniePrzyPodporachSkrajnych();
+            nosnosciNadPodporami = wymiarowanie.NosnoscNaScinanieWPodporachPosrednich();
             sb.Append("");
             k = 0;
-            for (p = 0; p < obliczenia.przesla.Count + 1; p++)
+            for (p = 0; p < _strop.przesla.Count + 1; p++)
             {
                 sb.Clear();
                 tnacePrawe = 0d;
                 tnaceLewe = 0d;
                 sb.Append((p + 1).ToString() + Txt.Get(13706));
-                if (p == 0 || p == obliczenia.przesla.Count)
+                if (p == 0 || p == _strop.przesla.Count)
                 {
                     if (p == 0)
                     {
-                        tnaceLewe = Math.Round(obliczenia.maksymalneTnace[0], 2);
+                        tnaceLewe = Math.Round(_strop.maksymalneTnace[0], 2);
                     }
                     else
                     {
-                        tnacePrawe = Math.Round(obliczenia.maksymalneTnace[2 * p - 1], 2);
+                        tnacePrawe = Math.Round(_strop.maksymalneTnace[2 * p - 1], 2);
                     }
                     maksTnace = Math.Max(Math.Abs(tnaceLewe), Math.Abs(tnacePrawe));
                     sb.Append(String.Concat(Txt.Get(13714), Math.Round(nosnoscNaScinanie, 2).ToString(Txt.Get(13732)), Txt.Get(13740)));
@@ -211,8 +206,8 @@ namespace EC4
                 }
                 else
                 {
-                    tnaceLewe = Math.Round(Math.Abs(obliczenia.maksymalneTnace[2 * p - 1]), 2);
-                    tnacePrawe = Math.Round(Math.Abs(obliczenia.maksymalneTnace[2 * p]), 2);
+                    tnaceLewe = Math.Round(Math.Abs(_strop.maksymalneTnace[2 * p - 1]), 2);
+                    tnacePrawe = Math.Round(Math.Abs(_strop.maksymalneTnace[2 * p]), 2);
                     maksTnace = Math.Max(Math.Abs(tnaceLewe), Math.Abs(tnacePrawe));
                     sb.Append(String.Concat(Txt.Get(13828), Math.Round(nosnosciNadPodporami[k], 2).ToString(Txt.Get(13846)), Txt.Get(13854)));
                     if (Math.Round(nosnosciNadPodporami[k], 2) > maksTnace)
@@ -224,11 +219,11 @@ namespace EC4
                         sb.Append(Txt.Get(13878));
                     }
                     sb.Append(String.Concat(Txt.Get(13888), maksTnace.ToString(Txt.Get(13902)), Txt.Get(13910)));
-                    ratio = Math.Abs(Math.Round(maksTnace / Math.Round(nosnoscNaScinanie, 2) * 100d));
+                    ratio = Math.Abs(Math.Round(maksTnace / Math.Round(nosnosciNadPodporami[k], 2) * 100d));
                     sb.Append(String.Concat(Txt.Get(13926), ratio.ToString(), Txt.Get(13934)));
                     k++;
                 }
-                if (p < obliczenia.przesla.Count)
+                if (p < _strop.przesla.Count)
                 {
                     sb.Append(Txt.Get(13942));
                 }
@@ -239,14 +234,14 @@ namespace EC4
                     run.Foreground = Brushes.Red;
                     wynikPoprawny = false;
                 }
-                widokWymiarowania.nosnoscObliczeniowaPlytyNaScinaniePionowe.Inlines.Add(run);
+                WymiarowanieWindow.nosnoscObliczeniowaPlytyNaScinaniePionowe.Inlines.Add(run);
                 wynik = wynik + sb.ToString();
             }
             raport.Add(wynik);
             wynik = "";
 
             // ugięcie płyty zespolonej
-            for (p = 0; p < obliczenia.przesla.Count; p++)
+            for (p = 0; p < _strop.przesla.Count; p++)
             {
                 sb.Clear();
                 if (CUstawienia.Instance.Wspolpracujace)
@@ -257,8 +252,8 @@ namespace EC4
                 {
                     ugiecieGraniczne = Convert.ToInt32(CUstawienia.Instance.ParametryNiewspolpracujace.UgiecieDopuszczalneUzytkowe);
                 }
-                ugiecieDopuszczalne = Math.Round(obliczenia.przesla[p].rozpietosc / (ugiecieGraniczne / 1000d), 2);
-                ugiecie = Math.Abs(Math.Round(obliczenia.maksymalneUgiecia[p][1], 2));
+                ugiecieDopuszczalne = Math.Round(_strop.przesla[p].rozpietosc / (ugiecieGraniczne / 1000d), 2);
+                ugiecie = Math.Abs(Math.Round(_strop.maksymalneUgiecia[p][1], 2));
                 sb.Append((p + 1).ToString() + Txt.Get(13950));
                 sb.Append(String.Concat(Txt.Get(13958), ugiecieDopuszczalne.ToString(Txt.Get(13976)), Txt.Get(13984)));
                 if (ugiecieDopuszczalne > ugiecie)
@@ -272,7 +267,7 @@ namespace EC4
                 sb.Append(String.Concat(Txt.Get(14014), ugiecie.ToString(Txt.Get(14032)), Txt.Get(14040)));
                 ratio = Math.Abs(Math.Round(ugiecie / ugiecieDopuszczalne * 100d));
                 sb.Append(String.Concat(Txt.Get(14050), ratio.ToString(), Txt.Get(14058)));
-                if (p < obliczenia.przesla.Count - 1)
+                if (p < _strop.przesla.Count - 1)
                 {
                     sb.Append(Txt.Get(14066));
                 }
@@ -283,7 +278,7 @@ namespace EC4
                     run.Foreground = Brushes.Red;
                     wynikPoprawny = false;
                 }
-                widokWymiarowania.UgieciePlytyZespolonej.Inlines.Add(run);
+                WymiarowanieWindow.UgieciePlytyZespolonej.Inlines.Add(run);
                 wynik = wynik + sb.ToString();
             }
             raport.Add(wynik);
@@ -292,7 +287,7 @@ namespace EC4
 
             // zbrojenie przeciwskurczowe
             run = new Run(String.Concat(Environment.NewLine, Txt.Get(14074), wymiarowanie.siatka.name, Txt.Get(14080)));
-            widokWymiarowania.ZbrojeniePrzeciwkurczowe.Inlines.Add(run);
+            WymiarowanieWindow.ZbrojeniePrzeciwkurczowe.Inlines.Add(run);
             sb.Append(String.Concat(Txt.Get(14088), wymiarowanie.siatka.value, Txt.Get(14108)));
             if (wymiarowanie.siatka.value > wymiarowanie.siatkaPrzeciwskorczowa)
             {
@@ -312,7 +307,7 @@ namespace EC4
                 run.Foreground = Brushes.Red;
                 wynikPoprawny = false;
             }
-            widokWymiarowania.ZbrojeniePrzeciwkurczowe.Inlines.Add(run);
+            WymiarowanieWindow.ZbrojeniePrzeciwkurczowe.Inlines.Add(run);
             wynik = wynik + sb.ToString();
             raport.Add(wynik);
             wynik = "";
@@ -320,25 +315,25 @@ namespace EC4
 
             // drgania
             sb.Append(String.Concat(Txt.Get(14192), wymiarowanie.czestotliwoscDrganWlasnych.ToString(Txt.Get(14204)), Txt.Get(14212)));
-            widokWymiarowania.Drgania.Text = sb.ToString();
+            WymiarowanieWindow.Drgania.Text = sb.ToString();
             raport.Add(sb.ToString());
             sb.Clear();
 
             // odporność ogniowa
-            if (obliczenia.rei <= 30)
+            if (_strop.rei <= 30)
             {
-                widokWymiarowania.OgienWyswietlanie.Visibility = Visibility.Hidden;
-                widokWymiarowania.OgienWyswietlanie.Height = 0d;
+                WymiarowanieWindow.OgienWyswietlanie.Visibility = Visibility.Hidden;
+                WymiarowanieWindow.OgienWyswietlanie.Height = 0d;
             }
             else
             {
-                widokWymiarowania.OgienWyswietlanie.Visibility = Visibility.Visible;
+                WymiarowanieWindow.OgienWyswietlanie.Visibility = Visibility.Visible;
 
-                for (p = 0; p < obliczenia.przesla.Count; p++)
+                for (p = 0; p < _strop.przesla.Count; p++)
                 {
                     sb.Clear();
                     sb.Append(String.Concat((p + 1).ToString(), Txt.Get(14222), Math.Round(wymiarowanie.MFIrdPLUS, 2).ToString(Txt.Get(14248)), Txt.Get(14256)));
-                    if (Math.Round(wymiarowanie.MFIrdPLUS, 2) > Math.Round(obliczenia.maksymalneMomentyWPrzesleOgien[p][1], 2))
+                    if (Math.Round(wymiarowanie.MFIrdPLUS, 2) > Math.Round(_strop.maksymalneMomentyWPrzesleOgien[p][1], 2))
                     {
                         sb.Append(Txt.Get(14272));
                     }
@@ -346,10 +341,10 @@ namespace EC4
                     {
                         sb.Append(Txt.Get(14282));
                     }
-                    sb.Append(String.Concat(Txt.Get(14292), Math.Round(obliczenia.maksymalneMomentyWPrzesleOgien[p][1], 2).ToString(Txt.Get(14308)), Txt.Get(14316)));
-                    ratio = Math.Abs(Math.Round(Math.Round(obliczenia.maksymalneMomentyWPrzesleOgien[p][1], 2) / Math.Round(wymiarowanie.MFIrdPLUS, 2) * 100d));
+                    sb.Append(String.Concat(Txt.Get(14292), Math.Round(_strop.maksymalneMomentyWPrzesleOgien[p][1], 2).ToString(Txt.Get(14308)), Txt.Get(14316)));
+                    ratio = Math.Abs(Math.Round(Math.Round(_strop.maksymalneMomentyWPrzesleOgien[p][1], 2) / Math.Round(wymiarowanie.MFIrdPLUS, 2) * 100d));
                     sb.Append(String.Concat(Txt.Get(14332), ratio.ToString(), Txt.Get(14340)));
-                    if (p < obliczenia.przesla.Count - 1)
+                    if (p < _strop.przesla.Count - 1)
                     {
                         sb.Append(Txt.Get(14348));
                     }
@@ -360,25 +355,25 @@ namespace EC4
                         run.Foreground = Brushes.Red;
                         wynikPoprawny = false;
                     }
-                    widokWymiarowania.NosnoscWPrzesleOgien.Inlines.Add(run);
+                    WymiarowanieWindow.NosnoscWPrzesleOgien.Inlines.Add(run);
                     wynik = wynik + sb.ToString();
                 }
                 raport.Add(wynik);
                 wynik = "";
 
                 k = 0;
-                for (p = 0; p < obliczenia.przesla.Count + 1; p++)
+                for (p = 0; p < _strop.przesla.Count + 1; p++)
                 {
                     sb.Clear();
                     sb.Append((p + 1).ToString() + Txt.Get(14356));
-                    if (p == 0 || p == obliczenia.przesla.Count)
+                    if (p == 0 || p == _strop.przesla.Count)
                     {
                         sb.Append(Txt.Get(14364));
                     }
                     else
                     {
                         sb.Append(String.Concat(Txt.Get(14372), Math.Round(wymiarowanie.m_MFiRdMinus[k], 2).ToString(Txt.Get(14396)), Txt.Get(14404)));
-                        if (Math.Round(wymiarowanie.m_MFiRdMinus[k], 2) > Math.Round(obliczenia.maksymalneMomentyNadPodporamiOgien[p], 2))
+                        if (Math.Round(wymiarowanie.m_MFiRdMinus[k], 2) > Math.Round(_strop.maksymalneMomentyNadPodporamiOgien[p], 2))
                         {
                             sb.Append(Txt.Get(14420));
                         }
@@ -386,26 +381,26 @@ namespace EC4
                         {
                             sb.Append(Txt.Get(14430));
                         }
-                        sb.Append(String.Concat(Txt.Get(14440), Math.Abs(Math.Round(obliczenia.maksymalneMomentyNadPodporamiOgien[p], 2)).ToString(Txt.Get(14462)), Txt.Get(14470)));
+                        sb.Append(String.Concat(Txt.Get(14440), Math.Abs(Math.Round(_strop.maksymalneMomentyNadPodporamiOgien[p], 2)).ToString(Txt.Get(14462)), Txt.Get(14470)));
                         sb.Append(String.Concat(Txt.Get(14486), Math.Round(wymiarowanie.listaPolPrzekrojuZbrojeniaNadPodpora[k], 2).ToString(Txt.Get(14508)), Txt.Get(14516)));
-                        sb.Append(String.Concat(Txt.Get(14532), obliczenia.srednicaPretaNadPodpora.ToString(), Txt.Get(14546)));
+                        sb.Append(String.Concat(Txt.Get(14532), _strop.srednicaPretaNadPodpora.ToString(), Txt.Get(14546)));
                         sb.Append(String.Concat(Txt.Get(14560), Math.Round(wymiarowanie.listaRozstawowNadPodpora[k]), Txt.Get(14572)));
-                        ratio = Math.Abs(Math.Round(Math.Round(obliczenia.maksymalneMomentyNadPodporamiOgien[p], 2) / Math.Round(wymiarowanie.m_MFiRdMinus[k], 2) * 100d));
+                        ratio = Math.Abs(Math.Round(Math.Round(_strop.maksymalneMomentyNadPodporamiOgien[p], 2) / Math.Round(wymiarowanie.m_MFiRdMinus[k], 2) * 100d));
                         sb.Append(String.Concat(Txt.Get(14586), ratio.ToString(), Txt.Get(14594)));
                         k++;
                     }
-                    if (p < obliczenia.przesla.Count)
+                    if (p < _strop.przesla.Count)
                     {
                         sb.Append(Txt.Get(14602));
                     }
 
                     run = new Run(sb.ToString());
-                    if (ratio > 100d && p < obliczenia.przesla.Count && p > 0)
+                    if (ratio > 100d && p < _strop.przesla.Count && p > 0)
                     {
                         run.Foreground = Brushes.Red;
                         wynikPoprawny = false;
                     }
-                    widokWymiarowania.NosnoscNadPodporaOgien.Inlines.Add(run);
+                    WymiarowanieWindow.NosnoscNadPodporaOgien.Inlines.Add(run);
                     wynik = wynik + sb.ToString();
                 }
                 raport.Add(wynik);
@@ -413,7 +408,7 @@ namespace EC4
                 sb.Clear();
 
                 sb.Append(String.Concat(Txt.Get(14610), Math.Round(wymiarowanie.czasPalenia, 2).ToString(Txt.Get(14624)), Txt.Get(14632)));
-                if (Math.Round(wymiarowanie.czasPalenia, 2) > Math.Round(Convert.ToDouble(obliczenia.rei), 2))
+                if (Math.Round(wymiarowanie.czasPalenia, 2) > Math.Round(Convert.ToDouble(_strop.rei), 2))
                 {
                     sb.Append(Txt.Get(14644));
                 }
@@ -421,56 +416,56 @@ namespace EC4
                 {
                     sb.Append(Txt.Get(14654));
                 }
-                sb.Append(Math.Round(Convert.ToDouble(obliczenia.rei), 2).ToString(Txt.Get(14664)) + Txt.Get(14672));
+                sb.Append(Math.Round(Convert.ToDouble(_strop.rei), 2).ToString(Txt.Get(14664)) + Txt.Get(14672));
 
                 run = new Run(sb.ToString());
-                if (Math.Round(wymiarowanie.czasPalenia, 2) < Math.Round(Convert.ToDouble(obliczenia.rei), 2))
+                if (Math.Round(wymiarowanie.czasPalenia, 2) < Math.Round(Convert.ToDouble(_strop.rei), 2))
                 {
                     run.Foreground = Brushes.Red;
                     wynikPoprawny = false;
                 }
-                widokWymiarowania.OdpornoscOgniowa_I.Inlines.Add(run);
+                WymiarowanieWindow.OdpornoscOgniowa_I.Inlines.Add(run);
                 wynik = wynik + sb.ToString();
             }
             raport.Add(wynik);
             wynik = "";
 
             // zużycie materiałów
-            widokWymiarowania.ZuzycieBetonType.Text = obliczenia.Beton.klasa.ToString();
-            raport.Add(obliczenia.Beton.klasa.ToString());
-            widokWymiarowania.ZuzycieBetonVal.Text = wymiarowanie.uzycieBeton.ToString(Txt.Get(14684)) + Txt.Get(14692);
+            WymiarowanieWindow.ZuzycieBetonType.Text = _strop.Beton.klasa.ToString();
+            raport.Add(_strop.Beton.klasa.ToString());
+            WymiarowanieWindow.ZuzycieBetonVal.Text = wymiarowanie.uzycieBeton.ToString(Txt.Get(14684)) + Txt.Get(14692);
             raport.Add(wymiarowanie.uzycieBeton.ToString(Txt.Get(14708)) + Txt.Get(14716));
-            widokWymiarowania.ZuzycieSiatkiType.Text = wymiarowanie.siatka.name.ToString();
+            WymiarowanieWindow.ZuzycieSiatkiType.Text = wymiarowanie.siatka.name.ToString();
             raport.Add(wymiarowanie.siatka.name.ToString());
-            widokWymiarowania.ZuzycieSiatkiVal.Text = wymiarowanie.uzycieSiatka.ToString(Txt.Get(14732)) + Txt.Get(14740);
+            WymiarowanieWindow.ZuzycieSiatkiVal.Text = wymiarowanie.uzycieSiatka.ToString(Txt.Get(14732)) + Txt.Get(14740);
             raport.Add(wymiarowanie.uzycieSiatka.ToString(Txt.Get(14756)) + Txt.Get(14764));
 
-            if (obliczenia.przesla.Count() > 1)
+            if (_strop.przesla.Count() > 1)
             {
-                widokWymiarowania.ZuzycieGorneType.Text = String.Concat(Txt.Get(14780), obliczenia.srednicaPretaNadPodpora.ToString(), Txt.Get(14794));
-                widokWymiarowania.ZuzycieGorneVal.Text = wymiarowanie.uzycieD2.ToString(Txt.Get(14804)) + Txt.Get(14812);
-                raport.Add(String.Concat(Txt.Get(14828), obliczenia.srednicaPretaNadPodpora.ToString(), Txt.Get(14842)));
+                WymiarowanieWindow.ZuzycieGorneType.Text = String.Concat(Txt.Get(14780), _strop.srednicaPretaNadPodpora.ToString(), Txt.Get(14794));
+                WymiarowanieWindow.ZuzycieGorneVal.Text = wymiarowanie.uzycieD2.ToString(Txt.Get(14804)) + Txt.Get(14812);
+                raport.Add(String.Concat(Txt.Get(14828), _strop.srednicaPretaNadPodpora.ToString(), Txt.Get(14842)));
                 raport.Add(wymiarowanie.uzycieD2.ToString(Txt.Get(14852)) + Txt.Get(14860));
             }
             else
             {
-                widokWymiarowania.ZuzycieGorneType.Text = Txt.Get(14876);
-                widokWymiarowania.ZuzycieGorneVal.Text = Txt.Get(14882);
+                WymiarowanieWindow.ZuzycieGorneType.Text = Txt.Get(14876);
+                WymiarowanieWindow.ZuzycieGorneVal.Text = Txt.Get(14882);
                 raport.Add(Txt.Get(14888));
                 raport.Add(Txt.Get(14894));
             }
 
-            if (obliczenia.iloscPretow > 0)
+            if (_strop.iloscPretow > 0)
             {
-                widokWymiarowania.ZuzycieDolneType.Text = String.Concat(Txt.Get(14900), obliczenia.srednicaPretaWFaldzie.ToString(), Txt.Get(14914));
-                widokWymiarowania.ZuzycieDolneVal.Text = wymiarowanie.uzycieD1.ToString(Txt.Get(14924)) + Txt.Get(14932);
-                raport.Add(String.Concat(Txt.Get(14948), obliczenia.srednicaPretaWFaldzie.ToString(), Txt.Get(14962)));
+                WymiarowanieWindow.ZuzycieDolneType.Text = String.Concat(Txt.Get(14900), _strop.srednicaPretaWFaldzie.ToString(), Txt.Get(14914));
+                WymiarowanieWindow.ZuzycieDolneVal.Text = wymiarowanie.uzycieD1.ToString(Txt.Get(14924)) + Txt.Get(14932);
+                raport.Add(String.Concat(Txt.Get(14948), _strop.srednicaPretaWFaldzie.ToString(), Txt.Get(14962)));
                 raport.Add(wymiarowanie.uzycieD1.ToString(Txt.Get(14972)) + Txt.Get(14980));
             }
             else
             {
-                widokWymiarowania.ZuzycieDolneType.Text = Txt.Get(14996);
-                widokWymiarowania.ZuzycieDolneVal.Text = Txt.Get(15002);
+                WymiarowanieWindow.ZuzycieDolneType.Text = Txt.Get(14996);
+                WymiarowanieWindow.ZuzycieDolneVal.Text = Txt.Get(15002);
                 raport.Add(Txt.Get(15008));
                 raport.Add(Txt.Get(15014));
             }
@@ -478,23 +473,23 @@ namespace EC4
             if (wynikPoprawny)
             {
                 IsCorrect.Foreground = Brushes.Green;
-                IsCorrect.Content = Properties.Resources.Poprawne;
+                IsCorrect.Content = Strings.Poprawnie;
             }
             else
             {
                 IsCorrect.Foreground = Brushes.Red;
-                IsCorrect.Content = Properties.Resources.Niepoprawne;
+                IsCorrect.Content = Strings.Niepoprawnie;
             }
 
             content.Children.Clear();
-            content.Children.Add(widokWymiarowania);
+            content.Children.Add(WymiarowanieWindow);
 
             dimensionsButton.IsEnabled = true;
             calculationNoteButton.IsEnabled = true;
             momentsGraphButton.IsEnabled = true;
             cuttingGraphButton.IsEnabled = true;
             deflectionGraphButton.IsEnabled = true;
-            UstawStatus(Txt.Get(15020));
+            HighlightButton(Txt.Get(15020));
         }
     }
 }

@@ -1,4 +1,3 @@
-using EC4.Localization;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -8,9 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Welvidex.Infrastructure.Api;
 using WPFLocalizeExtension.Engine;
-using EC4.Graphs;
 using OxyPlot;
 
 
@@ -32,7 +29,6 @@ namespace EC4
 
         private void staticGraphButton_Click(object sender, RoutedEventArgs e)
         {
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(360))
             {
                 try
                 {
@@ -40,29 +36,32 @@ namespace EC4
                     content.Children.Clear();
 
                     //Sprawdzenie czy okno na wykres zostało zdefiniowane
-                    if ((object)JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL == null)
+                    if ((object)StaticGraphWindow == null)
                     {
-                        JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL = new StaticWindow(ACEMBIHLMAHFOKICBPAPMBKHDOLBOBOEGONP);
+                        StaticGraphWindow = new StaticWindow(MS);
+                        StaticGraphWindow.CalculateButton.Click += OnCalculatePressed;
+                        AddLoadsCollectionChanged(StaticGraphWindow.obciazenia, new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Obciazenia_CollectionChanged));
+                        AddLoadsCollectionChanged(StaticGraphWindow.obciazenia, new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Przesla_CollectionChanged));
                     }
 
-                    if (ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL == null)
+                    if (_strop == null)
                     {
-                        NBIBKHPIIBBFLEHIFAGDHLKMCAEBBBOCCBHB();
+                        RunEC4();
                     }
 
-                    if (ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL != null)
+                    if (_strop != null)
                     {
-                        ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL.GruboscPlytyStropowej = Convert.ToInt32(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.gruboscPlytyStropowej.SelectedItem);
+                        _strop.GruboscPlytyStropowej = Convert.ToInt32(inputData.gruboscPlytyStropowej.SelectedItem);
 
-                        JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.fazaMontazowa = Convert.ToBoolean(ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL);
+                        StaticGraphWindow.fazaMontazowa = GetSlabWeight(_strop);
 
                         //Wykonanie i narsowanie statycznego wykresu
-                        JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.DrawGraph();
+                        StaticGraphWindow.DrawGraph();
                     }
 
-                    this.content.Children.Add(JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL);
+                    this.content.Children.Add(StaticGraphWindow);
 
-                    LIMPIPIOCHJEDKGKDFLFFEBLOABNPMNKKBKO(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15048));
+                    HighlightButton(EC4CS.Security.StringTable.Get(15048));
                 }
                 catch (Exception ex)
                 {
@@ -73,66 +72,64 @@ namespace EC4
 
         private void notCooperatingButton_Click(object sender, RoutedEventArgs e)
         {
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(364))
             {
-                PCJGHNDNAOHPMACAEHGIGPBNCIKCIACIPALO = false;
+                wspolpracujace = false;
 
                 CUstawienia.Instance.Wspolpracujace = false;
 
                 //Oczyszczenie głównego okna programu
                 content.Children.Clear();
 
-                BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA = new InputData();
+                inputData = new InputData();
 
-                CalculationModeName.Content = Localization.Strings.NotCooperating;
+                CalculationModeName.Content = Strings.NotCooperating;
 
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).Items.Clear();
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).Items.Add(1);
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).Items.Add(2);
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).SelectedIndex = 0;
+                ((ComboBox)inputData.iloscPretow).Items.Clear();
+                ((ComboBox)inputData.iloscPretow).Items.Add(1);
+                ((ComboBox)inputData.iloscPretow).Items.Add(2);
+                ((ComboBox)inputData.iloscPretow).SelectedIndex = 0;
 
                 //Przywrócenie domyślnego zachowania przycisku: statycyzny wykres momentów zginających
-                BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
+                inputData.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
 
-                content.Children.Add(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA);
+                content.Children.Add(inputData);
 
-                NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD.wspolpracujace.IsChecked = false;
-                NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD.niewspolpracujace.IsChecked = true;
+                FirstChoiceWindow.wspolpracujace.IsChecked = false;
+                FirstChoiceWindow.niewspolpracujace.IsChecked = true;
 
-                LIMPIPIOCHJEDKGKDFLFFEBLOABNPMNKKBKO(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15064));
+                HighlightButton(EC4CS.Security.StringTable.Get(15064));
             }
         }
 
         private void cooperatingButton_Click(object sender, RoutedEventArgs e)
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(368))
             {
-                PCJGHNDNAOHPMACAEHGIGPBNCIKCIACIPALO = true;
+                wspolpracujace = true;
 
                 CUstawienia.Instance.Wspolpracujace = true;
 
                 //Oczyszczenie głównego okna programu
                 content.Children.Clear();
 
-                BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA = new InputData();
+                inputData = new InputData();
 
-                CalculationModeName.Content = Localization.Strings.CooperatingOnly;
+                CalculationModeName.Content = Strings.Cooperating;
 
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).Items.Clear();
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).Items.Add(0);
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).Items.Add(1);
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).Items.Add(2);
-                ((ComboBox)BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow).SelectedIndex = 0;
+                ((ComboBox)inputData.iloscPretow).Items.Clear();
+                ((ComboBox)inputData.iloscPretow).Items.Add(0);
+                ((ComboBox)inputData.iloscPretow).Items.Add(1);
+                ((ComboBox)inputData.iloscPretow).Items.Add(2);
+                ((ComboBox)inputData.iloscPretow).SelectedIndex = 0;
 
                 //Przywrócenie domyślnego zachowania przycisku: statycyzny wykres momentów zginających
-                BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
+                inputData.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
 
-                content.Children.Add(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA);
+                content.Children.Add(inputData);
 
-                NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD.wspolpracujace.IsChecked = true;
-                NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD.niewspolpracujace.IsChecked = false;
+                FirstChoiceWindow.wspolpracujace.IsChecked = true;
+                FirstChoiceWindow.niewspolpracujace.IsChecked = false;
 
-                LIMPIPIOCHJEDKGKDFLFFEBLOABNPMNKKBKO(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15078));
+                HighlightButton(EC4CS.Security.StringTable.Get(15078));
             }
         }
 
@@ -141,15 +138,15 @@ namespace EC4
             //Oczyszczenie głównego okna programu
             content.Children.Clear();
 
-            if (ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL == null)
+            if (_strop == null)
             {
-                NBIBKHPIIBBFLEHIFAGDHLKMCAEBBBOCCBHB();
+                RunEC4();
             }
 
-            BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.strop = ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL;
-            content.Children.Add(BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA);
+            inputData.strop = _strop;
+            content.Children.Add(inputData);
 
-            LIMPIPIOCHJEDKGKDFLFFEBLOABNPMNKKBKO(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15092));
+            HighlightButton(EC4CS.Security.StringTable.Get(15092));
         }
 
         private void firstChoice_Click(object sender, RoutedEventArgs e)
@@ -157,20 +154,19 @@ namespace EC4
             //Oczyszczenie głównego okna programu
             content.Children.Clear();
 
-            if ((object)NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD == null)
+            if ((object)FirstChoiceWindow == null)
             {
-                NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD = new FirstChoiceWindow();
+                FirstChoiceWindow = new FirstChoiceWindow();
             }
 
-            content.Children.Add(NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD);
+            content.Children.Add(FirstChoiceWindow);
 
-            LIMPIPIOCHJEDKGKDFLFFEBLOABNPMNKKBKO(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15106));
+            HighlightButton(EC4CS.Security.StringTable.Get(15106));
         }
 
         //Przejście do okna z wynikami
         private void Obliczenia_i_wyniki_Click(object sender, RoutedEventArgs e)
         {
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(372))
             {
                 //Oczyszczenie głównego okna programu
                 content.Children.Clear();
@@ -179,37 +175,37 @@ namespace EC4
                 OxyPlot.Wpf.Plot plotView2 = new OxyPlot.Wpf.Plot();
                 OxyPlot.Wpf.Plot plotView3 = new OxyPlot.Wpf.Plot();
 
-                plotView.Model = NDGHALJCCCOIFKMOCBFPHAHKLKPHOPICJPNG().Model;
-                plotView2.Model = NKJBLIJDDFJEIHJHDNGFFGGEJCKPDKLOCLJM().Model;
-                plotView3.Model = IJNFNLMHMMLEBPLGLIAFPCOLGAHANMOKHFEG().Model;
+                plotView.Model = AddMomentsUnder().Model;
+                plotView2.Model = AddForcesUnder().Model;
+                plotView3.Model = CreateDeflectionViewModel().Model;
 
-                if ((object)JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL != null)
+                if ((object)StaticGraphWindow != null)
                 {
-                    if (JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.schematStatyczny.CanRead)
+                    if (StaticGraphWindow.schematStatyczny.CanRead)
                     {
-                        OOKINBKMEHNICCBEKEOGOMBCKEMDGHBGOKLM = JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.schematStatyczny;
+                        MS = StaticGraphWindow.schematStatyczny;
                     }
                     else
                     {
-                        OOKINBKMEHNICCBEKEOGOMBCKEMDGHBGOKLM = (MemoryStream)JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.UzyskajSchematStatyczny();
+                        MS = (MemoryStream)StaticGraphWindow.DrawGraph();
                     }
                 }
 
                 string folder = System.IO.Path.GetTempPath();
 
-                string graphName = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15120);
-                string graphName2 = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15134);
-                string graphName3 = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15152);
+                string graphName = EC4CS.Security.StringTable.Get(15120);
+                string graphName2 = EC4CS.Security.StringTable.Get(15134);
+                string graphName3 = EC4CS.Security.StringTable.Get(15152);
 
                 OxyPlot.Wpf.PngExporter.Export(plotView.ActualModel, folder + graphName, 1024, 700, null, 150);
                 OxyPlot.Wpf.PngExporter.Export(plotView2.ActualModel, folder + graphName2, 1024, 700, null, 150);
                 OxyPlot.Wpf.PngExporter.Export(plotView3.ActualModel, folder + graphName3, 1024, 700, null, 150);
 
-                LFAGFCHCGCGHHBALBNOIEPELLBPDFDDMPMIF = new NotaObliczeniowa(ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL, JMPAHGMDNBGMIHJIDGJNOCOPIHKLOOPFGADJ, HCINNELMGCMLPICAFBIMDACCLDELFLIDGICK);
+                NotaObliczeniowaWindow = new NotaObliczeniowa(_strop, raport, wynikPoprawny);
 
-                content.Children.Add(LFAGFCHCGCGHHBALBNOIEPELLBPDFDDMPMIF);
+                content.Children.Add(NotaObliczeniowaWindow);
 
-                LIMPIPIOCHJEDKGKDFLFFEBLOABNPMNKKBKO(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15170));
+                HighlightButton(EC4CS.Security.StringTable.Get(15170));
             }
         }
 
@@ -217,14 +213,14 @@ namespace EC4
         {
             content.Children.Clear();
 
-            if ((object)AJABFPGKHGDFBNHJGEJMHFJMOIPBEGDAENHM == null)
+            if ((object)WymiarowanieWindow == null)
             {
-                AJABFPGKHGDFBNHJGEJMHFJMOIPBEGDAENHM = new Wymiarowanie();
+                WymiarowanieWindow = new Wymiarowanie();
             }
 
-            content.Children.Add(AJABFPGKHGDFBNHJGEJMHFJMOIPBEGDAENHM);
+            content.Children.Add(WymiarowanieWindow);
 
-            LIMPIPIOCHJEDKGKDFLFFEBLOABNPMNKKBKO(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15182));
+            HighlightButton(EC4CS.Security.StringTable.Get(15182));
         }
 
         private void About_Click(object sender, RoutedEventArgs e)
@@ -232,7 +228,7 @@ namespace EC4
             Assembly assembly = Assembly.GetExecutingAssembly();
             string title = (assembly.GetCustomAttributes(typeof(AssemblyTitleAttribute), false)[0] as AssemblyTitleAttribute).Title;
             string version = assembly.GetName().Version.ToString();
-            BIMCommonUtils.About.AboutDialog Dialog = new BIMCommonUtils.About.AboutDialog(string.Format(CultureInfo.CurrentCulture, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15210), title.Remove(title.Length - 4)), version.Substring(0, 6), CultureInfo.CurrentUICulture.Name, false);
+            BIMCommonUtils.About.AboutDialog Dialog = new BIMCommonUtils.About.AboutDialog(string.Format(CultureInfo.CurrentCulture, EC4CS.Security.StringTable.Get(15210), title.Remove(title.Length - 4)), version.Substring(0, 6), CultureInfo.CurrentUICulture.Name, false);
             Dialog.Owner = this;
             Dialog.ShowDialog();
         }

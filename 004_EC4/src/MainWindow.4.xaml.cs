@@ -1,6 +1,4 @@
-using CommonComponentsEC4.Komunikacja.CSW.XML;
 using CommonControls;
-using CommunicationComponents.Ustawienia;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -10,13 +8,9 @@ using System.Windows.Documents;
 using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
-using SQLite;
 using System.Globalization;
 using System.Threading;
-using Welvidex.InfoPlus.Common.Components.Komunikacja;
-using Welvidex.InfoPlus.Common.Components.Przekroje;
 using System.Windows.Markup;
-using CommunicationComponents;
 using System.Windows.Threading;
 using System.Net.Security;
 
@@ -30,39 +24,39 @@ namespace EC4
         private void materialy_Click(object b, RoutedEventArgs e)
         {
             content.Children.Clear();
-            if (materialy == null)
+            if (MaterialyWindow == null)
             {
-                materialy = new Materialy();
+                MaterialyWindow = new Materialy();
             }
-            content.Children.Add(materialy);
+            content.Children.Add(MaterialyWindow);
             Console.WriteLine("Materialy");
         }
         private void parametryObliczeniowe_Click(object b, RoutedEventArgs e)
         {
             content.Children.Clear();
-            if (parametryObliczeniowe == null)
+            if (ParametryObliczeniowe == null)
             {
-                parametryObliczeniowe = new ParametryObliczeniowe();
+                ParametryObliczeniowe = new ParametryObliczeniowe();
             }
-            content.Children.Add(parametryObliczeniowe);
+            content.Children.Add(ParametryObliczeniowe);
             Console.WriteLine("ParametryObliczeniowe");
         }
 
         private void obciazeniaStropowe_Click(object b, RoutedEventArgs e)
         {
-            if (materialy == null)
+            if (MaterialyWindow == null)
             {
                 MessageBox.Show("Najpierw należy zdefiniować materiały.");
                 return;
             }
 
-            if (cStrop == null)
+            if (_strop == null)
             {
-                obciazeniaStropowe();
+                staticGraphButton_Click(b, e);
             }
             else if (MessageBox.Show("Czy chcesz usunąć postęp ?", "Load Strop", MessageBoxButton.YesNo, MessageBoxImage.Exclamation) == MessageBoxResult.Yes)
             {
-                obciazeniaStropowe();
+                staticGraphButton_Click(b, e);
             }
         }
 
@@ -70,7 +64,8 @@ namespace EC4
         {
             Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pl-PL");
 
-            CUstawienia.Instance.Jezyk = "PL";
+            CUstawienia.Instance.Jezyk = "pl-PL";
+            CUstawienia.Instance.Zapisz();
             LanguageManager.InitializeLanguageManager();
 
             MessageBoxResult result = MessageBox.Show(WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.GetLocalizedObject("myNotes", null, System.Windows.Markup.XmlLanguage.GetLanguage("PL"), "Text").ToString(), "!!!", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
@@ -84,7 +79,8 @@ namespace EC4
         private void PL_Click(object b, RoutedEventArgs e)
         {
             Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pl-PL");
-            CUstawienia.Instance.Jezyk = "PL";
+            CUstawienia.Instance.Jezyk = "pl-PL";
+            CUstawienia.Instance.Zapisz();
             LanguageManager.InitializeLanguageManager();
 
             MessageBoxResult result = MessageBox.Show("Czy chcesz zmienić jezyk?\nInterfejs programu zostanie przeładowany i bieżący postęp usunięty.", "Zmiana jezyka", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
@@ -98,7 +94,8 @@ namespace EC4
         private void ENG_Click(object b, RoutedEventArgs e)
         {
             Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
-            CUstawienia.Instance.Jezyk = "ENG";
+            CUstawienia.Instance.Jezyk = "en-US";
+            CUstawienia.Instance.Zapisz();
             LanguageManager.InitializeLanguageManager();
 
             MessageBoxResult result = MessageBox.Show("Do you want to change the language?\nThe program interface will be reloaded and the current progress deleted.", "Change Language", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
@@ -119,12 +116,12 @@ namespace EC4
             int rib_index = 0;
 
             List<double> spany = new List<double>();
-            foreach (CPrzeslo p in cStrop.przesla)
+            foreach (CPrzeslo p in _strop.przesla)
             {
                 spany.Add(p.rozpietosc);
             }
 
-            foreach (double[] value in cStrop.momentyObliczeniowePod)
+            foreach (double[] value in _strop.momentyObliczeniowePod)
             {
                 if (value[0] == 0)
                 {
@@ -144,7 +141,7 @@ namespace EC4
             }
             current_x = 0;
             rib_index = 0;
-            foreach (double[] value in cStrop.momentyObliczenioweNad)
+            foreach (double[] value in _strop.momentyObliczenioweNad)
             {
                 if (value[0] == 0)
                 {
@@ -174,13 +171,13 @@ namespace EC4
             int rib_index = 0;
 
             List<double> spany = new List<double>();
-            foreach (CPrzeslo p in cStrop.przesla)
+            foreach (CPrzeslo p in _strop.przesla)
             {
                 spany.Add(p.rozpietosc);
             }
 
             MyDataPointsNeg.Add(new DataPoint(0, 0));
-            foreach (double[] value in cStrop.tnaceObliczenioweNad)
+            foreach (double[] value in _strop.tnaceObliczenioweNad)
             {
                 if (value[0] == 0)
                 {
@@ -202,7 +199,7 @@ namespace EC4
             current_x = 0;
             rib_index = 0;
             MyDataPoints.Add(new DataPoint(0, 0));
-            foreach (double[] value in cStrop.tnaceObliczeniowePod)
+            foreach (double[] value in _strop.tnaceObliczeniowePod)
             {
                 if (value[0] == 0)
                 {

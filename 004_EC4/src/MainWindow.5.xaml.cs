@@ -6,14 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using ChartsWPF;
-using EC4.Normy;
-using EC4.Raport;
-using EC4.Translations;
 using OxyPlot;
 using OxyPlot.Wpf;
-using PdfSharp.Pdf;
-using TabelsViewer;
 using Point = OxyPlot.DataPoint;
 namespace EC4
 {
@@ -30,20 +24,20 @@ namespace EC4
             List<Point> lowerLimit = new List<Point>();
             List<Point> upperLimit = new List<Point>();
             double allowable;
-            if (PCJGHNDNAOHPMACAEHGIGPBNCIKCIACIPALO)
+            if (wspolpracujace)
             {
-                allowable = Convert.ToDouble(((CUstawienia)GetSettings()).ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
+                allowable = Convert.ToDouble(((CUstawienia)GetUstawienia()).ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
             }
             else
             {
-                allowable = Convert.ToDouble(((CUstawienia)GetSettings()).ParametryNiewspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
+                allowable = Convert.ToDouble(((CUstawienia)GetUstawienia()).ParametryNiewspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
             }
             double position = 0.0;
             double offset = 0.0;
             double x = 0.0;
             int spanIndex = 0;
             List<double> spans = new List<double>();
-            foreach (CPrzeslo przeslo in ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL.przesla)
+            foreach (CPrzeslo przeslo in _strop.przesla)
             {
                 spans.Add(przeslo.rozpietosc);
                 lowerLimit.Add(new Point(position, przeslo.rozpietosc / allowable * -1.0));
@@ -52,7 +46,7 @@ namespace EC4
                 lowerLimit.Add(new Point(position, przeslo.rozpietosc / allowable * -1.0));
                 upperLimit.Add(new Point(position, przeslo.rozpietosc / allowable));
             }
-            foreach (double[] pair in ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL.ugieciaNad)
+            foreach (double[] pair in _strop.ugieciaNad)
             {
                 if (pair[0] == 0.0)
                 {
@@ -70,7 +64,7 @@ namespace EC4
                 deflectionsTop.Add(new Point(x, pair[1]));
             }
             spanIndex = 0;
-            foreach (double[] pair in ACFPCHMKFOMHAFLCGFGFMICNIHLHHBFAKPHL.ugieciaPod)
+            foreach (double[] pair in _strop.ugieciaPod)
             {
                 if (pair[0] == 0.0)
                 {
@@ -87,40 +81,40 @@ namespace EC4
                 x = Math.Round(pair[0] + offset, 2);
                 deflectionsBottom.Add(new Point(x, pair[1]));
             }
-            return new OxyPlotViewModel(deflectionsTop, spans, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15376), deflectionsBottom, lowerLimit, upperLimit, null);
+            return new OxyPlotViewModel(deflectionsTop, spans, EC4CS.Security.StringTable.Get(15376), deflectionsBottom, lowerLimit, upperLimit, null);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CuttingGraphButton_Click(object sender, RoutedEventArgs e)
         {
             content.Children.Clear();
-            MMGIEHDMLIJPHALHMKANIPHPCANNJPNOENKM = new Tnace();
-            content.Children.Add(MMGIEHDMLIJPHALHMKANIPHPCANNJPNOENKM);
-            MMGIEHDMLIJPHALHMKANIPHPCANNJPNOENKM.DataContext = CreateShearViewModel();
-            HighlightButton(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15394));
+            TnacaMax = new Tnace();
+            content.Children.Add(TnacaMax);
+            TnacaMax.DataContext = AddForcesUnder();
+            HighlightButton(EC4CS.Security.StringTable.Get(15394));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void MomentsGraphButton_Click(object sender, RoutedEventArgs e)
         {
             content.Children.Clear();
-            CJMGIJAGPNEAAKONKEHGAPEBIPPIFELDGCDB = new Momenty();
-            CJMGIJAGPNEAAKONKEHGAPEBIPPIFELDGCDB.DataContext = CreateMomentsViewModel();
-            content.Children.Add(CJMGIJAGPNEAAKONKEHGAPEBIPPIFELDGCDB);
-            HighlightButton(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15408));
+            MomentyMax = new Momenty();
+            MomentyMax.DataContext = AddMomentsUnder();
+            content.Children.Add(MomentyMax);
+            HighlightButton(EC4CS.Security.StringTable.Get(15408));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DeflectionGraphButton_Click(object sender, RoutedEventArgs e)
         {
             content.Children.Clear();
-            OACGAAFGJCBCPLHKCEJCBCNMKOHGBHLGNLEM = new Ugiecia();
-            OACGAAFGJCBCPLHKCEJCBCNMKOHGBHLGNLEM.DataContext = CreateDeflectionViewModel();
-            content.Children.Add(OACGAAFGJCBCPLHKCEJCBCNMKOHGBHLGNLEM);
-            HighlightButton(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15426));
+            UgieciaMax = new Ugiecia();
+            UgieciaMax.DataContext = CreateDeflectionViewModel();
+            content.Children.Add(UgieciaMax);
+            HighlightButton(EC4CS.Security.StringTable.Get(15426));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HighlightButton(string buttonName)
         {
-            SolidColorBrush selectedBrush = (SolidColorBrush)new BrushConverter().ConvertFromString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15444));
-            SolidColorBrush defaultBrush = (SolidColorBrush)new BrushConverter().ConvertFromString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15462));
+            SolidColorBrush selectedBrush = (SolidColorBrush)new BrushConverter().ConvertFromString(EC4CS.Security.StringTable.Get(15444));
+            SolidColorBrush defaultBrush = (SolidColorBrush)new BrushConverter().ConvertFromString(EC4CS.Security.StringTable.Get(15462));
             startButton.Background = defaultBrush;
             inputDataButton.Background = defaultBrush;
             staticGraphButton.Background = defaultBrush;
@@ -131,43 +125,43 @@ namespace EC4
             deflectionGraphButton.Background = defaultBrush;
             MaterialyButton.Background = defaultBrush;
             ParametryButton.Background = defaultBrush;
-            if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15480))
+            if (buttonName == EC4CS.Security.StringTable.Get(15480))
             {
                 startButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15494))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15494))
             {
                 inputDataButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15508))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15508))
             {
                 staticGraphButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15524))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15524))
             {
                 dimensionsButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15552))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15552))
             {
                 calculationNoteButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15564))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15564))
             {
                 momentsGraphButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15582))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15582))
             {
                 cuttingGraphButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15596))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15596))
             {
                 deflectionGraphButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15614))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15614))
             {
                 MaterialyButton.Background = selectedBrush;
             }
-            else if (buttonName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15636))
+            else if (buttonName == EC4CS.Security.StringTable.Get(15636))
             {
                 ParametryButton.Background = selectedBrush;
             }

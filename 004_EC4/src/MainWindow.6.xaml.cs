@@ -16,14 +16,9 @@ namespace EC4
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LJMDFAJODKCEIGIAJDKMFNFMPKFAEEGFEEEP(object b, RoutedEventArgs e)
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(380))
-            {
-                return;
-            }
-
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.DefaultExt = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15658);
-            dialog.Filter = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15672);
+            dialog.DefaultExt = EC4CS.Security.StringTable.Get(15658);
+            dialog.Filter = EC4CS.Security.StringTable.Get(15672);
             bool? result = dialog.ShowDialog();
             if (!result.Value)
             {
@@ -31,53 +26,55 @@ namespace EC4
             }
 
             CZapisz.Instance().Wczytaj(dialog.FileName);
+            plikBazy = dialog.FileName;
 
             //Dane wejsciowe
-            if (this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA == null)
+            if (this.inputData == null)
             {
-                this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA = new InputData();
+                this.inputData = new InputData();
             }
 
-            NBIBKHPIIBBFLEHIFAGDHLKMCAEBBBOCCBHB();
+            RunEC4();
 
-            if (CZapisz.Instance().Dane.Tryb == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15716))
+            if (CZapisz.Instance().Dane.Tryb == EC4CS.Security.StringTable.Get(15716))
             {
-                this.NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD.wspolpracujace.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
+                this.FirstChoiceWindow.wspolpracujace.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
             }
             else
             {
-                this.NJBJOJGKEEDCBCNOBMJOEAPKIHIDLLPOEPAD.niewspolpracujace.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
+                this.FirstChoiceWindow.niewspolpracujace.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
             }
 
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.REI.Text = CZapisz.Instance().Dane.REI;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaProducent.Text = CZapisz.Instance().Dane.Producent;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaCombo.SelectedItem = CZapisz.Instance().Dane.Blacha;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaGrubosc.Text = CZapisz.Instance().Dane.GruboscBlachy;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.gruboscPlytyStropowej.Text = CZapisz.Instance().Dane.GruboscPlyty;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.beton.Text = CZapisz.Instance().Dane.Beton;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.stal.Text = CZapisz.Instance().Dane.Zbrojenie;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.srednicaPretaNadPodpora.Text = CZapisz.Instance().Dane.d2;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.srednicaPretowWFaldzie.Text = CZapisz.Instance().Dane.d1;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.otulinaDolna.Text = CZapisz.Instance().Dane.c1;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.otulinaGorna.Text = CZapisz.Instance().Dane.c2;
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow.Text = CZapisz.Instance().Dane.liczbaPretow;
+            this.inputData.REI.Text = CZapisz.Instance().Dane.REI;
+            this.inputData.blachaProducent.Text = CZapisz.Instance().Dane.Producent;
+            this.inputData.blachaCombo.SelectedItem = CZapisz.Instance().Dane.Blacha;
+            this.inputData.blachaGrubosc.Text = CZapisz.Instance().Dane.GruboscBlachy;
+            this.inputData.gruboscPlytyStropowej.Text = CZapisz.Instance().Dane.GruboscPlyty;
+            this.inputData.beton.Text = CZapisz.Instance().Dane.Beton;
+            this.inputData.stal.Text = CZapisz.Instance().Dane.Zbrojenie;
+            this.inputData.srednicaPretaNadPodpora.Text = CZapisz.Instance().Dane.d2;
+            this.inputData.srednicaPretowWFaldzie.Text = CZapisz.Instance().Dane.d1;
+            this.inputData.otulinaDolna.Text = CZapisz.Instance().Dane.c1;
+            this.inputData.otulinaGorna.Text = CZapisz.Instance().Dane.c2;
+            this.inputData.iloscPretow.Text = CZapisz.Instance().Dane.liczbaPretow;
 
-            if (this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL == null)
+            if (this.StaticGraphWindow == null)
             {
-                this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL = new StaticWindow(this.ACEMBIHLMAHFOKICBPAPMBKHDOLBOBOEGONP);
+                this.StaticGraphWindow = new StaticWindow(this.MS);
+                this.StaticGraphWindow.CalculateButton.Click += OnCalculatePressed;
             }
 
-            this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.przesla.Clear();
+            this.StaticGraphWindow.przesla.Clear();
             for (int i = 0; i < CZapisz.Instance().Dane.DlugoscPrzesel.Count; i++)
             {
-                CPrzeslo przeslo = new CPrzeslo(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15722) + (i + 1).ToString(), Convert.ToDouble(CZapisz.Instance().Dane.DlugoscPrzesel[i]));
-                this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.przesla.Add(przeslo);
+                CPrzeslo przeslo = new CPrzeslo(EC4CS.Security.StringTable.Get(15722) + (i + 1).ToString(), Convert.ToDouble(CZapisz.Instance().Dane.DlugoscPrzesel[i]));
+                this.StaticGraphWindow.przesla.Add(przeslo);
             }
 
-            this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.obciazenia.Clear();
+            this.StaticGraphWindow.obciazenia.Clear();
             for (int i = 0; i < CZapisz.Instance().Dane.ListaObciazen.Count; i++)
             {
-                CObciazenia obciazenie = new CObciazenia(0, 0, 0, 0, 0, "", false, "", 1, false, false);
+                CObciazenia obciazenie = new CObciazenia(0, 0, 0, 0, 0, CZapisz.Instance().Dane.ListaObciazen[i][5], false, "", 1, false, false);
                 int numerPrzesla;
                 if (Convert.ToInt32(CZapisz.Instance().Dane.ListaObciazen[i][4]) >= 0)
                 {
@@ -89,74 +86,68 @@ namespace EC4
                 }
 
                 obciazenie.rozpietosc = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][6]);
-                obciazenie.rodzaj = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][0]);
-                obciazenie.Mg = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][1]);
-                obciazenie.odleglosc = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][3]);
-                obciazenie.kat = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][2]);
-                obciazenie.nrPrzesla = Convert.ToInt32(CZapisz.Instance().Dane.ListaObciazen[i][4]);
+                obciazenie.NR_przesla = Convert.ToInt32(CZapisz.Instance().Dane.ListaObciazen[i][4]);
+                obciazenie.Q1 = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][0]);
+                obciazenie.Q2 = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][1]);
+                obciazenie.X2 = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][3]);
+                obciazenie.X1 = Convert.ToDouble(CZapisz.Instance().Dane.ListaObciazen[i][2]);
                 if (numerPrzesla < 0)
                 {
-                    obciazenie.przeslo = string.Empty;
+                    obciazenie.NR_label = string.Empty;
                 }
                 else
                 {
-                    obciazenie.przeslo = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15728) + numerPrzesla.ToString();
+                    obciazenie.NR_label = EC4CS.Security.StringTable.Get(15728) + numerPrzesla.ToString();
                 }
 
                 obciazenie.policzone = false;
-                obciazenie.opis = CZapisz.Instance().Dane.ListaObciazen[i][5];
                 obciazenie.skupione = Convert.ToBoolean(CZapisz.Instance().Dane.ListaObciazen[i][7]);
                 obciazenie.na_calosci = Convert.ToBoolean(CZapisz.Instance().Dane.ListaObciazen[i][8]);
-                this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.obciazenia.Add(obciazenie);
+                this.StaticGraphWindow.obciazenia.Add(obciazenie);
             }
 
-            this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.staticGraphButton.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
+            this.inputData.staticGraphButton.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI()
         {
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(384))
-            {
-                return;
-            }
-
             try
             {
                 //Dane wejsciowe
-                if (this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA == null)
+                if (this.inputData == null)
                 {
-                    this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA = new InputData();
+                    this.inputData = new InputData();
                 }
 
-                if (this.PCJGHNDNAOHPMACAEHGIGPBNCIKCIACIPALO)
+                if (this.wspolpracujace)
                 {
-                    CZapisz.Instance().Dane.Tryb = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15734);
+                    CZapisz.Instance().Dane.Tryb = EC4CS.Security.StringTable.Get(15734);
                 }
                 else
                 {
-                    CZapisz.Instance().Dane.Tryb = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15740);
+                    CZapisz.Instance().Dane.Tryb = EC4CS.Security.StringTable.Get(15740);
                 }
 
-                CZapisz.Instance().Dane.REI = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.REI.Text);
-                CZapisz.Instance().Dane.Producent = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaProducent.Text);
-                CZapisz.Instance().Dane.Blacha = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaCombo.Text);
-                CZapisz.Instance().Dane.GruboscBlachy = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.blachaGrubosc.Text);
-                CZapisz.Instance().Dane.GruboscPlyty = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.gruboscPlytyStropowej.Text);
-                CZapisz.Instance().Dane.Beton = this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.beton.SelectedValue.ToString();
-                CZapisz.Instance().Dane.Zbrojenie = this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.stal.Text;
-                CZapisz.Instance().Dane.d2 = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.srednicaPretaNadPodpora.Text);
-                CZapisz.Instance().Dane.d1 = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.srednicaPretowWFaldzie.Text);
-                CZapisz.Instance().Dane.c1 = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.otulinaDolna.Text);
-                CZapisz.Instance().Dane.c2 = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.otulinaGorna.Text);
-                CZapisz.Instance().Dane.liczbaPretow = System.Convert.ToString(this.BBNILIMLAIKJJDLJNIKNFEAHAIAKFENICNLA.iloscPretow.Text);
+                CZapisz.Instance().Dane.REI = System.Convert.ToString(this.inputData.REI.Text);
+                CZapisz.Instance().Dane.Producent = System.Convert.ToString(this.inputData.blachaProducent.Text);
+                CZapisz.Instance().Dane.Blacha = System.Convert.ToString(this.inputData.blachaCombo.Text);
+                CZapisz.Instance().Dane.GruboscBlachy = System.Convert.ToString(this.inputData.blachaGrubosc.Text);
+                CZapisz.Instance().Dane.GruboscPlyty = System.Convert.ToString(this.inputData.gruboscPlytyStropowej.Text);
+                CZapisz.Instance().Dane.Beton = this.inputData.beton.SelectedValue.ToString();
+                CZapisz.Instance().Dane.Zbrojenie = this.inputData.stal.Text;
+                CZapisz.Instance().Dane.d2 = System.Convert.ToString(this.inputData.srednicaPretaNadPodpora.Text);
+                CZapisz.Instance().Dane.d1 = System.Convert.ToString(this.inputData.srednicaPretowWFaldzie.Text);
+                CZapisz.Instance().Dane.c1 = System.Convert.ToString(this.inputData.otulinaDolna.Text);
+                CZapisz.Instance().Dane.c2 = System.Convert.ToString(this.inputData.otulinaGorna.Text);
+                CZapisz.Instance().Dane.liczbaPretow = System.Convert.ToString(this.inputData.iloscPretow.Text);
 
-                if (this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL == null)
+                if (this.StaticGraphWindow == null)
                 {
-                    this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL = new StaticWindow(this.ACEMBIHLMAHFOKICBPAPMBKHDOLBOBOEGONP);
+                    this.StaticGraphWindow = new StaticWindow(this.MS);
                 }
 
-                CZapisz.Instance().Dane.IloscPrzesel = this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.przesla.Count.ToString();
+                CZapisz.Instance().Dane.IloscPrzesel = this.StaticGraphWindow.przesla.Count.ToString();
 
                 if (CZapisz.Instance().Dane.DlugoscPrzesel == null)
                 {
@@ -167,9 +158,9 @@ namespace EC4
                     CZapisz.Instance().Dane.DlugoscPrzesel.Clear();
                 }
 
-                for (int i = 0; i < this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.przesla.Count; i++)
+                for (int i = 0; i < this.StaticGraphWindow.przesla.Count; i++)
                 {
-                    CZapisz.Instance().Dane.DlugoscPrzesel.Add(this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.przesla[i].Rozpietosc.ToString());
+                    CZapisz.Instance().Dane.DlugoscPrzesel.Add(this.StaticGraphWindow.przesla[i].Rozpietosc.ToString());
                 }
 
                 //ListaObciazen
@@ -182,10 +173,10 @@ namespace EC4
                     CZapisz.Instance().Dane.ListaObciazen.Clear();
                 }
 
-                for (int i = 0; i < this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.obciazenia.Count; i++)
+                for (int i = 0; i < this.StaticGraphWindow.obciazenia.Count; i++)
                 {
-                    CObciazenia zrodlo = this.JIEPLHNBILGHHFMHKAKJFDNFAGKHCFDEJHKL.obciazenia[i];
-                    CObciazenia obc = new CObciazenia(zrodlo.rodzaj, zrodlo.Q2, zrodlo.Mg, zrodlo.kat, zrodlo.nrPrzesla, zrodlo.przeslo, false, zrodlo.opis, zrodlo.rozpietosc, zrodlo.skupione, zrodlo.na_calosci);
+                    CObciazenia zrodlo = this.StaticGraphWindow.obciazenia[i];
+                    CObciazenia obc = new CObciazenia(zrodlo.Q1, zrodlo.Q2, zrodlo.X1, zrodlo.X2, zrodlo.NR_przesla, zrodlo.nowyrodzaj, false, zrodlo.NR_label, zrodlo.rozpietosc, zrodlo.skupione, zrodlo.na_calosci);
                     List<string> dane = obc.Zapisz();
                     CZapisz.Instance().Dane.ListaObciazen.Add(dane);
                 }
@@ -204,20 +195,22 @@ namespace EC4
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LHBBPHADGFPEEFHBOHADLHCIBMJCLFKKLBLH(object b, RoutedEventArgs e)
         {
-            if (this.PJHPJHPJFEGHGDFJGDMNMNMNBECAHMAPMDPH.Length != 0)
+            if (this.plikBazy.Length != 0)
             {
-                CZapisz.Instance().Zapisz(this.PJHPJHPJFEGHGDFJGDMNMNMNBECAHMAPMDPH);
+                DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI();
+                CZapisz.Instance().Zapisz(this.plikBazy);
                 return;
             }
 
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.DefaultExt = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15746);
-            dialog.Filter = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15760);
+            dialog.DefaultExt = EC4CS.Security.StringTable.Get(15746);
+            dialog.Filter = EC4CS.Security.StringTable.Get(15760);
             bool? result = dialog.ShowDialog();
             if (result.Value)
             {
                 DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI();
                 CZapisz.Instance().Zapisz(dialog.FileName);
+                plikBazy = dialog.FileName;
             }
         }
 
@@ -230,8 +223,8 @@ namespace EC4
         private void JJFJPHOLKKBEDPADDHFPKNNEJCFKDEIOODFA(object b, RoutedEventArgs e)
         {
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.DefaultExt = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15804);
-            dialog.Filter = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(15818);
+            dialog.DefaultExt = EC4CS.Security.StringTable.Get(15804);
+            dialog.Filter = EC4CS.Security.StringTable.Get(15818);
             bool? result = dialog.ShowDialog();
             if (!result.Value)
             {
@@ -240,6 +233,7 @@ namespace EC4
 
             DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI();
             CZapisz.Instance().Zapisz(dialog.FileName);
+            plikBazy = dialog.FileName;
         }
     }
 }

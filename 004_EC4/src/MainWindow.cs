@@ -3,25 +3,16 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using MigraDoc.RtfRendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
 using System.Windows;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
 using Microsoft.Win32;
 using OxyPlot;
 using System.Data.SQLite;
-using MathNet.Numerics;
 using System.ComponentModel;
 using EC4;
 using System.Windows.Media;
-using EC4.parametry;
 using OxyPlot.Wpf;
-using EC4.Wymiarowanie;
-using EC4.GUI.Views;
 
 namespace EC4
 {
@@ -793,12 +784,6 @@ namespace EC4
         internal static object StartProcess(object b)
         {
             return System.Diagnostics.Process.Start((string)b);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RunStartupCheck()
-        {
-            StartupGuard.Current.Run();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

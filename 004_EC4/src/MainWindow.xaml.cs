@@ -12,7 +12,6 @@ using System.Windows.Resources;
 using System.Runtime.CompilerServices;
 using System.IO;
 
-using PopupControl;
 
 namespace EC4
 {
@@ -47,8 +46,25 @@ namespace EC4
     bool window1;
     bool momentsGraph;
     bool deflectionGraph;
-    List<string> widoki;
+    List<string> raport = new List<string>();
+    bool wynikPoprawny;
     System.IO.MemoryStream MS = new System.IO.MemoryStream();
+
+    public MainWindow()
+    {
+      CBaza.WczytajListyMaterialow();
+      baza = new CBaza();
+      siatki = baza.PobierzSiatke();
+      wspolczynnikiWinklera = baza.PobierzWspolczynnikiWinklera();
+      odpornosciOgniowe = baza.PobierzOdpornoscOgniowa();
+      CloseConnection(baza.SQLconnection);
+      LanguageManager.InitializeLanguageManager();
+      OverridePropertyMetadata(FrameworkElement.LanguageProperty, typeof(FrameworkElement), new FrameworkPropertyMetadata(GetXmlLanguage(GetIetfLanguageTag(GetCurrentCulture()))));
+      InitializeComponent();
+      RegisterClassHandler(typeof(TextBox), UIElement.GotFocusEvent, new RoutedEventHandler(OtulinaZaznaczony_Click), true);
+      SetMenuItemChecked(CUstawienia.Instance.Jezyk == "en-US" ? ENGMenuItem : PLMenuItem, true);
+      firstChoice_Click(this, null);
+    }
 
     [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
     private void Obciazenia_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -87,6 +103,12 @@ namespace EC4
     }
 
     [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
+    private void MenuActions(TextBox textBox)
+    {
+      SelectAllText(textBox);
+    }
+
+    [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
     private void MenuActions()
     {
       if (dimensionsButton.IsEnabled)
@@ -105,8 +127,8 @@ namespace EC4
     private void PrzeliczStrop()
     {
       RunEC4();
-      _strop.Oblicz();
-      _strop.Rysuj();
+      InitSlabObjects(_strop);
+      CalculateSlab(_strop);
     }
 
     [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
@@ -118,15 +140,15 @@ namespace EC4
 
       _strop.WspolczynnikiWinklera = wspolczynnikiWinklera;
 
-      _strop.rei = Convert.ToInt32(odpornosciOgniowe.Where(g => g.numer == 12).Select(g => g.A10).First());
+      _strop.rei = Convert.ToInt32(odpornosciOgniowe.Where(IsSelectedFireResistance).Select(GetFireResistanceTime).First());
 
-      _strop.Beton = CBetonLista.Instance.Where(c => c.Nazwa == "B35").First();
+      _strop.Beton = CBetonLista.Instance.Where(IsSelectedConcrete).First();
 
-      _strop.Blacha = CBlachaLista.Instance.Where(c => c.Nazwa == "T158").First();
+      _strop.Blacha = CBlachaLista.Instance.Where(IsSelectedSheet).First();
 
-      _strop.KlasaBlachy = CKlasaBlachyList.Instance.Where(f => f.Nazwa == "S350").First();
+      _strop.KlasaBlachy = CKlasaBlachyList.Instance.Where(IsSelectedSheetClass).First();
 
-      _strop.Stal = CStalLista.Instance.Where(c => c.Nazwa == "B500SP").First();
+      _strop.Stal = CStalLista.Instance.Where(IsSelectedSteel).First();
 
       _strop.Siatki = siatki;
 
@@ -141,23 +163,23 @@ namespace EC4
 
       _strop.CiezarBetonu = Convert.ToDouble(CUstawienia.Instance.Wspolpracujace ? CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy : CUstawienia.Instance.MaterialyNiewspolpracujace.CiezarWlasciwy);
 
-      _strop.GruboscPlytyStropowej = Convert.ToDouble((inputData.gruboscPlytyStropowej as TextBox).Text);
+      _strop.GruboscPlytyStropowej = Convert.ToInt32(inputData.gruboscPlytyStropowej.Text);
 
-      _strop.iloscPretow = Convert.ToDouble((inputData.iloscPretow as TextBox).Text);
+      _strop.iloscPretow = Convert.ToInt32(inputData.iloscPretow.Text);
 
       _strop.obciazenieStale = 0.0;
 
-      _strop.srednicaPretaWFaldzie = Convert.ToDouble((inputData.srednicaPretowWFaldzie as TextBox).Text);
+      _strop.srednicaPretaWFaldzie = Convert.ToInt32(inputData.srednicaPretowWFaldzie.Text);
 
-      _strop.srednicaPretaNadPodpora = Convert.ToDouble(inputData.srednicaPretaNadPodpora.SelectedValue);
+      _strop.srednicaPretaNadPodpora = Convert.ToInt32(inputData.srednicaPretaNadPodpora.SelectedValue);
 
       if (inputData.otulinaGorna.Text.Length > 0)
-        _strop.otulinaGorna = Convert.ToDouble(inputData.otulinaGorna.Text);
+        _strop.otulinaGorna = Convert.ToInt32(inputData.otulinaGorna.Text);
       else
         _strop.otulinaGorna = 0;
 
       if (inputData.otulinaDolna.Text.Length > 0)
-        _strop.otulinaDolna = Convert.ToDouble(inputData.otulinaDolna.Text);
+        _strop.otulinaDolna = Convert.ToInt32(inputData.otulinaDolna.Text);
       else
         _strop.otulinaDolna = 0;
 
@@ -175,14 +197,15 @@ namespace EC4
         {
           for (int j = 0; j < _strop.przesla.Count; j++)
           {
-            CObciazenia temp = new CObciazenia(obciazenie.wartosc, obciazenie.wartosc, 0.0, _strop.przesla[j].rozpietosc, 0, obciazenie.nowyrodzaj, false, obciazenie.wymiar, _strop.przesla[j].rozpietosc, obciazenie.skupione, false);
+            CObciazenia temp = new CObciazenia(obciazenie.Q1, obciazenie.Q1, 0.0, _strop.przesla[j].rozpietosc, 0, obciazenie.nowyrodzaj, false, obciazenie.NR_label, _strop.przesla[j].rozpietosc, obciazenie.skupione, false);
             temp.NR_przesla = j;
             _strop.przesla[j].obciazenia.Add(temp);
           }
         }
         else
         {
-          obciazenie.Przelicz();
+          obciazenie.policzone = false;
+          obciazenie.WyczyscListy();
           _strop.przesla[nrPrzesla].obciazenia.Add(obciazenie);
         }
       }

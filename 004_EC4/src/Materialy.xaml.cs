@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using OknoJezyki;
 
 namespace EC4
 {
@@ -129,7 +128,7 @@ namespace EC4
                 }
             }
             //dobry żeśmy, bo normy oraz dostawcy posługują się przecinkiem, a nie kropką!!
-            if (CUstawienia.Instance.Jezyk == CJezyki.TlumaczenieKomunikatu(66))
+            if (CUstawienia.Instance.Jezyk == "en-US")
                 GruboscBlachy.Text = CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaGrubosc.Replace(',', '.');
             else
                 GruboscBlachy.Text = CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaGrubosc.Replace('.', ',');
@@ -166,7 +165,7 @@ namespace EC4
                     GruboscBlachyNiewspolpracujace.SelectedIndex = 0;
                 }
             }
-            if (CUstawienia.Instance.Jezyk == CJezyki.TlumaczenieKomunikatu(66))
+            if (CUstawienia.Instance.Jezyk == "en-US")
                 GruboscBlachyNiewspolpracujace.Text = CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaGrubosc.Replace(',', '.');
             else
                 GruboscBlachyNiewspolpracujace.Text = CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaGrubosc.Replace('.', ',');

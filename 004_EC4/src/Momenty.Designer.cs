@@ -7,5 +7,9 @@ namespace EC4
     /// </summary>
     public partial class Momenty : UserControl 
     {
+        public Momenty()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.IO;
 using System.Diagnostics;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
 using Microsoft.Win32;
 
 namespace EC4
@@ -31,11 +29,11 @@ namespace EC4
         }
         void CreateDoc(string nazwaPliku)
         {
-            PrintStrop.Document(nazwaPliku, authorName.Text, projectName.Text, drucuj, designOffice.Text, strop, CountLoads, poprawnie, wyniki, true);
+            EC4CS.Raporty.CDokument.GenerujRaport(nazwaPliku, authorName.Text, projectName.Text, drucuj, designOffice.Text, strop, CountLoads, poprawnie, wyniki, true);
         }
         void CreateDocPdf(string nazwaPliku)
         {
-            PrintStrop.Document(nazwaPliku, authorName.Text, projectName.Text, drucuj, designOffice.Text, strop, CountLoads, poprawnie, wyniki, false);
+            EC4CS.Raporty.CDokument.GenerujRaport(nazwaPliku, authorName.Text, projectName.Text, drucuj, designOffice.Text, strop, CountLoads, poprawnie, wyniki, false);
         }
         void StackTrace(string message)
         {

@@ -40,6 +40,16 @@ namespace EC4
             }
         }
         private bool isCommittingEdit = false;
+
+        public StaticWindow(MemoryStream schemat)
+        {
+            InitializeComponent();
+            schematStatyczny = schemat;
+            SpanGrid.ItemsSource = przesla;
+            ForcesGrid.ItemsSource = obciazenia;
+            obciazenia.CollectionChanged += DrawObciazeniaChanged;
+        }
+
         private void DrawObciazeniaChanged(object b, NotifyCollectionChangedEventArgs e)
         {
             if (e.NewItems != null)
@@ -160,7 +170,7 @@ namespace EC4
             AddForce dialog = new AddForce(przesla.ToList());
             dialog.Owner = Application.Current.MainWindow;
             bool? closeDialogFlag = dialog.ShowDialog();
-            if (closeDialogFlag == false && (dialog.NoweObciazenie.Q1 != 0 || dialog.NoweObciazenie.Q2 != 0))
+            if (closeDialogFlag == true && (dialog.NoweObciazenie.Q1 != 0 || dialog.NoweObciazenie.Q2 != 0))
             {
                 obciazenia.Add(dialog.NoweObciazenie);
                 DrawGraph();

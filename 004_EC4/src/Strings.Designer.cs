@@ -1013,6 +1013,30 @@ namespace EC4 {
             }
         }
 
+        internal static string jezyk {
+            get {
+                return ResourceManager.GetString("jezyk", resourceCulture);
+            }
+        }
+
+        internal static string ObwiedniaTextQ {
+            get {
+                return ResourceManager.GetString("ObwiedniaTextQ", resourceCulture);
+            }
+        }
+
+        internal static string ObwiedniaTextM {
+            get {
+                return ResourceManager.GetString("ObwiedniaTextM", resourceCulture);
+            }
+        }
+
+        internal static string ObwiedniaTextGraph {
+            get {
+                return ResourceManager.GetString("ObwiedniaTextGraph", resourceCulture);
+            }
+        }
+
         internal static string Wszystkie {
             get {
                 return ResourceManager.GetString("Wszystkie", resourceCulture);

@@ -22,6 +22,7 @@ namespace EC4
         {
             InitializeComponent();
         }
+#if PRZEKROJ_TNACE // z innej wersji: nikt nie wywołuje; Przekrj i Funkcje nie istnieją (README)
         /// <summary>
         /// Rysowanie wykresu tnacego
         /// </summary>
@@ -107,6 +108,7 @@ namespace EC4
 
             Funkcje.RysowanieWykresuTnacego(TnacePlot, "x[m]", "T[N]", xys3, xys2, xys, xysrc1, xysrc2, Przekroj.Szerokosc, sumpiontnieLewe, sumwsp, sumpionowetnieobliczPoProstu, sumpionowetnieobliczTylko, nosnoscPionowePlyty);//funkcje rysowania wykresu
         }
+#endif
 
     }
 }

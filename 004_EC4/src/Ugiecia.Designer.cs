@@ -21,6 +21,7 @@ namespace EC4
             InitializeComponent();
         }
 
+#if PRZEKROJ_TNACE // z innej wersji: nikt nie wywołuje; Funkcje nie istnieje (README)
         /// <summary>
         /// wykres ugiecia
         /// </summary>
@@ -33,5 +34,6 @@ namespace EC4
             InitializeComponent();
             Funkcje.rysowanieWykresuUgiecia(Ugieciawykres, xtext, ytext, Ugielocal, ugieciatext);
         }
+#endif
     }
 }

@@ -20,7 +20,7 @@ namespace EC4CS
             StartupUri = new System.Uri(
 
                 "/EC4CS;component/" +
-                "app.xaml",
+                "src/MainWindow.xaml",
 
                 System.UriKind.Relative
             );

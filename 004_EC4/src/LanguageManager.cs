@@ -1,0 +1,22 @@
+namespace EC4
+{
+    /// <summary>
+    /// Ustawia zapisany język programu (CUstawienia.Jezyk, nazwa kultury) w wątku i w słowniku widoków.
+    /// </summary>
+    internal static class LanguageManager
+    {
+        internal static void InitializeLanguageManager()
+        {
+            CUstawienia ustawienia = (CUstawienia)MainWindow.GetUstawienia();
+            if (ustawienia.Jezyk == null)
+            {
+                ustawienia.Jezyk = (string)MainWindow.GetCultureName(MainWindow.GetCurrentCulture());
+            }
+            object culture = MainWindow.GetCultureInfo(ustawienia.Jezyk);
+            object thread = MainWindow.GetCurrentThread();
+            MainWindow.SetThreadCulture(thread, culture);
+            MainWindow.SetThreadUICulture(thread, culture);
+            MainWindow.SetDictionaryCulture(MainWindow.GetLocalizeDictionary(), culture);
+        }
+    }
+}
