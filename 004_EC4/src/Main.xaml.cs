@@ -62,9 +62,9 @@ namespace EC4
 				}
 				catch
 				{
-					qs(owner, GetAppSettings());
+					CommunicationComponents.UpdatesHelper.ShowUpdatesControl(owner, (CommonControls.Configuration.ICommonAppSettings)GetAppSettings());
 				}
-				StringSubstring(GetAppSettings(), pk());
+				CommonComponentsEC4.Configuration.Settings.Instance().UpdateLastTimeValue = DateTime.Now;
 				((CommonControls.Configuration.CommonAppSettings)GetAppSettings()).SaveMemberOnly(() => CommonComponentsEC4.Configuration.Settings.Instance().UpdateLastTimeValue);
 			}
 			catch

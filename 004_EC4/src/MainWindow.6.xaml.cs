@@ -34,7 +34,7 @@ namespace EC4
                 this.inputData = new InputData();
             }
 
-            RunEC4();
+            _strop = null;
 
             if (CZapisz.Instance().Dane.Tryb == EC4CS.Security.StringTable.Get(15716))
             {
