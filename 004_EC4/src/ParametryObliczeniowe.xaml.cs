@@ -18,7 +18,7 @@ namespace EC4
         public ParametryObliczeniowe()
         {
             InitializeComponent();
-          
+            Wczytaj();
         }
         CWspolczynniki wspolczynniki;
         private void Wczytaj()

@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Reflection;
+using EC4;
+using Xunit;
+
+namespace EC4.Tests
+{
+    // Runs alone: it drops the CUstawienia instance that the engine's tests share.
+    [CollectionDefinition("CUstawienia", DisableParallelization = true)]
+    public class CUstawieniaKolekcja
+    {
+    }
+
+    // The main window's jobs whose code names no WPF type (Mono has none).
+    [Collection("CUstawienia")]
+    public class GuiJobsTests
+    {
+        static GuiJobsTests()
+        {
+            CBaza.WczytajListyMaterialow();
+        }
+
+        // Parameters, materials and the language switch end in CUstawienia.Instance.Zapisz(); the next start reads them back.
+        [Fact]
+        public void SettingsSavedByTheWindowsAreReadBackAtTheNextStart()
+        {
+            string plik = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EC4 Plyta Kanalowa\Config.xml";
+            FieldInfo instancja = typeof(CUstawienia).GetField("Eksport", BindingFlags.NonPublic | BindingFlags.Static);
+            try
+            {
+                CUstawienia.Instance.Jezyk = "en-US";
+                CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe = "250";
+                CUstawienia.Instance.MaterialyNiewspolpracujace.KlasaBetonu = "B30";
+                CUstawienia.Instance.Zapisz();
+                instancja.SetValue(null, null);
+
+                Assert.Equal("en-US", CUstawienia.Instance.Jezyk);
+                Assert.Equal("250", CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe);
+                Assert.Equal("B30", CUstawienia.Instance.MaterialyNiewspolpracujace.KlasaBetonu);
+            }
+            finally
+            {
+                File.Delete(plik);
+                instancja.SetValue(null, null);
+            }
+        }
+    }
+}
