@@ -157,8 +157,6 @@ namespace EC4
             if ((object)FirstChoiceWindow == null)
             {
                 FirstChoiceWindow = new FirstChoiceWindow();
-                AddClickHandler(FirstChoiceWindow.wspolpracujace, new RoutedEventHandler(cooperatingButton_Click));
-                AddClickHandler(FirstChoiceWindow.niewspolpracujace, new RoutedEventHandler(notCooperatingButton_Click));
             }
 
             content.Children.Add(FirstChoiceWindow);

@@ -63,7 +63,11 @@ namespace EC4
       InitializeComponent();
       RegisterClassHandler(typeof(TextBox), UIElement.GotFocusEvent, new RoutedEventHandler(OtulinaZaznaczony_Click), true);
       SetMenuItemChecked(CUstawienia.Instance.Jezyk == "en-US" ? ENGMenuItem : PLMenuItem, true);
-      firstChoice_Click(this, null);
+      FirstChoiceWindow = new FirstChoiceWindow();
+      AddClickHandler(FirstChoiceWindow.wspolpracujace, new RoutedEventHandler(cooperatingButton_Click));
+      AddClickHandler(FirstChoiceWindow.niewspolpracujace, new RoutedEventHandler(notCooperatingButton_Click));
+      AddChild(GetPanelChildren(content), FirstChoiceWindow);
+      SetContent(CalculationModeName, GetCooperatingText());
     }
 
     [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
