@@ -18,13 +18,14 @@ namespace EC4
         public AddForce(List<CPrzeslo> przesla)
         {
             InitializeComponent();
+            //ostatnia pozycja listy: wszystkie przęsła
+            przesla.Add(new CPrzeslo(Strings.Wszystkie, 0));
             this.przesla = przesla;
             obc = new CObciazenia();
             foreach (CPrzeslo przeslo in przesla)
             {
                 PrzeslaCombo.Items.Add(przeslo.Numer);
             }
-            PrzeslaCombo.Items.Add(Strings.Wszystkie);
             TypSily.ItemsSource = obc.ListaTypow;
             TypSily.SelectedIndex = 0;
             Rozlozone.IsChecked = true;
@@ -121,7 +122,7 @@ namespace EC4
             Q_1 = q1.Text;
             Q_2 = q2.Text;
             obc.Q1 = this.q_1;
-            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count)
+            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count - 1)
             {
                 obc.Q2 = this.q_1;
             }
@@ -131,7 +132,7 @@ namespace EC4
             }
             obc.X2 = this.x_2;
             obc.X1 = this.x_1;
-            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count)
+            if (this.PrzeslaCombo.SelectedIndex == this.przesla.Count - 1)
             {
                 obc.NR_przesla = -99;
             }

@@ -197,9 +197,13 @@ namespace EC4
                 string graphName2 = EC4CS.Security.StringTable.Get(15134);
                 string graphName3 = EC4CS.Security.StringTable.Get(15152);
 
-                OxyPlot.Wpf.PngExporter.Export(plotView.ActualModel, folder + graphName, 1024, 700, null, 150);
-                OxyPlot.Wpf.PngExporter.Export(plotView2.ActualModel, folder + graphName2, 1024, 700, null, 150);
-                OxyPlot.Wpf.PngExporter.Export(plotView3.ActualModel, folder + graphName3, 1024, 700, null, 150);
+                //the file names stand in the hidden string pool, which gives "" here: no file to write, the note goes without the graphs
+                if (graphName.Length > 0)
+                {
+                    OxyPlot.Wpf.PngExporter.Export(plotView.ActualModel, folder + graphName, 1024, 700, null, 150);
+                    OxyPlot.Wpf.PngExporter.Export(plotView2.ActualModel, folder + graphName2, 1024, 700, null, 150);
+                    OxyPlot.Wpf.PngExporter.Export(plotView3.ActualModel, folder + graphName3, 1024, 700, null, 150);
+                }
 
                 NotaObliczeniowaWindow = new NotaObliczeniowa(_strop, raport, wynikPoprawny);
 

@@ -113,6 +113,11 @@ namespace EC4
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HighlightButton(string buttonName)
         {
+            //the colours stand in the hidden string pool, which gives "" here: the buttons keep their look
+            if (EC4CS.Security.StringTable.Get(15444).Length == 0)
+            {
+                return;
+            }
             SolidColorBrush selectedBrush = (SolidColorBrush)new BrushConverter().ConvertFromString(EC4CS.Security.StringTable.Get(15444));
             SolidColorBrush defaultBrush = (SolidColorBrush)new BrushConverter().ConvertFromString(EC4CS.Security.StringTable.Get(15462));
             startButton.Background = defaultBrush;
