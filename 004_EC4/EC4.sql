@@ -8,6 +8,8 @@ CREATE TABLE blacha_stalowa (id INTEGER PRIMARY KEY, klasa TEXT, firma TEXT, h_m
   fypd INTEGER, ea INTEGER, e REAL, ezred INTEGER, ep REAL, ctg_fi REAL, b0 REAL, br REAL,
   hp INTEGER, bb INTEGER, bs INTEGER, turd REAL, wspolpraca INTEGER);
 INSERT INTO blacha_stalowa VALUES (1, 'T158', 'Standard', 100, 250, 350, 210000, 32.2, 33, 30.0, 0.5, 90.0, 80.0, 60, 60, 200, 0.15, 1);
+-- T55: a trapezoidal deck used as lost formwork only (wspolpraca 0): no shear bond, so tau_u,Rd = 0.
+INSERT INTO blacha_stalowa VALUES (2, 'T55', 'Standard', 100, 250, 320, 210000, 27.5, 30, 27.5, 0.5, 84.0, 80.0, 55, 56, 188, 0.0, 0);
 
 -- Deck thicknesses (fyd) of each deck (id_klasy = blacha_stalowa.id): tnom mm, gp kg/m2,
 -- moments kNm/m, support resistances kN/m, ip/ipe cm4/m, ap/ape cm2/m.
@@ -15,6 +17,8 @@ CREATE TABLE fyd (id INTEGER PRIMARY KEY, id_klasy INTEGER, tnom REAL, gp REAL, 
   rwrd50 REAL, rwrd60 REAL, rwrd160 REAL, mpa REAL, ip REAL, ipe REAL, ap REAL, ape REAL);
 INSERT INTO fyd VALUES (1, 1, 1.0, 11.0, 7.5, 7.0, 35.0, 45.0, 70.0, 9.5, 82.4, 75.0, 13.7, 12.0);
 INSERT INTO fyd VALUES (2, 1, 1.25, 13.6, 9.6, 9.0, 50.0, 62.0, 95.0, 12.0, 103.0, 95.0, 17.1, 15.3);
+INSERT INTO fyd VALUES (3, 2, 0.75, 7.6, 3.2, 3.0, 20.0, 25.0, 40.0, 4.0, 42.0, 38.0, 9.6, 8.5);
+INSERT INTO fyd VALUES (4, 2, 0.88, 8.9, 4.0, 3.8, 26.0, 32.0, 50.0, 5.0, 50.0, 46.0, 11.3, 10.2);
 
 -- Concrete (EN 1992-1-1 Table 3.1; fcd = fck/1.5, fctd = fctk,0.05/1.5); N/mm2, ecm in GPa.
 -- B35 (cube 35 N/mm2) takes fck = 0.8 x 35 = 28 and the Table 3.1 formulas.

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using EC4;
 using Xunit;
@@ -44,6 +46,18 @@ namespace EC4.Tests
                 File.Delete(plik);
                 instancja.SetValue(null, null);
             }
+        }
+
+        // InputData lists the decks whose wspolpraca matches the mode, then their thicknesses: the non-composite mode has its own deck.
+        [Fact]
+        public void NonCompositeModeListsItsDefaultDeckAndThickness()
+        {
+            CUstawienia.CMaterialy domyslne = CUstawienia.Instance.MaterialyNiewspolpracujace;
+            CBlacha blacha = CBlachaLista.Instance.Where(b => b.wspolpraca == false && b.firma == CUstawienia.Instance.ProducentNiewspolpracujace)
+                .Single(b => b.klasa == domyslne.BlachaProfilowaTyp);
+
+            Assert.Contains(double.Parse(domyslne.BlachaProfilowaGrubosc.Replace(',', '.'), CultureInfo.InvariantCulture),
+                CKlasaBlachyList.Instance.Where(k => k.id_klasy == blacha.id).Select(k => k.tnom));
         }
     }
 }

@@ -447,7 +447,7 @@ namespace EC4
                         obc.Q2 = -q2;
                         statyka.Nowe_PoliczStatyke(wirtualne);
                         statyka.Nowe_PoliczStatyke(obc);
-                        obc.X2 = -x1;
+                        obc.X2 = x1;
                         obc.Q2 = -q1;
                         sumujWAkcji(obc, wirtualne);
                     }

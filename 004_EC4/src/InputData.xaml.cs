@@ -67,9 +67,9 @@ namespace EC4
                 // przypisanie gruboscci otuliny
                 otulinaDolna.Text = CUstawienia.Instance.MaterialyWspolpracujace.OtulinaZbrojeniaC1;
                 otulinaGorna.Text = CUstawienia.Instance.MaterialyWspolpracujace.OtulinaZbrojeniaC2;
-                if (double.TryParse(CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaGrubosc, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.GetCultureInfo(CUstawienia.Instance.Jezyk), out nowe))
+                if (double.TryParse(CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaGrubosc.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nowe))
                 {
-                    blachaGrubosc.Text = nowe.ToString(System.Globalization.CultureInfo.GetCultureInfo(CUstawienia.Instance.Jezyk));
+                    blachaGrubosc.Text = nowe.ToString("f2");
                 }
                 blachaCombo.Text = CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaTyp;
             }
@@ -83,9 +83,9 @@ namespace EC4
                 // przypisanie gruboscci otuliny
                 otulinaDolna.Text = CUstawienia.Instance.MaterialyNiewspolpracujace.OtulinaZbrojeniaC1;
                 otulinaGorna.Text = CUstawienia.Instance.MaterialyNiewspolpracujace.OtulinaZbrojeniaC2;
-                if (double.TryParse(CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaGrubosc, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.GetCultureInfo(CUstawienia.Instance.Jezyk), out nowe))
+                if (double.TryParse(CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaGrubosc.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nowe))
                 {
-                    blachaGrubosc.Text = nowe.ToString(System.Globalization.CultureInfo.GetCultureInfo(CUstawienia.Instance.Jezyk));
+                    blachaGrubosc.Text = nowe.ToString("f2");
                 }
                 blachaCombo.Text = CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaTyp;
             }

@@ -103,7 +103,7 @@ namespace EC4
                     sb.Append(String.Concat(Txt.Get(13378), Math.Abs(Math.Round(momentNadPodpora, 2)).ToString(Txt.Get(13394)), Txt.Get(13402)));
                     sb.Append(String.Concat(Txt.Get(13418), Math.Round(wymiarowanie.listaPolPrzekrojuZbrojeniaNadPodpora[k], 2).ToString(Txt.Get(13440)), Txt.Get(13448)));
                     sb.Append(String.Concat(Txt.Get(13464), _strop.srednicaPretaNadPodpora.ToString(), Txt.Get(13478)));
-                    sb.Append(String.Concat(Txt.Get(13492), Math.Round(wymiarowanie.listaRozstawowNadPodpora[k]), Txt.Get(13504)));
+                    sb.Append(String.Concat(Txt.Get(13492), Math.Floor(wymiarowanie.listaRozstawowNadPodpora[k]), Txt.Get(13504)));
                     ratio = Math.Abs(Math.Round(Math.Round(momentNadPodpora, 2) / Math.Round(wymiarowanie.listaNosnosciNaZginanieNadPodpora[k], 2) * 100d));
                     sb.Append(String.Concat(Txt.Get(13518), ratio.ToString(), Txt.Get(13526)));
                     k++;
@@ -384,7 +384,7 @@ namespace EC4
                         sb.Append(String.Concat(Txt.Get(14440), Math.Abs(Math.Round(_strop.maksymalneMomentyNadPodporamiOgien[p], 2)).ToString(Txt.Get(14462)), Txt.Get(14470)));
                         sb.Append(String.Concat(Txt.Get(14486), Math.Round(wymiarowanie.listaPolPrzekrojuZbrojeniaNadPodpora[k], 2).ToString(Txt.Get(14508)), Txt.Get(14516)));
                         sb.Append(String.Concat(Txt.Get(14532), _strop.srednicaPretaNadPodpora.ToString(), Txt.Get(14546)));
-                        sb.Append(String.Concat(Txt.Get(14560), Math.Round(wymiarowanie.listaRozstawowNadPodpora[k]), Txt.Get(14572)));
+                        sb.Append(String.Concat(Txt.Get(14560), Math.Floor(wymiarowanie.listaRozstawowNadPodpora[k]), Txt.Get(14572)));
                         ratio = Math.Abs(Math.Round(Math.Round(_strop.maksymalneMomentyNadPodporamiOgien[p], 2) / Math.Round(wymiarowanie.m_MFiRdMinus[k], 2) * 100d));
                         sb.Append(String.Concat(Txt.Get(14586), ratio.ToString(), Txt.Get(14594)));
                         k++;

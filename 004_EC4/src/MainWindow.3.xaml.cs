@@ -38,10 +38,7 @@ namespace EC4
                     //Sprawdzenie czy okno na wykres zostało zdefiniowane
                     if ((object)StaticGraphWindow == null)
                     {
-                        StaticGraphWindow = new StaticWindow(MS);
-                        StaticGraphWindow.CalculateButton.Click += OnCalculatePressed;
-                        AddLoadsCollectionChanged(StaticGraphWindow.obciazenia, new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Obciazenia_CollectionChanged));
-                        AddLoadsCollectionChanged(StaticGraphWindow.obciazenia, new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Przesla_CollectionChanged));
+                        CreateStaticGraphWindow();
                     }
 
                     if (_strop == null)
@@ -70,6 +67,16 @@ namespace EC4
             }
         }
 
+        //Okno schematu statycznego: przelicz, a zmiany obciążeń i przęseł kasują wyniki
+        private void CreateStaticGraphWindow()
+        {
+            StaticGraphWindow = new StaticWindow(MS);
+            StaticGraphWindow.CalculateButton.Click += OnCalculatePressed;
+            AddLoadsCollectionChanged(StaticGraphWindow.obciazenia, new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Obciazenia_CollectionChanged));
+            AddLoadsCollectionChanged(StaticGraphWindow.obciazenia, new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Przesla_CollectionChanged));
+            StaticGraphWindow.przesla.CollectionChanged += Obciazenia_CollectionChanged;
+        }
+
         private void notCooperatingButton_Click(object sender, RoutedEventArgs e)
         {
             {
@@ -93,6 +100,8 @@ namespace EC4
                 inputData.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
 
                 content.Children.Add(inputData);
+                inputDataButton.IsEnabled = true;
+                staticGraphButton.IsEnabled = true;
 
                 FirstChoiceWindow.wspolpracujace.IsChecked = false;
                 FirstChoiceWindow.niewspolpracujace.IsChecked = true;
@@ -125,6 +134,8 @@ namespace EC4
                 inputData.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
 
                 content.Children.Add(inputData);
+                inputDataButton.IsEnabled = true;
+                staticGraphButton.IsEnabled = true;
 
                 FirstChoiceWindow.wspolpracujace.IsChecked = true;
                 FirstChoiceWindow.niewspolpracujace.IsChecked = false;
@@ -138,7 +149,7 @@ namespace EC4
             //Oczyszczenie głównego okna programu
             content.Children.Clear();
 
-            if (_strop == null)
+            if (_strop == null && StaticGraphWindow != null)
             {
                 RunEC4();
             }

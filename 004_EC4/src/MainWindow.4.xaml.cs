@@ -78,14 +78,14 @@ namespace EC4
 
         private void PL_Click(object b, RoutedEventArgs e)
         {
-            Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pl-PL");
-            CUstawienia.Instance.Jezyk = "pl-PL";
-            CUstawienia.Instance.Zapisz();
-            LanguageManager.InitializeLanguageManager();
-
             MessageBoxResult result = MessageBox.Show("Czy chcesz zmienić jezyk?\nInterfejs programu zostanie przeładowany i bieżący postęp usunięty.", "Zmiana jezyka", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
             if (result == MessageBoxResult.Yes)
             {
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pl-PL");
+                CUstawienia.Instance.Jezyk = "pl-PL";
+                CUstawienia.Instance.Zapisz();
+                LanguageManager.InitializeLanguageManager();
+
                 //restart
                 System.Windows.Forms.Application.Restart();
                 Application.Current.Shutdown();
@@ -93,14 +93,14 @@ namespace EC4
         }
         private void ENG_Click(object b, RoutedEventArgs e)
         {
-            Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
-            CUstawienia.Instance.Jezyk = "en-US";
-            CUstawienia.Instance.Zapisz();
-            LanguageManager.InitializeLanguageManager();
-
             MessageBoxResult result = MessageBox.Show("Do you want to change the language?\nThe program interface will be reloaded and the current progress deleted.", "Change Language", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
             if (result == MessageBoxResult.Yes)
             {
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
+                CUstawienia.Instance.Jezyk = "en-US";
+                CUstawienia.Instance.Zapisz();
+                LanguageManager.InitializeLanguageManager();
+
                 System.Windows.Forms.Application.Restart();
                 Application.Current.Shutdown();
             }

@@ -60,8 +60,7 @@ namespace EC4
 
             if (this.StaticGraphWindow == null)
             {
-                this.StaticGraphWindow = new StaticWindow(this.MS);
-                this.StaticGraphWindow.CalculateButton.Click += OnCalculatePressed;
+                CreateStaticGraphWindow();
             }
 
             this.StaticGraphWindow.przesla.Clear();
@@ -70,6 +69,7 @@ namespace EC4
                 CPrzeslo przeslo = new CPrzeslo(EC4CS.Security.StringTable.Get(15722) + (i + 1).ToString(), Convert.ToDouble(CZapisz.Instance().Dane.DlugoscPrzesel[i]));
                 this.StaticGraphWindow.przesla.Add(przeslo);
             }
+            this.StaticGraphWindow.CalculateButton.IsEnabled = this.StaticGraphWindow.przesla.Count > 0;
 
             this.StaticGraphWindow.obciazenia.Clear();
             for (int i = 0; i < CZapisz.Instance().Dane.ListaObciazen.Count; i++)
@@ -144,7 +144,7 @@ namespace EC4
 
                 if (this.StaticGraphWindow == null)
                 {
-                    this.StaticGraphWindow = new StaticWindow(this.MS);
+                    CreateStaticGraphWindow();
                 }
 
                 CZapisz.Instance().Dane.IloscPrzesel = this.StaticGraphWindow.przesla.Count.ToString();

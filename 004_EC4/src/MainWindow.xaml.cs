@@ -192,6 +192,7 @@ namespace EC4
         StaticGraphWindow.przesla[i].obciazenia.Clear();
       }
       _strop.przesla = StaticGraphWindow.przesla;
+      CUstawienia.Instance.IloscPrzesel = (short)_strop.przesla.Count;
 
       for (int i = 0; i < StaticGraphWindow.obciazenia.Count; i++)
       {
