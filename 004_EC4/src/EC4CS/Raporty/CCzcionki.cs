@@ -3,7 +3,7 @@ using System.IO;
 
 namespace EC4CS.Raporty
 {
-    // Fonts for the PDF note: every family is DejaVu Sans (Debian's fonts-dejavu-core), bold and italic simulated.
+    // Fallback fonts for the PDF note where Windows's own are absent: every family is DejaVu Sans (Debian's fonts-dejavu-core), bold and italic simulated.
     class CCzcionki : IFontResolver
     {
         public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)

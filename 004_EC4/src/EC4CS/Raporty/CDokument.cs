@@ -127,7 +127,8 @@ namespace EC4CS.Raporty
 
         public static void GenerujRaport(string sciezka, string autor, string tytul, Action<string> OpenPrintedDoc, string biuro, EC4.CStrop strop, Func<string, int> ileSil, bool poprawnie, List<string> wyniki, bool rtf)
         {
-            GlobalFontSettings.FontResolver ??= new CCzcionki();
+            GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            GlobalFontSettings.FallbackFontResolver ??= new CCzcionki();
             Document dokument = new Document();
             PageSetup strona = dokument.DefaultPageSetup.Clone();
             strona.LeftMargin = (Unit)50;
