@@ -207,7 +207,7 @@ namespace EC4CS.Raporty
             sekcja.AddParagraph(StringTable.Get(1186) + EC4.Strings.Reinforcement).Style = StringTable.Get(1200);
             tabela = new string[6, 2]
             {
-                { EC4.Strings.Steel, string.Concat(new object[] { strop.Stal.klasa, StringTable.Get(1220), System.Math.Round(strop.Stal.fyk / (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikDlaRozwarstwienia : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikDlaRozwarstwienia), 2), StringTable.Get(1240), System.Math.Round(strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu, 2) }) },
+                { EC4.Strings.Steel, string.Concat(new object[] { strop.Stal.klasa, StringTable.Get(1220), System.Math.Round(strop.Stal.fyk / (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikMaterialowyDoStali : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikMaterialowyDoStali), 2), StringTable.Get(1240), System.Math.Round(strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikMaterialowyDoStali : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikMaterialowyDoStali, 2) }) },
                 { EC4.Strings.ConcreteWeight, StringTable.Get(1264) },
                 { EC4.Strings.Rod_diameter_in_concrete, StringTable.Get(1290) + strop.srednicaPretaWFaldzie + StringTable.Get(1304) },
                 { EC4.Strings.Rod_diameter, StringTable.Get(1314) + strop.srednicaPretaNadPodpora + StringTable.Get(1328) },
@@ -218,7 +218,7 @@ namespace EC4CS.Raporty
             sekcja.AddParagraph(StringTable.Get(1386) + EC4.Strings.Beton).Style = StringTable.Get(1400);
             tabela = new string[2, 2]
             {
-                { EC4.Strings.Concrete, string.Concat(new object[] { EC4.Strings.ConcreteClass, StringTable.Get(1420), System.Math.Round(strop.Beton.fck / (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu), 2), StringTable.Get(1440), System.Math.Round(strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu, 2) }) },
+                { EC4.Strings.Concrete, string.Concat(new object[] { strop.Beton.klasa, StringTable.Get(1420), System.Math.Round(strop.Beton.fck / (strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu), 2), StringTable.Get(1440), System.Math.Round(strop.wspolpracujace ? EC4.CUstawienia.Instance.wspolczynnikiWspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu : EC4.CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wsploczynnikBezpieczenstwaDlaBetonu, 2) }) },
                 { EC4.Strings.ConcreteWeight, (strop.wspolpracujace ? EC4.CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy : EC4.CUstawienia.Instance.MaterialyNiewspolpracujace.CiezarWlasciwy) + StringTable.Get(1464) }
             };
             DodajTabele(sekcja, tabela, szerokosc);
