@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using EC4;
@@ -42,6 +43,26 @@ namespace EC4.Tests
             finally
             {
                 File.Delete(plik);
+                instancja.SetValue(null, null);
+            }
+        }
+
+        // The calculation note prints WybranyKraj; on a first start (no Config.xml) it names the annex of the default coefficients.
+        [Fact]
+        public void FirstStartNamesTheAnnexOfTheDefaultCoefficientsInTheCurrentLanguage()
+        {
+            FieldInfo instancja = typeof(CUstawienia).GetField("Eksport", BindingFlags.NonPublic | BindingFlags.Static);
+            CultureInfo kultura = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("pl-PL");
+                instancja.SetValue(null, null);
+
+                Assert.Equal("Polska", CUstawienia.Instance.WybranyKraj);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = kultura;
                 instancja.SetValue(null, null);
             }
         }

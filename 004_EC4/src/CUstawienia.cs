@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Controls;
@@ -64,6 +66,9 @@ namespace EC4
                         Eksport.PrzywrocDomyslneMaterialyNiewspolpracujace();
                         Eksport.PrzywrocDomyslneParametryNiewspolpracujace();
                         Eksport.PrzywrocDomyslneParametryWspolpracujace();
+                        //nazwa załącznika krajowego domyślnych współczynników, jak w oknie parametrów obliczeniowych
+                        var zalacznik = CZalacnzikiKrahoweLista.Instance.Where(x => x.id == Eksport.wspolczynnikiWspolpracujace.id).First();
+                        Eksport.WybranyKraj = CultureInfo.CurrentCulture.Name == "pl-PL" ? zalacznik.nazwaPL : CultureInfo.CurrentCulture.Name == "fr-FR" ? zalacznik.nazwaFR : zalacznik.nazwaEN;
                     }
                     else
                     {
