@@ -59,5 +59,25 @@ namespace EC4.Tests
             Assert.Contains(double.Parse(domyslne.BlachaProfilowaGrubosc.Replace(',', '.'), CultureInfo.InvariantCulture),
                 CKlasaBlachyList.Instance.Where(k => k.id_klasy == blacha.id).Select(k => k.tnom));
         }
+
+        // The calculation note prints WybranyKraj; on a first start (no Config.xml) it names the annex of the default coefficients.
+        [Fact]
+        public void FirstStartNamesTheAnnexOfTheDefaultCoefficientsInTheCurrentLanguage()
+        {
+            FieldInfo instancja = typeof(CUstawienia).GetField("Eksport", BindingFlags.NonPublic | BindingFlags.Static);
+            CultureInfo kultura = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("pl-PL");
+                instancja.SetValue(null, null);
+
+                Assert.Equal("Polska", CUstawienia.Instance.WybranyKraj);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = kultura;
+                instancja.SetValue(null, null);
+            }
+        }
     }
 }
