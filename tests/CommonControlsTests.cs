@@ -1,5 +1,7 @@
+using System;
 using System.Configuration;
 using CommonControls.Configuration;
+using CommonControls.ScriptEngine;
 using Xunit;
 
 namespace EC4.Tests
@@ -39,6 +41,15 @@ namespace EC4.Tests
         {
             Assert.Equal("2.1.0", CommonAppSettings.ParsedVersionString("EC4 v2.1.0 (beta)"));
             Assert.Equal("", CommonAppSettings.ParsedVersionString(null));
+        }
+
+        [Fact]
+        public void Evaluate_RunsTheSnippetWithItsItemAndReportsCompileErrors()
+        {
+            Assert.Equal("3", ExpressionEngine.Evaluate("return 1 + 2", null, CodeLanguage.CSharp));
+            Assert.Equal("ABC", ExpressionEngine.Evaluate("return ((string)item).ToUpper()", "abc", CodeLanguage.CSharp));
+            var error = Assert.Throws<ApplicationException>(() => ExpressionEngine.Evaluate("return 1 +", null, CodeLanguage.CSharp));
+            Assert.Contains("could not be compiled", error.Message, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace CommonControls.ScriptEngine
             
             Assembly exprAssembly = null;
 
-            string cacheKey = code;
+            string cacheKey = language + ":" + code;
             
             if (AssemblyCache.ContainsKey(cacheKey))
             {            
@@ -51,7 +51,7 @@ namespace CommonControls.ScriptEngine
             }
 
             Type exprType = null;
-            exprType = exprAssembly.GetType("_Expression");
+            exprType = exprAssembly.GetType("ScriptNameSpace._Expression");
 
             object exprInstance = Activator.CreateInstance(exprType);
 
@@ -180,12 +180,13 @@ namespace CommonControls.ScriptEngine
                 
                 CompilerResults result = provider.CompileAssemblyFromDom(parms, unit);
 
-                if (result.Errors.Count > 0)
+                if (result.Errors.HasErrors)
                 {
                     string errorMessages = string.Empty;
 
                     foreach (CompilerError err in result.Errors)
                     {
+                        if (err.IsWarning) continue;
                         if (errorMessages != string.Empty)
                         {
                             errorMessages += ";  ";
