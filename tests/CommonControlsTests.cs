@@ -1,11 +1,17 @@
 using System;
 using System.Configuration;
 using CommonControls.Configuration;
+using CommonControls.ODBMS;
 using CommonControls.ScriptEngine;
 using Xunit;
 
 namespace EC4.Tests
 {
+    public class Beam : XmlDBBase
+    {
+        public string Name { get; set; }
+    }
+
     public class CommonControlsTests
     {
         private class AppSettings : CommonAppSettings
@@ -50,6 +56,18 @@ namespace EC4.Tests
             Assert.Equal("ABC", ExpressionEngine.Evaluate("return ((string)item).ToUpper()", "abc", CodeLanguage.CSharp));
             var error = Assert.Throws<ApplicationException>(() => ExpressionEngine.Evaluate("return 1 +", null, CodeLanguage.CSharp));
             Assert.Contains("could not be compiled", error.Message, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void XmlDB_SearchFindsWhatSaveObjectWrote()
+        {
+            XmlDBState.OpenDatabaseXml("<Database/>");
+            new Beam { Name = "B1" }.Save(false);
+            new Beam { Name = "B2" }.Save(false);
+
+            Assert.Equal(2, XmlDBBase.Search<Beam>(b => true).Count);
+            Assert.Equal("B2", Assert.Single(XmlDBBase.Search<Beam>("Name='B2'")).Name);
+            Assert.Equal("B1", XmlDBBase.GetSingle<Beam>(b => b.Name == "B1").Name);
         }
     }
 }

@@ -271,9 +271,9 @@ namespace CommonControls.ODBMS
         {
             //Find node with a given class name.
             Type type = typeof(DynamicType);
-            // For a type A.Item this selects //A.Item[@TypeString="Item"] anywhere in the
-            // document, not only under the group node.
-            XmlNodeList nodes = Database.SelectNodes(String.Format("//{0}[@TypeString=\"{1}\"]", type.FullName, type.Name));
+            // For a type A.Item this selects the //A.Item/Item elements that SaveObject writes in
+            // the group node, anywhere in the document.
+            XmlNodeList nodes = Database.SelectNodes(String.Format("//{0}/{1}", type.FullName, type.Name));
 
             //Fill list, that we will searching in it
             List<DynamicType> result = InternalDesirializeNodes<DynamicType>(nodes);
@@ -293,12 +293,11 @@ namespace CommonControls.ODBMS
             Type type = typeof(DynamicType);
             List<DynamicType> result = new List<DynamicType>();
             // Single quotes become double quotes so callers can write the condition with single
-            // quotes. For example, "@Id='3'" on type A.Item gives //A.Item[@TypeString="Item" and
-            // @Id="3"].
+            // quotes. For example, "Id='3'" on type A.Item gives //A.Item/Item[Id="3"].
             query = query.Replace("'", "\"");
 
-            string selectNodesQuery = "//" + type.FullName + "[@TypeString=\""
-                + type.Name + "\" and "
+            string selectNodesQuery = "//" + type.FullName + "/"
+                + type.Name + "["
                 + query + "]";
             try
             {
