@@ -3,6 +3,7 @@ using System.Configuration;
 using CommonControls.Configuration;
 using CommonControls.ODBMS;
 using CommonControls.ScriptEngine;
+using CommonControls.Units;
 using Xunit;
 
 namespace EC4.Tests
@@ -68,6 +69,13 @@ namespace EC4.Tests
             Assert.Equal(2, XmlDBBase.Search<Beam>(b => true).Count);
             Assert.Equal("B2", Assert.Single(XmlDBBase.Search<Beam>("Name='B2'")).Name);
             Assert.Equal("B1", XmlDBBase.GetSingle<Beam>(b => b.Name == "B1").Name);
+        }
+
+        [Fact]
+        public void SpecificHeat_BtuPerLbF_IsJoulePerKgK_TimesTheFactor()
+        {
+            Assert.Equal(4186.8, ThermalUnits.CpI2M(1.0), 3);
+            Assert.Equal(1.0, ThermalUnits.CpM2I(4186.8), 6);
         }
     }
 }

@@ -261,10 +261,10 @@ namespace CommonControls.Units
 
         public static double CpI2M(double cpImperial)
         {
-            return (double)(cpImperial / 4186.7998046875);
+            return (double)(cpImperial * 4186.7998046875);
         }
 
-        // Conversion J/g K to Btu/lb F
+        // Conversion J/(kg K) to Btu/(lb F)
         public static double? CpM2I(double? cpMetric)
         {
             if (cpMetric != null)
@@ -280,7 +280,7 @@ namespace CommonControls.Units
 
         public static double CpM2I(double cpMetric)
         {
-            return (double)((double)cpMetric * 4186.7998046875);
+            return (double)((double)cpMetric / 4186.7998046875);
         }
 
     }
