@@ -80,6 +80,7 @@ namespace CommonControls
             }
             if (hit.ColumnIndex >= 0)
             {
+               HitColumnIndex = hit.ColumnIndex;
                HitColumnPropertyName = grid.Columns[hit.ColumnIndex].DataPropertyName;
             }
             System.Windows.Point point = this.PointToScreen(new System.Windows.Point(e.X, e.Y));
