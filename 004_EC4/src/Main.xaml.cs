@@ -56,6 +56,7 @@ namespace EC4
 			{
 				GetPresentationSource(this);
 				System.Windows.Forms.IWin32Window owner = new WindowWrapper(GetWindowHandle(new WindowInteropHelper(this)));
+				CommonComponentsEC4.Configuration.Settings.Instance().VersionInfo = GetAssemblyVersion(GetAssemblyName(GetEntryAssembly())).ToString();
 				try
 				{
 					ShowUpdates(owner, CommonComponentsEC4.Configuration.Settings.Instance(), GetApplicationIcon());
