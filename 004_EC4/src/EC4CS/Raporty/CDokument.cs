@@ -572,14 +572,11 @@ namespace EC4CS.Raporty
                     MigraDoc.RtfRendering.RtfDocumentRenderer rendererRtf = new MigraDoc.RtfRendering.RtfDocumentRenderer();
                     rendererRtf.Render(dokument, sciezka, katalogTymczasowy);
                 }
+                OpenPrintedDoc(sciezka);
             }
             catch (Exception ex)
             {
                 System.Windows.MessageBox.Show(ex.ToString());
-            }
-            finally
-            {
-                OpenPrintedDoc(sciezka);
             }
         }
     }
