@@ -21,7 +21,7 @@ namespace EC4CS
                     ""
                 );
 
-                m_ErrorLogPath = Path.GetTempPath() + "Errors\\" + m_AppName + "_Errors.txt";
+                m_ErrorLogPath = Path.GetTempPath() + "Errors\\" + m_AppName + "_Errors\\";
 
                 Directory.CreateDirectory( m_ErrorLogPath );
             }
