@@ -68,8 +68,9 @@ namespace EC4
 				CommonComponentsEC4.Configuration.Settings.Instance().UpdateLastTimeValue = DateTime.Now;
 				((CommonControls.Configuration.CommonAppSettings)GetAppSettings()).SaveMemberOnly(() => CommonComponentsEC4.Configuration.Settings.Instance().UpdateLastTimeValue);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show((string)GetExceptionMessage(ex));
 			}
 		}
 
