@@ -167,13 +167,22 @@ namespace EC4
 
       _strop.CiezarBetonu = Convert.ToDouble(CUstawienia.Instance.Wspolpracujace ? CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy : CUstawienia.Instance.MaterialyNiewspolpracujace.CiezarWlasciwy);
 
-      _strop.GruboscPlytyStropowej = Convert.ToInt32(inputData.gruboscPlytyStropowej.Text);
+      if (inputData.gruboscPlytyStropowej.Text.Length > 0)
+        _strop.GruboscPlytyStropowej = Convert.ToInt32(inputData.gruboscPlytyStropowej.Text);
+      else
+        _strop.GruboscPlytyStropowej = 0;
 
-      _strop.iloscPretow = Convert.ToInt32(inputData.iloscPretow.Text);
+      if (inputData.iloscPretow.Text.Length > 0)
+        _strop.iloscPretow = Convert.ToInt32(inputData.iloscPretow.Text);
+      else
+        _strop.iloscPretow = 0;
 
       _strop.obciazenieStale = 0.0;
 
-      _strop.srednicaPretaWFaldzie = Convert.ToInt32(inputData.srednicaPretowWFaldzie.Text);
+      if (inputData.srednicaPretowWFaldzie.Text.Length > 0)
+        _strop.srednicaPretaWFaldzie = Convert.ToInt32(inputData.srednicaPretowWFaldzie.Text);
+      else
+        _strop.srednicaPretaWFaldzie = 0;
 
       _strop.srednicaPretaNadPodpora = Convert.ToInt32(inputData.srednicaPretaNadPodpora.SelectedValue);
 
