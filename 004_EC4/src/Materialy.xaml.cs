@@ -191,7 +191,7 @@ namespace EC4
         private static bool isTextAllowediKropka(string text)
         {
             float wartosc;
-            return float.TryParse(text, out wartosc);
+            return float.TryParse(text, out wartosc) || text == System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
         }
 
         //dla zakładki Współpracujące i  Niewspółpracujące
