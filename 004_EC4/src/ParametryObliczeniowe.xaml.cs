@@ -20,7 +20,7 @@ namespace EC4
             InitializeComponent();
             Wczytaj();
         }
-        CWspolczynniki wspolczynniki;
+        CWspolczynniki wspolczynniki, wspolczynnikiNiewspolpracujace;
         private void Wczytaj()
         {//ładowanie okien z parametrami obliczeniowymi + ładowanie listy załączników krajowych
             AllowableDeflectionMontaz.Text = CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneMontazowe;
@@ -183,7 +183,7 @@ namespace EC4
             ym_not.Text = wspolczynnikiKraju.wspolczynnikMaterialowy.ToString();
             ys_not.Text = wspolczynnikiKraju.wspolczynnikMaterialowyDoStali.ToString();
             yvs_not.Text = wspolczynnikiKraju.wsploczynnikDlaRozwarstwienia.ToString();
-            wspolczynniki = wspolczynnikiKraju;
+            wspolczynnikiNiewspolpracujace = wspolczynnikiKraju;
         }
 
         private void ZalacznikiWspolpraca_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -287,6 +287,11 @@ namespace EC4
         }
         private void WspolpracujaceZapisz_Click(object sender, RoutedEventArgs e)
         {//Współczynniki dla betonu współpracującego - zapisz
+            if (!new[] { Constant_load.Text, Wsp_Stale_Ogien.Text, Variable_load.Text, Variable_load_fire.Text, Obciazenie_Snieg.Text, Obciazenie_Snieg_Ogien.Text, Obciazenie_Wiatr.Text, Obciazenie_Wiatr_Ogien.Text, yc.Text, ym.Text, ys.Text, yvs.Text }.All(IsTextWithDot))
+            {//współczynnik, który nie jest liczbą, nie zostaje zapisany
+                MessageBox.Show(Strings.Niepoprawnie, Strings.Uwaga);
+                return;
+            }
             CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneMontazowe = AllowableDeflectionMontaz.Text;
             CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe = AllowableDeflectionUzytk.Text;
             CUstawienia.Instance.ParametryWspolpracujace.SGN = SGN.Text;
@@ -318,6 +323,12 @@ namespace EC4
         }
         private void NiewspolpracujaceZapisz_Click(object sender, RoutedEventArgs e)
         {//Współczynniki dla betonu niewspółpracującego - zapisz
+            if (!new[] { Constant_load_not.Text, Wsp_Stale_Ogien_not.Text, Variable_load_not.Text, Variable_load_fire_not.Text, Obciazenie_Snieg_not.Text, Obciazenie_Snieg_Ogien_not.Text, Obciazenie_Wiatr_not.Text, Obciazenie_Wiatr_Ogien_not.Text, yc_not.Text, ym_not.Text, ys_not.Text, yvs_not.Text }.All(IsTextWithDot))
+            {//współczynnik, który nie jest liczbą, nie zostaje zapisany
+                MessageBox.Show(Strings.Niepoprawnie, Strings.Uwaga);
+                return;
+            }
+            CWspolczynniki wspolczynniki = wspolczynnikiNiewspolpracujace;//obiekt wybrany na zakładce niewspółpracujących, nie współpracujących
             CUstawienia.Instance.ParametryNiewspolpracujace.UgiecieDopuszczalneMontazowe = AllowableDeflectionMontazNot.Text;
             CUstawienia.Instance.ParametryNiewspolpracujace.UgiecieDopuszczalneUzytkowe = AllowableDeflectionUzytkNot.Text;
             CUstawienia.Instance.ParametryNiewspolpracujace.SGN = SGNNot.Text;
