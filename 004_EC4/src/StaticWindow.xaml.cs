@@ -137,7 +137,7 @@ namespace EC4
                 }
                 catch (Exception ex)
                 {
-                    _ = ex.Message;
+                    MessageBox.Show(ex.Message);
                 }
             }
             return schematStatyczny;
@@ -181,6 +181,7 @@ namespace EC4
         private void RemoveSpanButton_Click(object sender, RoutedEventArgs e)
         {
             int updatingOFRemovingSpanNumber = SpanGrid.SelectedIndex;
+            if (updatingOFRemovingSpanNumber < 0) return; // nie zaznaczono przęsła
             for (int i = obciazenia.Count() - 1; i >= 0; i--)
             {
                 if (obciazenia[i].NR_przesla == updatingOFRemovingSpanNumber)
@@ -232,6 +233,7 @@ namespace EC4
 
         private void RemoveForceButton_Click(object sender, RoutedEventArgs e)
         {
+            if (ForcesGrid.SelectedIndex < 0) return; // nie zaznaczono obciążenia
             obciazenia.Remove(obciazenia[ForcesGrid.SelectedIndex]);
             ForcesGrid.Items.Refresh();
             DrawGraph();
