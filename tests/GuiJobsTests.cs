@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using EC4;
+using OxyPlot;
 using Xunit;
 
 namespace EC4.Tests
@@ -78,6 +80,19 @@ namespace EC4.Tests
                 CultureInfo.CurrentCulture = kultura;
                 instancja.SetValue(null, null);
             }
+        }
+
+        // The graph views bind Model: a new plot assigned after binding is announced under that property's name, so the view redraws.
+        [Fact]
+        public void NewPlotAssignedToTheGraphIsAnnouncedUnderTheBoundPropertyName()
+        {
+            OxyPlotViewModel wykres = new OxyPlotViewModel(new List<DataPoint>(), new List<double> { 4.0 }, "M [kNm]", null);
+            string nazwa = null;
+            wykres.PropertyChanged += (s, e) => nazwa = e.PropertyName;
+
+            wykres.Model = new PlotModel();
+
+            Assert.Equal(nameof(OxyPlotViewModel.Model), nazwa);
         }
     }
 }
