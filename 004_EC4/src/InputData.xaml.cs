@@ -98,9 +98,12 @@ namespace EC4
         {
             try
             {
-                CBlacha b = CBlachaLista.Instance.Where(b1 => b1.klasa == Convert.ToString(blachaCombo.SelectedValue)).First();
+                CBlacha b = CBlachaLista.Instance.Where(b1 => b1.klasa == Convert.ToString(blachaCombo.SelectedValue)).FirstOrDefault();
                 if (b == null)
+                {
+                    gruboscPlytyStropowej.Items.Clear();
                     return;
+                }
                 int grubOgniowa = 60;
                 double roznica = b.bs - b.br;
                 double bb = b.bb;

@@ -62,7 +62,7 @@ namespace EC4
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine(ex);
+                    MessageBox.Show(ex.Message);
                 }
             }
         }

@@ -62,15 +62,15 @@ namespace EC4
 
         private void Button_Click_2(object b, RoutedEventArgs e)
         {
-            Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pl-PL");
-
-            CUstawienia.Instance.Jezyk = "pl-PL";
-            CUstawienia.Instance.Zapisz();
-            LanguageManager.InitializeLanguageManager();
-
             MessageBoxResult result = MessageBox.Show(WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.GetLocalizedObject("myNotes", null, System.Windows.Markup.XmlLanguage.GetLanguage("PL"), "Text").ToString(), "!!!", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
             if (result == MessageBoxResult.Yes)
             {
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pl-PL");
+
+                CUstawienia.Instance.Jezyk = "pl-PL";
+                CUstawienia.Instance.Zapisz();
+                LanguageManager.InitializeLanguageManager();
+
                 System.Windows.Forms.Application.Restart();
                 Application.Current.Shutdown();
             }

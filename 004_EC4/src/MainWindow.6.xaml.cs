@@ -110,7 +110,7 @@ namespace EC4
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI()
+        private bool DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI()
         {
             try
             {
@@ -180,10 +180,12 @@ namespace EC4
                     List<string> dane = obc.Zapisz();
                     CZapisz.Instance().Dane.ListaObciazen.Add(dane);
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 System.Windows.MessageBox.Show(ex.ToString());
+                return false;
             }
         }
 
@@ -197,8 +199,8 @@ namespace EC4
         {
             if (this.plikBazy.Length != 0)
             {
-                DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI();
-                CZapisz.Instance().Zapisz(this.plikBazy);
+                if (DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+                    CZapisz.Instance().Zapisz(this.plikBazy);
                 return;
             }
 
@@ -206,9 +208,8 @@ namespace EC4
             dialog.DefaultExt = EC4CS.Security.StringTable.Get(15746);
             dialog.Filter = EC4CS.Security.StringTable.Get(15760);
             bool? result = dialog.ShowDialog();
-            if (result.Value)
+            if (result.Value && DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
             {
-                DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI();
                 CZapisz.Instance().Zapisz(dialog.FileName);
                 plikBazy = dialog.FileName;
             }
@@ -231,7 +232,11 @@ namespace EC4
                 return;
             }
 
-            DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI();
+            if (!DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+            {
+                return;
+            }
+
             CZapisz.Instance().Zapisz(dialog.FileName);
             plikBazy = dialog.FileName;
         }
