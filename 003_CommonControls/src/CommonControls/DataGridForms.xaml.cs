@@ -46,7 +46,7 @@ namespace CommonControls
 
       protected void grid_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
       {
-         HitRowIndex = innerDataGrid.CurrentRow.Index;
+         HitRowIndex = innerDataGrid.CurrentRow?.Index ?? -1;
       }
 
       protected void grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
@@ -83,7 +83,7 @@ namespace CommonControls
                HitColumnIndex = hit.ColumnIndex;
                HitColumnPropertyName = grid.Columns[hit.ColumnIndex].DataPropertyName;
             }
-            System.Windows.Point point = this.PointToScreen(new System.Windows.Point(e.X, e.Y));
+            System.Drawing.Point point = grid.PointToScreen(e.Location);
             if (MainContextMenu.Items.Count == 4)
             {
                MainContextMenu.Items[0].Visible = false;
@@ -137,6 +137,8 @@ namespace CommonControls
 
          if (box != null)
          {
+            box.TextChanged -= editor_TextChanged;
+            box.KeyDown -= editor_KeyDown;
             box.TextChanged += new EventHandler(editor_TextChanged);
             box.KeyDown += new KeyEventHandler(editor_KeyDown);
          }

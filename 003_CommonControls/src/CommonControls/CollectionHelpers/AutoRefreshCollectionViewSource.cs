@@ -69,6 +69,11 @@ namespace CommonControls.CollectionHelpers
             {
                 ProcessItems(e.OldItems, true);
             }
+            else if (e.Action == NotifyCollectionChangedAction.Replace)
+            {
+                ProcessItems(e.OldItems, true);
+                ProcessItems(e.NewItems, false);
+            }
         }
 
         void ProcessItem(object item, bool remove)
@@ -114,7 +119,7 @@ namespace CommonControls.CollectionHelpers
                 }
             }
 
-            ProcessItems((IEnumerable)obj, remove);
+            ProcessItems(obj is IListSource ? ((IListSource)obj).GetList() : (IEnumerable)obj, remove);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace CommonControls.ScriptEngine
 
             MethodInfo _evaluate = exprType.GetMethod("Evaluate");
 
-            return ((_evaluate.Invoke(exprInstance, new object[] { item })).ToString());
+            return ((_evaluate.Invoke(exprInstance, new object[] { item }))?.ToString());
         }
 
         [SuppressMessage("Microsoft.Security", "CA2103:ReviewImperativeSecurity")]
