@@ -145,7 +145,7 @@ namespace CommunicationComponents {
                         localOfflineFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(localContactFile), CommunicationConfigurationHandelr().OfflineContactFile);
 
                         // the offline page itself failed or is missing
-                        if (localOfflineFilePath.ToLower().Equals(e.Url.ToLower()) || (!File.Exists(localOfflineFilePath)))
+                        if (localOfflineFilePath.ToLower().Equals(new Uri(e.Url.Split('?')[0]).LocalPath.ToLower()) || (!File.Exists(localOfflineFilePath)))
                         {
                             DoOfflineError();
                             return;

@@ -104,14 +104,17 @@ namespace CommunicationComponents
                     }
 
                     var request = WebRequest.Create(address);
-                    var response = request.GetResponse();
-                    var stream = response.GetResponseStream();
-                    var reader = new System.IO.StreamReader(stream);
+                    string productreleaseversion;
+                    using (var response = request.GetResponse())
+                    {
+                        var stream = response.GetResponseStream();
+                        var reader = new System.IO.StreamReader(stream);
 
-                    string productreleaseversion = reader.ReadToEnd();
+                        productreleaseversion = reader.ReadToEnd();
 
-                    reader.Close();
-                    response.Close();
+                        reader.Close();
+                        response.Close();
+                    }
 
                     if (productreleaseversion == "UPDATE_AVAILABLE")
                     {

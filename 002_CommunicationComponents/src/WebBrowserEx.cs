@@ -356,7 +356,9 @@ namespace CommunicationComponents
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void NavigateError(object pDisp, ref object url, ref object frame, ref object statusCode, ref bool cancel)
             {
-                (browser).OnNavigateError(new WebBrowserNavigateErrorEventArgs((string)url, (string)frame, (int)statusCode, cancel));
+                WebBrowserNavigateErrorEventArgs e = new WebBrowserNavigateErrorEventArgs((string)url, (string)frame, (int)statusCode, cancel);
+                (browser).OnNavigateError(e);
+                cancel = e.Cancel;
             }
 
             // Other Code
