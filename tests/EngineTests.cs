@@ -57,6 +57,12 @@ namespace EC4.Tests
             return 2.1 * (strop.statyka.I1 + strop.statyka.I2) / 2;
         }
 
+        // policzStrop's steps one by one: policzStrop itself names MessageBox, which Mono cannot load.
+        static void Wywolaj(CStrop strop, string metoda, params object[] argumenty)
+        {
+            typeof(CStrop).GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(strop, argumenty);
+        }
+
         [Fact]
         public void TwoEqualSpansUnderUniformLoadGiveSupportMomentQL2Over8AndTheTwoSpanDeflection()
         {
@@ -84,6 +90,24 @@ namespace EC4.Tests
             Assert.All(o.MomentyNadPodpora, m => Assert.Equal(0, m, 9));
             Assert.Equal(q * L * L / 8, o.ListaMomentow.Max(p => p[1]), 3);
             Assert.Equal(5 * q * Math.Pow(L, 4) / (384 * EI(strop)) * 1000, o.ListaUgiec.Max(p => Math.Abs(p[1])), 3);
+        }
+
+        // A load on the left half and its mirror on the right half add up to the whole span loaded.
+        [Fact]
+        public void LoadEndingBeforeTheSupportDeflectsAsHalfOfTheUniformLoad()
+        {
+            const double q = 10, L = 4;
+            CStrop strop = Strop(20, L);
+            CObciazenia o = new CObciazenia(q, q, 0, L / 2, 0, "rodzaj_stale", false, "1", L);
+            strop.statyka.Nowe_PoliczStatyke(o);
+
+            int punkty = o.ListaUgiec.Count;
+            for (int k = 0; k < punkty; k++)
+            {
+                double x = o.ListaUgiec[k][0];
+                double calosc = q * x * (L * L * L - 2 * L * x * x + x * x * x) / (24 * EI(strop)) * 1000;
+                Assert.Equal(calosc, Math.Abs(o.ListaUgiec[k][1] + o.ListaUgiec[punkty - 1 - k][1]), 3);
+            }
         }
 
         [Fact]
@@ -137,6 +161,38 @@ namespace EC4.Tests
             {
                 CUstawienia.Instance.Wspolpracujace = true;
             }
+        }
+
+        // A second check on the same object starts again from the first spacing, as a new object does.
+        [Fact]
+        public void SupportBarsAreDesignedAfreshWhenTheCheckRunsAgain()
+        {
+            CStrop strop = Strop(20, 4, 4), nowy = Strop(20, 4, 4);
+            strop.wymiarowanie.PoliczNosnoscNaZginanieWPrzesle();
+            nowy.wymiarowanie.PoliczNosnoscNaZginanieWPrzesle();
+            strop.wymiarowanie.PoliczNosnoscNaZginanieNadPodpora(new List<double> { 0, -40, 0 });
+            strop.wymiarowanie.PoliczNosnoscNaZginanieNadPodpora(new List<double> { 0, -5, 0 });
+            nowy.wymiarowanie.PoliczNosnoscNaZginanieNadPodpora(new List<double> { 0, -5, 0 });
+
+            Assert.Equal(nowy.wymiarowanie.listaRozstawowNadPodpora, strop.wymiarowanie.listaRozstawowNadPodpora);
+            Assert.Equal(nowy.wymiarowanie.listaPolPrzekrojuZbrojeniaNadPodpora, strop.wymiarowanie.listaPolPrzekrojuZbrojeniaNadPodpora);
+        }
+
+        // The mass of the slab sums every permanent load and every variable load of the span, whatever their order.
+        [Fact]
+        public void VibrationFrequencyCountsEveryLoadOfTheSpan()
+        {
+            CStrop dwa = Strop(20, 4), jeden = Strop(20, 4);
+            dwa.przesla[0].obciazenia.Add(new CObciazenia(3, 3, 0, 4, 0, "rodzaj_stale", false, "1", 4));
+            dwa.przesla[0].obciazenia.Add(new CObciazenia(2, 2, 0, 4, 0, "rodzaj_stale", false, "2", 4));
+            dwa.przesla[0].obciazenia.Add(new CObciazenia(4, 4, 0, 4, 0, "rodzaj_zmienne", false, "3", 4));
+            dwa.przesla[0].obciazenia.Add(new CObciazenia(1, 1, 0, 4, 0, "rodzaj_zmienne", false, "4", 4));
+            jeden.przesla[0].obciazenia.Add(new CObciazenia(5, 5, 0, 4, 0, "rodzaj_stale", false, "1", 4));
+            jeden.przesla[0].obciazenia.Add(new CObciazenia(5, 5, 0, 4, 0, "rodzaj_zmienne", false, "2", 4));
+            dwa.wymiarowanie.PoliczMomentBezwladnosciPlytyStropowej();
+            jeden.wymiarowanie.PoliczMomentBezwladnosciPlytyStropowej();
+
+            Assert.Equal(jeden.wymiarowanie.PoliczCzestotliowscDrganWlasnych(), dwa.wymiarowanie.PoliczCzestotliowscDrganWlasnych(), 9);
         }
 
         [Fact]
@@ -227,6 +283,30 @@ namespace EC4.Tests
                 Assert.Equal(rodzaj.Value[0] * o.ListaMomentow[k][1], o.ListaMomentowObliczeniowych[k][1], 9);
                 Assert.Equal(rodzaj.Value[1] * o.ListaMomentow[k][1], o.ListaMomentowOgien[k][1], 9);
             }
+        }
+
+        // Fire design moments of permanent loads are the design moments scaled by the ratio of their factors, one maximum a span;
+        // the short span beside the long one has no sagging moment.
+        [Fact]
+        public void FireSpanMaximaHoldOneEntryASpan()
+        {
+            const int rei = 60;
+            CStrop strop = Strop(20, 6, 1.5);
+            foreach (CObciazenia o in ObciazRownomiernie(strop, 10))
+            {
+                Wywolaj(strop, "PoliczWartosciObliczeniowe", o, rei);
+                strop.sumujMomenty(o, rei);
+                strop.sumujTnace(o);
+                strop.sumujUgiecia(o);
+            }
+            Wywolaj(strop, "RozdzielMomenty", rei);
+            Wywolaj(strop, "RozdzielTnace");
+            Wywolaj(strop, "RozdzielUgiecia");
+            Wywolaj(strop, "WyznaczMaksymalneWartosci", rei);
+
+            double skala = strop.Wspolczynniki.wspolczynnikObciazeniaStaleOgien / strop.Wspolczynniki.wspolczynnikObciazeniaStale;
+            Assert.Equal(0, strop.maksymalneMomentyWPrzesle[1][1]);
+            Assert.Equal(strop.maksymalneMomentyWPrzesle.Select(m => Math.Round(m[1] * skala, 9)), strop.maksymalneMomentyWPrzesleOgien.Select(m => Math.Round(m[1], 9)));
         }
 
         [Fact]

@@ -521,7 +521,9 @@ namespace EC4
                 if (n == obciazenie.NR_przesla)
                     c = (-Q[n] * Math.Pow(przesla[n].rozpietosc, 3) / 6 - obciazenie.MomentyNadPodpora[n] * Math.Pow(przesla[n].rozpietosc, 2) / 2
                         + obciazenie.Q1 * Math.Pow(przesla[n].rozpietosc - obciazenie.X1, 4) / 24
-                        + (obciazenie.Q2 - obciazenie.Q1) * Math.Pow(przesla[n].rozpietosc - obciazenie.X1, 5) / (120 * (obciazenie.X2 - obciazenie.X1))) / przesla[n].rozpietosc;
+                        + (obciazenie.Q2 - obciazenie.Q1) * Math.Pow(przesla[n].rozpietosc - obciazenie.X1, 5) / (120 * (obciazenie.X2 - obciazenie.X1))
+                        - obciazenie.Q2 * Math.Pow(przesla[n].rozpietosc - obciazenie.X2, 4) / 24
+                        - (obciazenie.Q2 - obciazenie.Q1) * Math.Pow(przesla[n].rozpietosc - obciazenie.X2, 5) / (120 * (obciazenie.X2 - obciazenie.X1))) / przesla[n].rozpietosc;
                 else
                     c = (-Q[n] * Math.Pow(przesla[n].rozpietosc, 3) / 6 - obciazenie.MomentyNadPodpora[n] * Math.Pow(przesla[n].rozpietosc, 2) / 2) / przesla[n].rozpietosc;
 
@@ -538,6 +540,8 @@ namespace EC4
                         ugiecie[1] = (obciazenie.MomentyNadPodpora[n] * Math.Pow(x, 2) / 2 + Q[n] * Math.Pow(x, 3) / 6
                             - 1d / 24 * obciazenie.Q1 * Math.Pow(x - obciazenie.X1, 4)
                             - (obciazenie.Q2 - obciazenie.Q1) * Math.Pow(x - obciazenie.X1, 5) / (120 * (obciazenie.X2 - obciazenie.X1))
+                            + 1d / 24 * obciazenie.Q2 * Math.Pow(Math.Max(x - obciazenie.X2, 0), 4)
+                            + (obciazenie.Q2 - obciazenie.Q1) * Math.Pow(Math.Max(x - obciazenie.X2, 0), 5) / (120 * (obciazenie.X2 - obciazenie.X1))
                             + c * x) * 100000d / (210d * I);
                     }
                     else

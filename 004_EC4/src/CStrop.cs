@@ -199,6 +199,7 @@ namespace EC4
                 {
                     double polozenie = 0;
                     double moment = 0;
+                    double polozenieUgiecia = 0;
                     double ugiecie = 0;
                     for (int j = 0; j < momentyNad[i].Count; j++)
                     {
@@ -209,6 +210,7 @@ namespace EC4
                         }
                         if (Math.Abs(ugieciaNadPrzesla[i][j][1]) > Math.Abs(ugiecie))
                         {
+                            polozenieUgiecia = ugieciaNadPrzesla[i][j][0];
                             ugiecie = ugieciaNadPrzesla[i][j][1];
                         }
                     }
@@ -218,7 +220,7 @@ namespace EC4
                     }
                     if (Math.Abs(maksymalneUgiecia[i][1]) < Math.Abs(ugiecie))
                     {
-                        maksymalneUgiecia[i] = new double[2] { polozenie, ugiecie };
+                        maksymalneUgiecia[i] = new double[2] { polozenieUgiecia, ugiecie };
                     }
                 }
 
@@ -235,8 +237,8 @@ namespace EC4
                                 polozenie = ogienNad[i][j][0];
                                 moment = ogienNad[i][j][1];
                             }
-                            maksymalneMomentyWPrzesleOgien.Add(new double[2] { polozenie, moment });
                         }
+                        maksymalneMomentyWPrzesleOgien.Add(new double[2] { polozenie, moment });
                         if (Math.Abs(maksymalneMomentyWPrzesleOgien[i][1]) < Math.Abs(moment))
                         {
                             maksymalneMomentyWPrzesleOgien[i] = new double[2] { polozenie, moment };
@@ -305,12 +307,12 @@ namespace EC4
                 {
                     if (momentyObliczenioweNad[i][1] > moment)
                     {
-                        polozenie = i;
+                        polozenie = momentyObliczenioweNad[i][0];
                         moment = momentyObliczenioweNad[i][1];
                     }
                     if (Math.Abs(ugieciaPod[i][1]) > Math.Abs(ugiecie))
                     {
-                        polozenieUgiecia = i;
+                        polozenieUgiecia = ugieciaPod[i][0];
                         ugiecie = ugieciaPod[i][1];
                     }
                 }
@@ -320,7 +322,7 @@ namespace EC4
                 {
                     if (momentyObliczeniowePod[i][1] > moment)
                     {
-                        polozenie = i;
+                        polozenie = momentyObliczeniowePod[i][0];
                         moment = momentyObliczeniowePod[i][1];
                     }
                 }
@@ -336,7 +338,7 @@ namespace EC4
                     {
                         if (momentyOgienNad[i][1] > moment)
                         {
-                            polozenie = i;
+                            polozenie = momentyOgienNad[i][0];
                             moment = momentyOgienNad[i][1];
                         }
                     }
@@ -345,7 +347,7 @@ namespace EC4
                     {
                         if (momentyOgienPod[i][1] > moment)
                         {
-                            polozenie = i;
+                            polozenie = momentyOgienPod[i][0];
                             moment = momentyOgienPod[i][1];
                         }
                     }

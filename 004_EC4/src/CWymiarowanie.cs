@@ -80,7 +80,7 @@ namespace EC4{
 
             if (siatki.Count > 0)
             {
-                siatka = siatki[0];
+                siatka = siatki[siatki.Count - 1];
             }
 
             for (i = 0; i < siatki.Count; i++)
@@ -112,6 +112,8 @@ namespace EC4{
             PoliczSiatke();
 
             listaNosnosciNaZginanieNadPodpora.Clear();
+            listaPolPrzekrojuZbrojeniaNadPodpora.Clear();
+            listaRozstawowNadPodpora.Clear();
 
             F = 0;
             for (i = 0; i <= przesla.Count - 2; i++)
@@ -423,8 +425,8 @@ namespace EC4{
                     }
                     else
                     {
-                        Temp_M_V = sortowaneListyDwuwymiarowe[i][j][1] / nosnoscObliczeniowaPodluzna[liczynik];
                         liczynik++;
+                        Temp_M_V = sortowaneListyDwuwymiarowe[i][j][1] / nosnoscObliczeniowaPodluzna[liczynik];
                     }
 
                     if (Temp_M_V > maxIloraz[1])
@@ -501,26 +503,12 @@ namespace EC4{
                 {
                     if (obc.rodzaj == Strings.Stale && (obc.NR_label != "" || !obc.skupione))
                     {
-                        if (obc.Q1 > m)
-                        {
-                            m += obc.Q1;
-                        }
-                        if (obc.Q2 > m)
-                        {
-                            m += obc.Q2;
-                        }
+                        m += Math.Max(obc.Q1, obc.Q2);
                     }
 
                     if (obc.rodzaj == Strings.Zmienne)
                     {
-                        if (obc.Q1 > sd)
-                        {
-                            sd += obc.Q1;
-                        }
-                        if (obc.Q2 > sd)
-                        {
-                            sd += obc.Q2;
-                        }
+                        sd += Math.Max(obc.Q1, obc.Q2);
                     }
                 }
 
