@@ -45,7 +45,7 @@ namespace EC4
         public bool wspolpraca;
         public override string ToString()
         {
-            return firma + " POP" + " (" + klasa;
+            return firma + " POP" + " (" + klasa + ")";
         }
     }
 

@@ -73,7 +73,7 @@ namespace EC4
                     else
                     {
                         //Wczytaj ustawienia
-                        Eksport = new CUstawienia().WczytajUstawienia();
+                        Eksport = WczytajUstawienia();
                     }
                 }
                 return Eksport;
@@ -106,7 +106,7 @@ namespace EC4
 
             Wspolpracujace = true;
         }
-        private CUstawienia WczytajUstawienia()
+        private static CUstawienia WczytajUstawienia()
         {
             StringReader reader = new StringReader(File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EC4 Plyta Kanalowa\Config.xml"));
             XmlSerializer serializer = new XmlSerializer(typeof(CUstawienia));
