@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 
-internal class Module1 {
+internal partial class Module1 {
     [FixedAddressValueType] internal static int ProgressIndex;
     [FixedAddressValueType] internal static b.Progress.State CurrentProgress;
     [FixedAddressValueType] internal static bool IsProgressActive;
