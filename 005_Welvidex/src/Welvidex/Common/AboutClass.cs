@@ -137,10 +137,9 @@ class CToolsLink : ITools
 
     public virtual string GetEulaFilename()
     {
-        string text = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-        text = text + @"\Welvidex\Data\";
-        string text2 = Module1.GetFilenameEulaByLanguage();
-        return Path.Combine(text, text2);
+        string dataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+        dataFolder = dataFolder + @"\Welvidex\Data\";
+        return Path.Combine(dataFolder, Module1.GetFilenameEulaByLanguage());
     }
 
     public virtual unsafe void LaunchServerAssignemnts()
