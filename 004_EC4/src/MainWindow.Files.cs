@@ -14,7 +14,7 @@ namespace EC4
         /// <param name="b"></param>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LJMDFAJODKCEIGIAJDKMFNFMPKFAEEGFEEEP(object b, RoutedEventArgs e)
+        private void OpenMenuItem_Click(object b, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.DefaultExt = EC4CS.Security.StringTable.Get(15658);
@@ -110,7 +110,7 @@ namespace EC4
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI()
+        private bool CollectInputs()
         {
             try
             {
@@ -195,11 +195,11 @@ namespace EC4
         /// <param name="b"></param>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LHBBPHADGFPEEFHBOHADLHCIBMJCLFKKLBLH(object b, RoutedEventArgs e)
+        private void SaveMenuItem_Click(object b, RoutedEventArgs e)
         {
             if (this.plikBazy.Length != 0)
             {
-                if (DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+                if (CollectInputs())
                     CZapisz.Instance().Zapisz(this.plikBazy);
                 return;
             }
@@ -208,7 +208,7 @@ namespace EC4
             dialog.DefaultExt = EC4CS.Security.StringTable.Get(15746);
             dialog.Filter = EC4CS.Security.StringTable.Get(15760);
             bool? result = dialog.ShowDialog();
-            if (result.Value && DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+            if (result.Value && CollectInputs())
             {
                 CZapisz.Instance().Zapisz(dialog.FileName);
                 plikBazy = dialog.FileName;
@@ -221,7 +221,7 @@ namespace EC4
         /// <param name="b"></param>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void JJFJPHOLKKBEDPADDHFPKNNEJCFKDEIOODFA(object b, RoutedEventArgs e)
+        private void SaveAsMenuItem_Click(object b, RoutedEventArgs e)
         {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.DefaultExt = EC4CS.Security.StringTable.Get(15804);
@@ -232,7 +232,7 @@ namespace EC4
                 return;
             }
 
-            if (!DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+            if (!CollectInputs())
             {
                 return;
             }
