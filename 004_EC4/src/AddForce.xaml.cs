@@ -117,8 +117,8 @@ namespace EC4
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             obc.rozpietosc = this.przesla[this.PrzeslaCombo.SelectedIndex].rozpietosc;
-            X_2 = (string)x2.Text;
-            X_1 = (string)x1.Text;
+            X_2 = x2.Text;
+            X_1 = x1.Text;
             Q_1 = q1.Text;
             Q_2 = q2.Text;
             obc.Q1 = this.q_1;
@@ -140,8 +140,8 @@ namespace EC4
             {
                 obc.NR_przesla = this.PrzeslaCombo.SelectedIndex;
             }
-            obc.NR_label = (string)this.PrzeslaCombo.SelectedValue.ToString();
-            obc.rodzaj = (string)this.TypSily.SelectedValue.ToString();
+            obc.NR_label = this.PrzeslaCombo.SelectedValue.ToString();
+            obc.rodzaj = this.TypSily.SelectedValue.ToString();
             if (this.Skupione.IsChecked == true)
             {
                 obc.skupione = true;

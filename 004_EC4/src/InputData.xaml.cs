@@ -161,7 +161,7 @@ namespace EC4
             if (wybranaBlachaId.Count() > 0)
             {
                 blachaGrubosc.IsEnabled = true;
-                var blyTylkoLista = (from b in CKlasaBlachyList.Instance where (b.id_klasy == Convert.ToInt32(wybranaBlachaId.First())) select b.tnom);
+                var blyTylkoLista = (from b in CKlasaBlachyList.Instance where (b.id_klasy == wybranaBlachaId.First()) select b.tnom);
                 foreach (double bla in blyTylkoLista)
                 {
                     blachaGrubosc.Items.Add(bla.ToString("f2"));

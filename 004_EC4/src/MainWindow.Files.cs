@@ -129,18 +129,18 @@ namespace EC4
                     CZapisz.Instance().Dane.Tryb = EC4CS.Security.StringTable.Get(15740);
                 }
 
-                CZapisz.Instance().Dane.REI = System.Convert.ToString(this.inputData.REI.Text);
-                CZapisz.Instance().Dane.Producent = System.Convert.ToString(this.inputData.blachaProducent.Text);
-                CZapisz.Instance().Dane.Blacha = System.Convert.ToString(this.inputData.blachaCombo.Text);
-                CZapisz.Instance().Dane.GruboscBlachy = System.Convert.ToString(this.inputData.blachaGrubosc.Text);
-                CZapisz.Instance().Dane.GruboscPlyty = System.Convert.ToString(this.inputData.gruboscPlytyStropowej.Text);
+                CZapisz.Instance().Dane.REI = this.inputData.REI.Text;
+                CZapisz.Instance().Dane.Producent = this.inputData.blachaProducent.Text;
+                CZapisz.Instance().Dane.Blacha = this.inputData.blachaCombo.Text;
+                CZapisz.Instance().Dane.GruboscBlachy = this.inputData.blachaGrubosc.Text;
+                CZapisz.Instance().Dane.GruboscPlyty = this.inputData.gruboscPlytyStropowej.Text;
                 CZapisz.Instance().Dane.Beton = this.inputData.beton.SelectedValue.ToString();
                 CZapisz.Instance().Dane.Zbrojenie = this.inputData.stal.Text;
-                CZapisz.Instance().Dane.d2 = System.Convert.ToString(this.inputData.srednicaPretaNadPodpora.Text);
-                CZapisz.Instance().Dane.d1 = System.Convert.ToString(this.inputData.srednicaPretowWFaldzie.Text);
-                CZapisz.Instance().Dane.c1 = System.Convert.ToString(this.inputData.otulinaDolna.Text);
-                CZapisz.Instance().Dane.c2 = System.Convert.ToString(this.inputData.otulinaGorna.Text);
-                CZapisz.Instance().Dane.liczbaPretow = System.Convert.ToString(this.inputData.iloscPretow.Text);
+                CZapisz.Instance().Dane.d2 = this.inputData.srednicaPretaNadPodpora.Text;
+                CZapisz.Instance().Dane.d1 = this.inputData.srednicaPretowWFaldzie.Text;
+                CZapisz.Instance().Dane.c1 = this.inputData.otulinaDolna.Text;
+                CZapisz.Instance().Dane.c2 = this.inputData.otulinaGorna.Text;
+                CZapisz.Instance().Dane.liczbaPretow = this.inputData.iloscPretow.Text;
 
                 if (this.StaticGraphWindow == null)
                 {

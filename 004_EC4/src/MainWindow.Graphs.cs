@@ -26,11 +26,11 @@ namespace EC4
             double allowable;
             if (wspolpracujace)
             {
-                allowable = Convert.ToDouble(((CUstawienia)GetUstawienia()).ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
+                allowable = Convert.ToDouble(CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
             }
             else
             {
-                allowable = Convert.ToDouble(((CUstawienia)GetUstawienia()).ParametryNiewspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
+                allowable = Convert.ToDouble(CUstawienia.Instance.ParametryNiewspolpracujace.UgiecieDopuszczalneUzytkowe) / 1000.0;
             }
             double position = 0.0;
             double offset = 0.0;

@@ -36,7 +36,7 @@ namespace EC4
                     content.Children.Clear();
 
                     //Sprawdzenie czy okno na wykres zostało zdefiniowane
-                    if ((object)StaticGraphWindow == null)
+                    if (StaticGraphWindow == null)
                     {
                         CreateStaticGraphWindow();
                     }
@@ -91,10 +91,10 @@ namespace EC4
 
                 CalculationModeName.Content = Strings.NotCooperating;
 
-                ((ComboBox)inputData.iloscPretow).Items.Clear();
-                ((ComboBox)inputData.iloscPretow).Items.Add(1);
-                ((ComboBox)inputData.iloscPretow).Items.Add(2);
-                ((ComboBox)inputData.iloscPretow).SelectedIndex = 0;
+                inputData.iloscPretow.Items.Clear();
+                inputData.iloscPretow.Items.Add(1);
+                inputData.iloscPretow.Items.Add(2);
+                inputData.iloscPretow.SelectedIndex = 0;
 
                 //Przywrócenie domyślnego zachowania przycisku: statycyzny wykres momentów zginających
                 inputData.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
@@ -124,11 +124,11 @@ namespace EC4
 
                 CalculationModeName.Content = Strings.Cooperating;
 
-                ((ComboBox)inputData.iloscPretow).Items.Clear();
-                ((ComboBox)inputData.iloscPretow).Items.Add(0);
-                ((ComboBox)inputData.iloscPretow).Items.Add(1);
-                ((ComboBox)inputData.iloscPretow).Items.Add(2);
-                ((ComboBox)inputData.iloscPretow).SelectedIndex = 0;
+                inputData.iloscPretow.Items.Clear();
+                inputData.iloscPretow.Items.Add(0);
+                inputData.iloscPretow.Items.Add(1);
+                inputData.iloscPretow.Items.Add(2);
+                inputData.iloscPretow.SelectedIndex = 0;
 
                 //Przywrócenie domyślnego zachowania przycisku: statycyzny wykres momentów zginających
                 inputData.staticGraphButton.Click += new RoutedEventHandler(staticGraphButton_Click);
@@ -165,7 +165,7 @@ namespace EC4
             //Oczyszczenie głównego okna programu
             content.Children.Clear();
 
-            if ((object)FirstChoiceWindow == null)
+            if (FirstChoiceWindow == null)
             {
                 FirstChoiceWindow = new FirstChoiceWindow();
             }
@@ -190,7 +190,7 @@ namespace EC4
                 plotView2.Model = AddForcesUnder().Model;
                 plotView3.Model = CreateDeflectionViewModel().Model;
 
-                if ((object)StaticGraphWindow != null)
+                if (StaticGraphWindow != null)
                 {
                     if (StaticGraphWindow.schematStatyczny.CanRead)
                     {
@@ -198,7 +198,7 @@ namespace EC4
                     }
                     else
                     {
-                        MS = (MemoryStream)StaticGraphWindow.DrawGraph();
+                        MS = StaticGraphWindow.DrawGraph();
                     }
                 }
 
@@ -228,7 +228,7 @@ namespace EC4
         {
             content.Children.Clear();
 
-            if ((object)WymiarowanieWindow == null)
+            if (WymiarowanieWindow == null)
             {
                 WymiarowanieWindow = new Wymiarowanie();
             }

@@ -144,7 +144,7 @@ namespace EC4
 
       _strop.WspolczynnikiWinklera = wspolczynnikiWinklera;
 
-      _strop.rei = Convert.ToInt32(odpornosciOgniowe.Where(IsSelectedFireResistance).Select(GetFireResistanceTime).First());
+      _strop.rei = odpornosciOgniowe.Where(IsSelectedFireResistance).Select(GetFireResistanceTime).First();
 
       _strop.Beton = CBetonLista.Instance.Where(IsSelectedConcrete).First();
 

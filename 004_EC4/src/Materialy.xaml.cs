@@ -117,7 +117,7 @@ namespace EC4
             if (wybranaBlachaId.Count() > 0)
             {
                 GruboscBlachy.IsEnabled = true;
-                IEnumerable<double> wybranaBlachaGrubosc = CKlasaBlachyList.Instance.Where(x => x.id_klasy == Convert.ToInt32(wybranaBlachaId.First())).Select(x => x.tnom);
+                IEnumerable<double> wybranaBlachaGrubosc = CKlasaBlachyList.Instance.Where(x => x.id_klasy == wybranaBlachaId.First()).Select(x => x.tnom);
                 foreach (double grubosc in wybranaBlachaGrubosc)
                 {
                     GruboscBlachy.Items.Add(grubosc.ToString("F2"));
@@ -155,7 +155,7 @@ namespace EC4
             if (wybranaBlachaId.Count() > 0)
             {
                 GruboscBlachyNiewspolpracujace.IsEnabled = true;
-                IEnumerable<double> wybranaBlachaGrubosc = CKlasaBlachyList.Instance.Where(x => x.id_klasy == Convert.ToInt32(wybranaBlachaId.First())).Select(x => x.tnom);
+                IEnumerable<double> wybranaBlachaGrubosc = CKlasaBlachyList.Instance.Where(x => x.id_klasy == wybranaBlachaId.First()).Select(x => x.tnom);
                 foreach (double grubosc in wybranaBlachaGrubosc)
                 {
                     GruboscBlachyNiewspolpracujace.Items.Add(grubosc.ToString("F2"));
@@ -198,26 +198,26 @@ namespace EC4
         private void WspolpracujaceZapisz_Click(object sender, RoutedEventArgs e)
         {
             CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaTyp = TypBlachy.Text;
-            CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaGrubosc = (string)GruboscBlachy.Text;
-            CUstawienia.Instance.ProducentWspolpracujace = (string)Producent.Text;
-            CUstawienia.Instance.ProducentNiewspolpracujace = (string)ProducentNiewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyWspolpracujace.SrednicaPretowD1 = (string)d1.Text;
-            CUstawienia.Instance.MaterialyWspolpracujace.SrednicaPretowD2 = (string)d2.Text;
-            CUstawienia.Instance.MaterialyWspolpracujace.OtulinaZbrojeniaC1 = (string)c1.Text;
-            CUstawienia.Instance.MaterialyWspolpracujace.OtulinaZbrojeniaC2 = (string)c2.Text;
-            CUstawienia.Instance.MaterialyWspolpracujace.KlasaZbrojeniaGlownego = (string)KlasaZbrojeniaGlownego.Text;
-            CUstawienia.Instance.MaterialyWspolpracujace.KlasaBetonu = (string)KlasaBetonu.Text;
+            CUstawienia.Instance.MaterialyWspolpracujace.BlachaProfilowaGrubosc = GruboscBlachy.Text;
+            CUstawienia.Instance.ProducentWspolpracujace = Producent.Text;
+            CUstawienia.Instance.ProducentNiewspolpracujace = ProducentNiewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyWspolpracujace.SrednicaPretowD1 = d1.Text;
+            CUstawienia.Instance.MaterialyWspolpracujace.SrednicaPretowD2 = d2.Text;
+            CUstawienia.Instance.MaterialyWspolpracujace.OtulinaZbrojeniaC1 = c1.Text;
+            CUstawienia.Instance.MaterialyWspolpracujace.OtulinaZbrojeniaC2 = c2.Text;
+            CUstawienia.Instance.MaterialyWspolpracujace.KlasaZbrojeniaGlownego = KlasaZbrojeniaGlownego.Text;
+            CUstawienia.Instance.MaterialyWspolpracujace.KlasaBetonu = KlasaBetonu.Text;
             CUstawienia.Instance.MaterialyWspolpracujace.CiezarWlasciwy = CiezarWlasciwyBetonu.Text;
 
             CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaTyp = TypBlachyNiewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaGrubosc = (string)GruboscBlachyNiewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.KlasaZbrojeniaGlownego = (string)KlasaZbrojeniaGlownegoNiewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.SrednicaPretowD1 = (string)d1Niewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.SrednicaPretowD2 = (string)d2Niewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.OtulinaZbrojeniaC1 = (string)c1Niewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.OtulinaZbrojeniaC2 = (string)c2Niewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.KlasaBetonu = (string)KlasaBetonuNiewspolpracujace.Text;
-            CUstawienia.Instance.MaterialyNiewspolpracujace.CiezarWlasciwy = (string)CiezarWlasciwyBetonuNiewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.BlachaProfilowaGrubosc = GruboscBlachyNiewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.KlasaZbrojeniaGlownego = KlasaZbrojeniaGlownegoNiewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.SrednicaPretowD1 = d1Niewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.SrednicaPretowD2 = d2Niewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.OtulinaZbrojeniaC1 = c1Niewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.OtulinaZbrojeniaC2 = c2Niewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.KlasaBetonu = KlasaBetonuNiewspolpracujace.Text;
+            CUstawienia.Instance.MaterialyNiewspolpracujace.CiezarWlasciwy = CiezarWlasciwyBetonuNiewspolpracujace.Text;
 
             CUstawienia.Instance.Zapisz();
         }

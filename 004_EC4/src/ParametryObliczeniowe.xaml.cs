@@ -137,7 +137,7 @@ namespace EC4
             if (idZalacznika.Count() <= 0)
                 return;
 
-            int id = Convert.ToInt32(idZalacznika.First());
+            int id = idZalacznika.First();
             //pobranie wartości dla wspolczynnikow, które odpowiadają narodowemu dokumentowi
             //z listy załączników krajowych - na podstawie ID (tj.: wybranej wartości w ComboBoxie)
             CWspolczynniki wspolczynnikiKraju = CWspolczynnikiLista.Instance.Where(z => z.id == id).First();
@@ -212,7 +212,7 @@ namespace EC4
             if (idZalacznika.Count() <= 0)
                 return;
 
-            int id = Convert.ToInt32(idZalacznika.First());
+            int id = idZalacznika.First();
             //pobranie wartości dla wspolczynnikow, które odpowiadają narodowemu dokumentowi
             //z listy załączników krajowych - na podstawie ID (tj.: wybranej wartości w ComboBoxie)
             CWspolczynniki wspolczynnikiKraju = CWspolczynnikiLista.Instance.Where(z => z.id == id).First();
