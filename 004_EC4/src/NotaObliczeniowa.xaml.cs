@@ -29,11 +29,11 @@ namespace EC4
         }
         void CreateDoc(string nazwaPliku)
         {
-            EC4CS.Raporty.CDokument.GenerujRaport(nazwaPliku, authorName.Text, projectName.Text, drucuj, designOffice.Text, strop, CountLoads, poprawnie, wyniki, true);
+            EC4CS.Raporty.CDokument.GenerujRaport(nazwaPliku, authorName.Text, projectName.Text, OpenPrintedDoc, designOffice.Text, strop, CountLoads, poprawnie, wyniki, true);
         }
         void CreateDocPdf(string nazwaPliku)
         {
-            EC4CS.Raporty.CDokument.GenerujRaport(nazwaPliku, authorName.Text, projectName.Text, drucuj, designOffice.Text, strop, CountLoads, poprawnie, wyniki, false);
+            EC4CS.Raporty.CDokument.GenerujRaport(nazwaPliku, authorName.Text, projectName.Text, OpenPrintedDoc, designOffice.Text, strop, CountLoads, poprawnie, wyniki, false);
         }
         void StackTrace(string message)
         {
@@ -49,7 +49,7 @@ namespace EC4
                 CreateDocPdf(dialog.FileName);
             }
         }
-        void drucuj(string file)
+        void OpenPrintedDoc(string file)
         {
             try
             {
