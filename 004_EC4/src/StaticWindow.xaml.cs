@@ -89,7 +89,6 @@ namespace EC4
                     double currentPoint = 0;
                     double M = 0;
                     double x = 0;
-                    _ = CUstawienia.Instance.Wspolpracujace ? CUstawienia.Instance.wspolczynnikiWspolpracujace.wspolczynnikObciazeniaStale : CUstawienia.Instance.wspolczynnikiNiewspolpracujace.wspolczynnikObciazeniaStale;
                     punkty.Add(new DataPoint(currentPoint, 0));
                     reakcje.Add(new DataPoint(currentPoint, 0));
                     for (int i = 0; i < przeslaLicznik; i++)
@@ -105,7 +104,7 @@ namespace EC4
                                 var toPoint = force.NR_przesla == -99 ? przesla[i].Rozpietosc : force.X2;
                                 if (j > toPoint) continue;
                                 
-                                M += + force.Q1 + (j - force.X1) * ((force.Q2 - force.Q1) / (toPoint - force.X1));
+                                M += force.Q1 + (j - force.X1) * ((force.Q2 - force.Q1) / (toPoint - force.X1));
                             }
                             punkty.Add(new DataPoint(currentPoint + j, M));
                         }
