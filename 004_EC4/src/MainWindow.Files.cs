@@ -14,7 +14,7 @@ namespace EC4
         /// <param name="b"></param>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LJMDFAJODKCEIGIAJDKMFNFMPKFAEEGFEEEP(object b, RoutedEventArgs e)
+        private void OpenMenuItem_Click(object b, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.DefaultExt = EC4CS.Security.StringTable.Get(15658);
@@ -110,7 +110,7 @@ namespace EC4
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI()
+        private bool CollectInputs()
         {
             try
             {
@@ -129,18 +129,18 @@ namespace EC4
                     CZapisz.Instance().Dane.Tryb = EC4CS.Security.StringTable.Get(15740);
                 }
 
-                CZapisz.Instance().Dane.REI = System.Convert.ToString(this.inputData.REI.Text);
-                CZapisz.Instance().Dane.Producent = System.Convert.ToString(this.inputData.blachaProducent.Text);
-                CZapisz.Instance().Dane.Blacha = System.Convert.ToString(this.inputData.blachaCombo.Text);
-                CZapisz.Instance().Dane.GruboscBlachy = System.Convert.ToString(this.inputData.blachaGrubosc.Text);
-                CZapisz.Instance().Dane.GruboscPlyty = System.Convert.ToString(this.inputData.gruboscPlytyStropowej.Text);
+                CZapisz.Instance().Dane.REI = this.inputData.REI.Text;
+                CZapisz.Instance().Dane.Producent = this.inputData.blachaProducent.Text;
+                CZapisz.Instance().Dane.Blacha = this.inputData.blachaCombo.Text;
+                CZapisz.Instance().Dane.GruboscBlachy = this.inputData.blachaGrubosc.Text;
+                CZapisz.Instance().Dane.GruboscPlyty = this.inputData.gruboscPlytyStropowej.Text;
                 CZapisz.Instance().Dane.Beton = this.inputData.beton.SelectedValue.ToString();
                 CZapisz.Instance().Dane.Zbrojenie = this.inputData.stal.Text;
-                CZapisz.Instance().Dane.d2 = System.Convert.ToString(this.inputData.srednicaPretaNadPodpora.Text);
-                CZapisz.Instance().Dane.d1 = System.Convert.ToString(this.inputData.srednicaPretowWFaldzie.Text);
-                CZapisz.Instance().Dane.c1 = System.Convert.ToString(this.inputData.otulinaDolna.Text);
-                CZapisz.Instance().Dane.c2 = System.Convert.ToString(this.inputData.otulinaGorna.Text);
-                CZapisz.Instance().Dane.liczbaPretow = System.Convert.ToString(this.inputData.iloscPretow.Text);
+                CZapisz.Instance().Dane.d2 = this.inputData.srednicaPretaNadPodpora.Text;
+                CZapisz.Instance().Dane.d1 = this.inputData.srednicaPretowWFaldzie.Text;
+                CZapisz.Instance().Dane.c1 = this.inputData.otulinaDolna.Text;
+                CZapisz.Instance().Dane.c2 = this.inputData.otulinaGorna.Text;
+                CZapisz.Instance().Dane.liczbaPretow = this.inputData.iloscPretow.Text;
 
                 if (this.StaticGraphWindow == null)
                 {
@@ -195,11 +195,11 @@ namespace EC4
         /// <param name="b"></param>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LHBBPHADGFPEEFHBOHADLHCIBMJCLFKKLBLH(object b, RoutedEventArgs e)
+        private void SaveMenuItem_Click(object b, RoutedEventArgs e)
         {
             if (this.plikBazy.Length != 0)
             {
-                if (DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+                if (CollectInputs())
                     CZapisz.Instance().Zapisz(this.plikBazy);
                 return;
             }
@@ -208,7 +208,7 @@ namespace EC4
             dialog.DefaultExt = EC4CS.Security.StringTable.Get(15746);
             dialog.Filter = EC4CS.Security.StringTable.Get(15760);
             bool? result = dialog.ShowDialog();
-            if (result.Value && DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+            if (result.Value && CollectInputs())
             {
                 CZapisz.Instance().Zapisz(dialog.FileName);
                 plikBazy = dialog.FileName;
@@ -221,7 +221,7 @@ namespace EC4
         /// <param name="b"></param>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void JJFJPHOLKKBEDPADDHFPKNNEJCFKDEIOODFA(object b, RoutedEventArgs e)
+        private void SaveAsMenuItem_Click(object b, RoutedEventArgs e)
         {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.DefaultExt = EC4CS.Security.StringTable.Get(15804);
@@ -232,7 +232,7 @@ namespace EC4
                 return;
             }
 
-            if (!DHMHELEDCFPNNIDOGNBNLNCMPFGKAHEMICBI())
+            if (!CollectInputs())
             {
                 return;
             }
