@@ -17,14 +17,14 @@ namespace EC4
         CWspolczynniki wspolczynniki;
         List<CWspolczynnikiWinklera> wspolczynnikiWinklera;
 
-        public CFazaMontazowa(CKlasaBlachy b, CBlacha e, List<CPrzeslo> przesla, double x, double z, CWspolczynniki ap, List<CWspolczynnikiWinklera> WspolczynnikiWinklera)
+        public CFazaMontazowa(CKlasaBlachy klasaBlachy, CBlacha blacha, List<CPrzeslo> przesla, double gruboscPlyty, double ciezarBetonu, CWspolczynniki wspolczynniki, List<CWspolczynnikiWinklera> WspolczynnikiWinklera)
         {
-            klasaBlachy = b;
+            this.klasaBlachy = klasaBlachy;
             this.przesla = przesla;
-            gruboscPlyty = x;
-            blacha = e;
-            ciezarBetonu = z;
-            wspolczynniki = ap;
+            this.gruboscPlyty = gruboscPlyty;
+            this.blacha = blacha;
+            this.ciezarBetonu = ciezarBetonu;
+            this.wspolczynniki = wspolczynniki;
             wspolczynnikiWinklera = WspolczynnikiWinklera;
         }
 
@@ -35,16 +35,16 @@ namespace EC4
             double rwrd_podpora_posrednia = klasaBlachy.rwrd60 + 0.4 * (klasaBlachy.rwrd160 - klasaBlachy.rwrd60);
             double rozpietosc = 0; // [m]
             double ugiecie_ciezar_plyty = 0;
-            double ciezar_plyty = klasaBlachy.gp / 100.0 + (gruboscPlyty - (double)blacha.ezred / 10.0) / 100.0 * ciezarBetonu;
+            double ciezar_plyty = klasaBlachy.gp / 100.0 + (gruboscPlyty - blacha.ezred / 10.0) / 100.0 * ciezarBetonu;
             double obciazenie_montazowe, obciazenie_stale = 0;
             double ciezar_maksymalny = 0;
             double teta;
             double wytezenie_moment_ujemny, wytezenie_podpora_skrajna, wytezenie_podpora_posrednia, wytezenie_ugiecie;
             double u_max_montazowe, u_max_stale_i_montazowe;
-            int ilosc_podpor, ile_podpor, p;
+            int ilosc_podpor, nr_przesla, p;
 
             // Obciążenie montażowe (obciążenie od worka z cementem, człowieka)
-            obciazenie_montazowe = 0.1 * (gruboscPlyty - (double)blacha.ezred / 10.0) / 100.0 * ciezarBetonu; // [kN/m]
+            obciazenie_montazowe = 0.1 * (gruboscPlyty - blacha.ezred / 10.0) / 100.0 * ciezarBetonu; // [kN/m]
             if (obciazenie_montazowe > 1.5)
                 obciazenie_montazowe = 1.5;
             else if (obciazenie_montazowe < 0.75)
@@ -52,7 +52,7 @@ namespace EC4
 
             teta = 1;
 
-            for (ile_podpor = 0; ile_podpor < przesla.Count; ile_podpor++)
+            for (nr_przesla = 0; nr_przesla < przesla.Count; nr_przesla++)
             {
                 for (ilosc_podpor = 0; ilosc_podpor < 20; ilosc_podpor++)
                 {
@@ -60,7 +60,7 @@ namespace EC4
                         p = 2;
                     else
                         p = ilosc_podpor;
-                    rozpietosc = (double)przesla[ile_podpor].rozpietosc / (double)(ilosc_podpor + 1);
+                    rozpietosc = przesla[nr_przesla].rozpietosc / (double)(ilosc_podpor + 1);
 
                     // Ciężar płyty z uwzględnieniem ugięcia blachy
                     ugiecie_ciezar_plyty = (wspolczynnikiWinklera[p].u_fin_s * teta * ciezar_plyty + wspolczynnikiWinklera[p].u_fin_z * teta * obciazenie_montazowe) * Math.Pow(rozpietosc * 1000.0, 4.0) / (modul_sprezystosci * klasaBlachy.ipe * Math.Pow(10.0, 7.0));
@@ -80,9 +80,9 @@ namespace EC4
 
                     u_max_stale_i_montazowe = (wspolczynnikiWinklera[p].u_fin_s * teta * obciazenie_stale + wspolczynnikiWinklera[p].u_fin_z * teta * obciazenie_montazowe) * Math.Pow(rozpietosc * 1000.0, 4.0) / (modul_sprezystosci * klasaBlachy.ipe * Math.Pow(10.0, 7.0));
                     if (CUstawienia.Instance.Wspolpracujace)
-                        u_max_montazowe = rozpietosc / (int.Parse(((CUstawienia)CUstawienia.Instance).ParametryWspolpracujace.UgiecieDopuszczalneMontazowe) / 1000.0);
+                        u_max_montazowe = rozpietosc / (int.Parse(CUstawienia.Instance.ParametryWspolpracujace.UgiecieDopuszczalneMontazowe) / 1000.0);
                     else
-                        u_max_montazowe = rozpietosc / (int.Parse(((CUstawienia)CUstawienia.Instance).ParametryNiewspolpracujace.UgiecieDopuszczalneMontazowe) / 1000.0);
+                        u_max_montazowe = rozpietosc / (int.Parse(CUstawienia.Instance.ParametryNiewspolpracujace.UgiecieDopuszczalneMontazowe) / 1000.0);
                     wytezenie_ugiecie = u_max_stale_i_montazowe / u_max_montazowe;
 
 #endregion
@@ -94,7 +94,7 @@ namespace EC4
                         && wytezenie_ugiecie <= 1.0)
                     {
                         balance.Add(obciazenie_stale);
-                        przesla[ile_podpor].iloscPodporMontazowych = ilosc_podpor;
+                        przesla[nr_przesla].iloscPodporMontazowych = ilosc_podpor;
                         break;
                     }
                 }
@@ -102,7 +102,7 @@ namespace EC4
 
             if (balance.Count > 0)
                 ciezar_maksymalny = balance.Max();
-            ((CUstawienia)CUstawienia.Instance).CiezarPlytyFazaMontazowa = ciezar_maksymalny;
+            CUstawienia.Instance.CiezarPlytyFazaMontazowa = ciezar_maksymalny;
             return ciezar_maksymalny;
         }
     }
