@@ -20,10 +20,10 @@ namespace EC4
         private List<List<double>> listaListPomocniczych;
         public List<List<double>> ListaMaksymalnychMomentowNadObliczeniowych;
         public List<List<double>> ListaMaksymalnychMomentowNadDlaOgnia;
-        private double wartoscPomocnicza1;
+        private double maksymalnyCiezarPlyty;
         public List<CPrzeslo> przesla;
         private CWspolczynniki wspolczynniki;
-        private double wartoscPomocnicza2;
+        private double ciezarPlyty;
         public double I1, I2;
         private CBlacha blacha;
         private CKlasaBlachy klasaBlachy;
@@ -45,10 +45,10 @@ namespace EC4
             this.srednicaPretow = srednicaPretow;
             this.liczbaPretow = liczbaPretow;
             this.otulina = otulina;
-            wartoscPomocnicza1 = maksymalnyCiezarPlyty;
+            this.maksymalnyCiezarPlyty = maksymalnyCiezarPlyty;
             this.przesla = przesla;
             this.wspolczynniki = wspolczynniki;
-            wartoscPomocnicza2 = ciezarPlyty;
+            this.ciezarPlyty = ciezarPlyty;
             this.blacha = blacha;
             this.klasaBlachy = klasaBlachy;
             this.beton = beton;
@@ -111,8 +111,7 @@ namespace EC4
         public static double NowyWyznacznik(double[,] aMatrix, int nSize)
         {
             var m = MathNet.Numerics.LinearAlgebra.Double.DenseMatrix.OfArray(aMatrix);
-            var m2 = m.Determinant();
-            return m2;
+            return m.Determinant();
         }
 
         // Procedura wyznaczająca statykę dla ciągu dowolnie obciążonych przęseł.
@@ -542,11 +541,11 @@ namespace EC4
                             - (obciazenie.Q2 - obciazenie.Q1) * Math.Pow(x - obciazenie.X1, 5) / (120 * (obciazenie.X2 - obciazenie.X1))
                             + 1d / 24 * obciazenie.Q2 * Math.Pow(Math.Max(x - obciazenie.X2, 0), 4)
                             + (obciazenie.Q2 - obciazenie.Q1) * Math.Pow(Math.Max(x - obciazenie.X2, 0), 5) / (120 * (obciazenie.X2 - obciazenie.X1))
-                            + c * x) * 100000d / (210d * I);
+                            + c * x) * 100000d / (modulStali * I);
                     }
                     else
                     {
-                        ugiecie[1] = (obciazenie.MomentyNadPodpora[n] * Math.Pow(x, 2) / 2 + Q[n] * Math.Pow(x, 3) / 6 + c * x) * 100000d / (210d * I);
+                        ugiecie[1] = (obciazenie.MomentyNadPodpora[n] * Math.Pow(x, 2) / 2 + Q[n] * Math.Pow(x, 3) / 6 + c * x) * 100000d / (modulStali * I);
                     }
 
                     obciazenie.ListaUgiec.Add(ugiecie);
@@ -584,11 +583,11 @@ namespace EC4
                     {
                         ugiecie[1] = (obciazenie.MomentyNadPodpora[n] * Math.Pow(x, 2) / 2 + Q[n] * Math.Pow(x, 3) / 6
                             - 1d / 6 * obciazenie.Q1 * Math.Pow(x - obciazenie.X1, 3)
-                            + c * x) * 100000d / (210d * I);
+                            + c * x) * 100000d / (modulStali * I);
                     }
                     else
                     {
-                        ugiecie[1] = (obciazenie.MomentyNadPodpora[n] * Math.Pow(x, 2) / 2 + Q[n] * Math.Pow(x, 3) / 6 + c * x) * 100000d / (210d * I);
+                        ugiecie[1] = (obciazenie.MomentyNadPodpora[n] * Math.Pow(x, 2) / 2 + Q[n] * Math.Pow(x, 3) / 6 + c * x) * 100000d / (modulStali * I);
                     }
 
                     obciazenie.ListaUgiec.Add(ugiecie);
