@@ -45,7 +45,7 @@ namespace EC4
 
         public CStatyka statyka;
         public CWymiarowanie wymiarowanie;
-        private CFazaMontazowa plyta_Moduly;
+        private CFazaMontazowa fazaMontazowa;
         public ObservableCollection<CPrzeslo> przesla;
 
         public List<double[]> momentyCharakterystyczneNad, momentyCharakterystycznePod, momentyCharakterystyczne;
@@ -108,14 +108,14 @@ namespace EC4
         }
         public double CiezarPlty()
         {
-            plyta_Moduly = new CFazaMontazowa(KlasaBlachy, Blacha, new List<CPrzeslo>(przesla), GruboscPlytyStropowej, CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
-            return plyta_Moduly.ObliczCiezarPlytyFazaMontazowa();           
+            fazaMontazowa = new CFazaMontazowa(KlasaBlachy, Blacha, new List<CPrzeslo>(przesla), GruboscPlytyStropowej, CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
+            return fazaMontazowa.ObliczCiezarPlytyFazaMontazowa();           
         }
 
         public void InicjujObiekty()
         {
-            plyta_Moduly = new CFazaMontazowa(KlasaBlachy,Blacha,new List<CPrzeslo>(przesla), GruboscPlytyStropowej,CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
-            obciazenieStalePlusCiezarPlty = this.plyta_Moduly.ObliczCiezarPlytyFazaMontazowa();                
+            fazaMontazowa = new CFazaMontazowa(KlasaBlachy,Blacha,new List<CPrzeslo>(przesla), GruboscPlytyStropowej,CiezarBetonu, Wspolczynniki,WspolczynnikiWinklera);
+            obciazenieStalePlusCiezarPlty = this.fazaMontazowa.ObliczCiezarPlytyFazaMontazowa();                
             statyka = new CStatyka(GruboscPlytyStropowej,srednicaPretaWFaldzie, iloscPretow, otulinaDolna,MaksymalnyCiezarPlyty, new List<CPrzeslo>(przesla), Wspolczynniki, obciazenieStalePlusCiezarPlty,Blacha,KlasaBlachy,Beton);
             wymiarowanie = new CWymiarowanie(obciazenieStalePlusCiezarPlty,rei, iloscPretow, srednicaPretaWFaldzie,srednicaPretaNadPodpora, GruboscPlytyStropowej, otulinaDolna,otulinaGorna,Beton,Blacha,KlasaBlachy,Stal, Siatki, Wspolczynniki, new List<CPrzeslo>(przesla), statyka.ListaMaksymalnychMomentowNadObliczeniowych);
         }
@@ -423,7 +423,7 @@ namespace EC4
               
         public void policzStrop()
         {            
-            double ciezarPlyty = plyta_Moduly.ObliczCiezarPlytyFazaMontazowa();
+            double ciezarPlyty = fazaMontazowa.ObliczCiezarPlytyFazaMontazowa();
 
             for (int i = 0; i < przesla.Count; i++)
             {
@@ -566,12 +566,12 @@ namespace EC4
             }
             else if (momentyCharakterystyczne.Any())
             {
-                for (int ap = 0; ap < momentyCharakterystyczneNad.Count; ap++)
+                for (int i = 0; i < momentyCharakterystyczneNad.Count; i++)
                 {
-                    momentyCharakterystyczneNad[ap][1] += momentyCharakterystyczne[ap][1];
-                    momentyCharakterystycznePod[ap][1] += momentyCharakterystyczne[ap][1];
-                    if (momentyCharakterystyczneNad[ap][1] < 0) momentyCharakterystyczneNad[ap][1] = 0;
-                    if (momentyCharakterystycznePod[ap][1] > 0) momentyCharakterystycznePod[ap][1] = 0;
+                    momentyCharakterystyczneNad[i][1] += momentyCharakterystyczne[i][1];
+                    momentyCharakterystycznePod[i][1] += momentyCharakterystyczne[i][1];
+                    if (momentyCharakterystyczneNad[i][1] < 0) momentyCharakterystyczneNad[i][1] = 0;
+                    if (momentyCharakterystycznePod[i][1] > 0) momentyCharakterystycznePod[i][1] = 0;
                 }
             }
 
@@ -596,12 +596,12 @@ namespace EC4
             }
             else if (momentyObliczeniowe.Any())
             {
-                for (int bs = 0; bs < momentyObliczenioweNad.Count; bs++)
+                for (int i = 0; i < momentyObliczenioweNad.Count; i++)
                 {
-                    momentyObliczenioweNad[bs][1] += momentyObliczeniowe[bs][1];
-                    momentyObliczeniowePod[bs][1] += momentyObliczeniowe[bs][1];
-                    if (momentyObliczenioweNad[bs][1] < 0) momentyObliczenioweNad[bs][1] = 0;
-                    if (momentyObliczeniowePod[bs][1] > 0) momentyObliczeniowePod[bs][1] = 0;
+                    momentyObliczenioweNad[i][1] += momentyObliczeniowe[i][1];
+                    momentyObliczeniowePod[i][1] += momentyObliczeniowe[i][1];
+                    if (momentyObliczenioweNad[i][1] < 0) momentyObliczenioweNad[i][1] = 0;
+                    if (momentyObliczeniowePod[i][1] > 0) momentyObliczeniowePod[i][1] = 0;
                 }
             }
 
@@ -628,12 +628,12 @@ namespace EC4
             }
             else if (momentyOgien.Any())
             {
-                for (int ep = 0; ep < momentyOgienNad.Count; ep++)
+                for (int i = 0; i < momentyOgienNad.Count; i++)
                 {
-                    momentyOgienNad[ep][1] += momentyOgien[ep][1];
-                    momentyOgienPod[ep][1] += momentyOgien[ep][1];
-                    if (momentyOgienNad[ep][1] < 0) momentyOgienNad[ep][1] = 0;
-                    if (momentyOgienPod[ep][1] > 0) momentyOgienPod[ep][1] = 0;
+                    momentyOgienNad[i][1] += momentyOgien[i][1];
+                    momentyOgienPod[i][1] += momentyOgien[i][1];
+                    if (momentyOgienNad[i][1] < 0) momentyOgienNad[i][1] = 0;
+                    if (momentyOgienPod[i][1] > 0) momentyOgienPod[i][1] = 0;
                 }
             }
         }
@@ -702,12 +702,12 @@ namespace EC4
             }
             else if (tnaceObliczeniowe.Any())
             {
-                for (int br = 0; br < tnaceObliczenioweNad.Count; br++)
+                for (int i = 0; i < tnaceObliczenioweNad.Count; i++)
                 {
-                    tnaceObliczenioweNad[br][1] += tnaceObliczeniowe[br][1];
-                    tnaceObliczeniowePod[br][1] += tnaceObliczeniowe[br][1];
-                    if (tnaceObliczenioweNad[br][1] < 0) tnaceObliczenioweNad[br][1] = 0;
-                    if (tnaceObliczeniowePod[br][1] > 0) tnaceObliczeniowePod[br][1] = 0;
+                    tnaceObliczenioweNad[i][1] += tnaceObliczeniowe[i][1];
+                    tnaceObliczeniowePod[i][1] += tnaceObliczeniowe[i][1];
+                    if (tnaceObliczenioweNad[i][1] < 0) tnaceObliczenioweNad[i][1] = 0;
+                    if (tnaceObliczeniowePod[i][1] > 0) tnaceObliczeniowePod[i][1] = 0;
                 }
             }
         }
@@ -793,15 +793,15 @@ namespace EC4
 
                 if (momentyObliczenioweNad.Any() || momentyObliczeniowePod.Any())
                 {
-                    for (int br = 0; br < momentyObliczenioweNad.Count; br++)
+                    for (int i = 0; i < momentyObliczenioweNad.Count; i++)
                     {
-                        if (obciazenie.ListaMomentow[br][1] > 0)
+                        if (obciazenie.ListaMomentow[i][1] > 0)
                         {
-                            momentyObliczenioweNad[br][1] += obciazenie.ListaMomentowObliczeniowych[br][1];
+                            momentyObliczenioweNad[i][1] += obciazenie.ListaMomentowObliczeniowych[i][1];
                         }
                         else
                         {
-                            momentyObliczeniowePod[br][1] += obciazenie.ListaMomentowObliczeniowych[br][1];
+                            momentyObliczeniowePod[i][1] += obciazenie.ListaMomentowObliczeniowych[i][1];
                         }
                     }
                 }
@@ -824,15 +824,15 @@ namespace EC4
 
                 if (momentyOgienNad.Any() || momentyOgienPod.Any())
                 {
-                    for (int ea = 0; ea < momentyOgienNad.Count; ea++)
+                    for (int i = 0; i < momentyOgienNad.Count; i++)
                     {
-                        if (obciazenie.ListaMomentow[ea][1] > 0)
+                        if (obciazenie.ListaMomentow[i][1] > 0)
                         {
-                            momentyOgienNad[ea][1] += obciazenie.ListaMomentowOgien[ea][1];
+                            momentyOgienNad[i][1] += obciazenie.ListaMomentowOgien[i][1];
                         }
                         else
                         {
-                            momentyOgienPod[ea][1] += obciazenie.ListaMomentowOgien[ea][1];
+                            momentyOgienPod[i][1] += obciazenie.ListaMomentowOgien[i][1];
                         }
                     }
                 }
@@ -857,9 +857,9 @@ namespace EC4
             {
                 if (momentyCharakterystyczne.Any())
                 {
-                    for (int gp = 0; gp < momentyCharakterystyczne.Count; gp++)
+                    for (int i = 0; i < momentyCharakterystyczne.Count; i++)
                     {
-                        momentyCharakterystyczne[gp][1] += obciazenie.ListaMomentow[gp][1];
+                        momentyCharakterystyczne[i][1] += obciazenie.ListaMomentow[i][1];
                     }
                 }
                 else
@@ -872,9 +872,9 @@ namespace EC4
 
                 if (momentyObliczeniowe.Any())
                 {
-                    for (int id = 0; id < momentyObliczeniowe.Count; id++)
+                    for (int i = 0; i < momentyObliczeniowe.Count; i++)
                     {
-                        momentyObliczeniowe[id][1] += obciazenie.ListaMomentowObliczeniowych[id][1];
+                        momentyObliczeniowe[i][1] += obciazenie.ListaMomentowObliczeniowych[i][1];
                     }
                 }
                 else
@@ -939,15 +939,15 @@ namespace EC4
 
                 if (tnaceObliczenioweNad.Any() || tnaceObliczeniowePod.Any())
                 {
-                    for (int br = 0; br < tnaceObliczenioweNad.Count; br++)
+                    for (int i = 0; i < tnaceObliczenioweNad.Count; i++)
                     {
-                        if (obciazenie.ListaTnacychObliczeniowych[br][1] > 0)
+                        if (obciazenie.ListaTnacychObliczeniowych[i][1] > 0)
                         {
-                            tnaceObliczenioweNad[br][1] += obciazenie.ListaTnacychObliczeniowych[br][1];
+                            tnaceObliczenioweNad[i][1] += obciazenie.ListaTnacychObliczeniowych[i][1];
                         }
                         else
                         {
-                            tnaceObliczeniowePod[br][1] += obciazenie.ListaTnacychObliczeniowych[br][1];
+                            tnaceObliczeniowePod[i][1] += obciazenie.ListaTnacychObliczeniowych[i][1];
                         }
                     }
                 }
@@ -972,9 +972,9 @@ namespace EC4
             {
                 if (tnaceCharakterystyczne.Any())
                 {
-                    for (int by = 0; by < tnaceCharakterystyczne.Count; by++)
+                    for (int i = 0; i < tnaceCharakterystyczne.Count; i++)
                     {
-                        tnaceCharakterystyczne[by][1] += obciazenie.ListaTnacych[by][1];
+                        tnaceCharakterystyczne[i][1] += obciazenie.ListaTnacych[i][1];
                     }
                 }
                 else
@@ -987,9 +987,9 @@ namespace EC4
 
                 if (tnaceObliczeniowe.Any())
                 {
-                    for (int ea = 0; ea < tnaceObliczeniowe.Count; ea++)
+                    for (int i = 0; i < tnaceObliczeniowe.Count; i++)
                     {
-                        tnaceObliczeniowe[ea][1] += obciazenie.ListaTnacychObliczeniowych[ea][1];
+                        tnaceObliczeniowe[i][1] += obciazenie.ListaTnacychObliczeniowych[i][1];
                     }
                 }
                 else
@@ -1058,15 +1058,15 @@ namespace EC4
 
         public void sumujWAkcji(CObciazenia obciazenie_wprowadzone, CObciazenia obciazenie_virtualne)
         {
-            for (int b = 0; b < obciazenie_wprowadzone.ListaMomentow.Count; b++)
+            for (int i = 0; i < obciazenie_wprowadzone.ListaMomentow.Count; i++)
             {
-                obciazenie_wprowadzone.ListaMomentow[b][1] += obciazenie_virtualne.ListaMomentow[b][1];
-                obciazenie_wprowadzone.ListaTnacych[b][1] += obciazenie_virtualne.ListaTnacych[b][1];
-                obciazenie_wprowadzone.ListaUgiec[b][1] += obciazenie_virtualne.ListaUgiec[b][1];
+                obciazenie_wprowadzone.ListaMomentow[i][1] += obciazenie_virtualne.ListaMomentow[i][1];
+                obciazenie_wprowadzone.ListaTnacych[i][1] += obciazenie_virtualne.ListaTnacych[i][1];
+                obciazenie_wprowadzone.ListaUgiec[i][1] += obciazenie_virtualne.ListaUgiec[i][1];
             }
-            for (int e = 0; e < obciazenie_wprowadzone.MomentyNadPodpora.Count; e++)
+            for (int i = 0; i < obciazenie_wprowadzone.MomentyNadPodpora.Count; i++)
             {
-                obciazenie_wprowadzone.MomentyNadPodpora[e] += obciazenie_virtualne.MomentyNadPodpora[e];
+                obciazenie_wprowadzone.MomentyNadPodpora[i] += obciazenie_virtualne.MomentyNadPodpora[i];
             }
             obciazenie_wprowadzone.policzone = true;
             obciazenie_wprowadzone.X2 = obciazenie_virtualne.X1;
