@@ -40,28 +40,28 @@ namespace EC4{
         /// </summary>
         public double PoliczNosnoscNaZginanieWPrzesle()
         {/* deklaracje */
-            double Asp, dp, xt, zt, ap;
+            double Asp, xt, ds, hc, nosnosc;
             /* procedura */
             Asp = PoliczPolePrzekrojuZbrojeniaPrzeslowego();
-            dp = PoliczXt(Asp);
-            xt = PoliczWysokoscUzytecznaZbrojenia();
-            zt = PoliczGruboscBetonuNadBlacha();
+            xt = PoliczXt(Asp);
+            ds = PoliczWysokoscUzytecznaZbrojenia();
+            hc = PoliczGruboscBetonuNadBlacha();
             wysokoscUzytecznaBlachy = PoliczWysokoscUzytecznaBlachy();
 
-            if (!(dp < zt))
+            if (!(xt < hc))
             {
                 return 0;
             }
 
             if (!CUstawienia.Instance.Wspolpracujace) // dla niewspólpracujacej
             {
-                ap = stal.fyk / wspolczynniki.wspolczynnikMaterialowyDoStali * Asp / 10 * (xt - 0.5d * dp);
+                nosnosc = stal.fyk / wspolczynniki.wspolczynnikMaterialowyDoStali * Asp / 10 * (ds - 0.5d * xt);
             }
             else // dla współpracującej
             {
-                ap = blacha.fypd * klasaBlachy.ap / 10d * (wysokoscUzytecznaBlachy - 0.5d * dp) + stal.fyk / wspolczynniki.wspolczynnikMaterialowyDoStali * Asp / 10 * (xt - 0.5d * dp);
+                nosnosc = blacha.fypd * klasaBlachy.ap / 10d * (wysokoscUzytecznaBlachy - 0.5d * xt) + stal.fyk / wspolczynniki.wspolczynnikMaterialowyDoStali * Asp / 10 * (ds - 0.5d * xt);
             }
-            return ap;
+            return nosnosc;
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace EC4{
         public void PoliczZestawienieMaterialow()
         {
             /*deklaracje */
-            double Bs;
+            double sumaRozpietosci;
             double G;
             double Yk;
             double Yb;
@@ -543,7 +543,7 @@ namespace EC4{
             /* procedura */
             G = 0;
             D1 = 0;
-            Bs = 0;
+            sumaRozpietosci = 0;
             Ac = 77.010d;
             S = PoliczPolePrzekrojuZbrojeniaPrzeslowego();
 
@@ -551,7 +551,7 @@ namespace EC4{
             {
                 for (i = 0; i < przesla.Count; i++)
                 {
-                    Bs = Bs + przesla[i].rozpietosc;
+                    sumaRozpietosci = sumaRozpietosci + przesla[i].rozpietosc;
 
                     if (i == 0)
                     {
@@ -566,7 +566,7 @@ namespace EC4{
                         G = G + przesla[i].rozpietosc * (listaPolPrzekrojuZbrojeniaNadPodpora[i - 1] + listaPolPrzekrojuZbrojeniaNadPodpora[i]) / 3;
                     }
                 }
-                G = G * Ac / 100 / Bs;
+                G = G * Ac / 100 / sumaRozpietosci;
             }
 
             if (S != 0)
