@@ -100,9 +100,9 @@ namespace EC4{
 		#region interfejs
 		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 		//"INotifyPropertyChanged" requires a 'CallerMemberName' attribute for the 'propertyName' parameter, which is 4.5-specific
-		private void NotifyPropertyChanged(String b="") {
+		private void NotifyPropertyChanged(String propertyName="") {
 			if (PropertyChanged != null) {
-				PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(b));
+				PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 			}
 		}
 		#endregion

@@ -120,7 +120,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM MaterialyWspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ProducentWspolpracujace = Convert.ToString(rd[1]);
@@ -142,7 +142,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM MaterialyNiewspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ProducentNiewspolpracujace = Convert.ToString(rd[1]);
@@ -165,7 +165,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM ParametryWspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ParametryWspolpracujace.UgiecieDopuszczalneMontazowe = Convert.ToString(rd[10]);
@@ -182,7 +182,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM ParametryNiewspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ParametryNiewspolpracujace.UgiecieDopuszczalneMontazowe = Convert.ToString(rd[10]);
