@@ -23,11 +23,11 @@ namespace EC4CS.Raporty
             {
                 if (proporcje != null)
                 {
-                    tabela.AddColumn((Unit)(jednostka * proporcje[k]));
+                    tabela.AddColumn(jednostka * proporcje[k]);
                 }
                 else
                 {
-                    tabela.AddColumn((Unit)jednostka);
+                    tabela.AddColumn(jednostka);
                 }
             }
             for (int w = 0; w < dane.GetLength(0); w++)
@@ -36,8 +36,8 @@ namespace EC4CS.Raporty
                 for (int k = 0; k < kolumny; k++)
                 {
                     wiersz.Cells[k].AddParagraph(dane[w, k]);
-                    wiersz.Format.SpaceAfter = (Unit)1;
-                    wiersz.Format.SpaceBefore = (Unit)1;
+                    wiersz.Format.SpaceAfter = 1;
+                    wiersz.Format.SpaceBefore = 1;
                 }
             }
             return tabela;
@@ -49,11 +49,11 @@ namespace EC4CS.Raporty
             double szerokoscKolumny = szerokosc / kolumny;
             for (int k = 0; k < kolumny; k++)
             {
-                tabela.AddColumn((Unit)szerokoscKolumny);
+                tabela.AddColumn(szerokoscKolumny);
             }
             if (naglowek)
             {
-                tabela.Borders.Width = (Unit)0.25;
+                tabela.Borders.Width = 0.25;
             }
             for (int w = 0; w < data.Count(); w++)
             {
@@ -62,8 +62,8 @@ namespace EC4CS.Raporty
                 {
                     string tekst = data[w][k];
                     Paragraph akapit = wiersz.Cells[k].AddParagraph(tekst);
-                    wiersz.Format.SpaceAfter = (Unit)1;
-                    wiersz.Format.SpaceBefore = (Unit)1;
+                    wiersz.Format.SpaceAfter = 1;
+                    wiersz.Format.SpaceBefore = 1;
                     if (naglowek && w == 0)
                     {
                         akapit.Format.Font.Bold = true;
@@ -131,60 +131,60 @@ namespace EC4CS.Raporty
             GlobalFontSettings.FallbackFontResolver ??= new CCzcionki();
             Document dokument = new Document();
             PageSetup strona = dokument.DefaultPageSetup.Clone();
-            strona.LeftMargin = (Unit)50;
-            strona.RightMargin = (Unit)50;
-            strona.TopMargin = (Unit)36;
-            strona.BottomMargin = (Unit)36;
+            strona.LeftMargin = 50;
+            strona.RightMargin = 50;
+            strona.TopMargin = 36;
+            strona.BottomMargin = 36;
             strona.PageFormat = PageFormat.A4;
             dokument.Info.Author = autor;
             dokument.Info.Title = tytul;
             Style styl = dokument.Styles[StringTable.Get(898)] ?? new Style();
             styl.Font.Name = StringTable.Get(914);
-            styl.Font.Size = (Unit)10;
+            styl.Font.Size = 10;
             Style naglowek = dokument.Styles[StringTable.Get(928)] ?? new Style();
             naglowek.Font.Name = StringTable.Get(948);
-            naglowek.Font.Size = (Unit)12;
+            naglowek.Font.Size = 12;
             naglowek.Font.Bold = true;
             naglowek.ParagraphFormat.PageBreakBefore = false;
-            naglowek.ParagraphFormat.SpaceBefore = (Unit)6;
-            naglowek.ParagraphFormat.SpaceAfter = (Unit)6;
+            naglowek.ParagraphFormat.SpaceBefore = 6;
+            naglowek.ParagraphFormat.SpaceAfter = 6;
             naglowek = dokument.Styles[StringTable.Get(962)] ?? new Style();
             naglowek.Font.Name = StringTable.Get(982);
-            naglowek.Font.Size = (Unit)10;
+            naglowek.Font.Size = 10;
             naglowek.Font.Bold = true;
             naglowek.ParagraphFormat.PageBreakBefore = false;
-            naglowek.ParagraphFormat.SpaceBefore = (Unit)18;
-            naglowek.ParagraphFormat.SpaceAfter = (Unit)18;
+            naglowek.ParagraphFormat.SpaceBefore = 18;
+            naglowek.ParagraphFormat.SpaceAfter = 18;
             float szerokosc = (float)strona.PageWidth - (float)strona.LeftMargin - (float)strona.RightMargin;
             float cwiartka = szerokosc / 4f;
             Section sekcja = dokument.AddSection();
             sekcja.PageSetup = strona;
             Table ramka = sekcja.AddTable();
-            ramka.Borders.Width = (Unit)0.25;
+            ramka.Borders.Width = 0.25;
             ramka.Shading.Color = new Color(238, 236, 225);
-            ramka.AddColumn((Unit)(2f * cwiartka));
-            ramka.AddColumn((Unit)(2f * cwiartka));
+            ramka.AddColumn(2f * cwiartka);
+            ramka.AddColumn(2f * cwiartka);
             Row wiersz = ramka.AddRow();
             Paragraph biuroAkapit = wiersz.Cells[0].AddParagraph(EC4.Strings.DesignOffice + StringTable.Get(996) + biuro);
-            biuroAkapit.Format.SpaceBefore = (Unit)15;
-            biuroAkapit.Format.LeftIndent = (Unit)5;
-            biuroAkapit.Format.SpaceAfter = (Unit)15;
+            biuroAkapit.Format.SpaceBefore = 15;
+            biuroAkapit.Format.LeftIndent = 5;
+            biuroAkapit.Format.SpaceAfter = 15;
             Paragraph autorAkapit = wiersz.Cells[1].AddParagraph(EC4.Strings.AuthorName + StringTable.Get(1002) + autor);
-            autorAkapit.Format.SpaceBefore = (Unit)15;
-            autorAkapit.Format.LeftIndent = (Unit)5;
-            autorAkapit.Format.SpaceAfter = (Unit)15;
+            autorAkapit.Format.SpaceBefore = 15;
+            autorAkapit.Format.LeftIndent = 5;
+            autorAkapit.Format.SpaceAfter = 15;
             Row drugiWiersz = ramka.AddRow();
             Cell komorkaDaty = drugiWiersz.Cells[0];
             string etykietaDaty = EC4.Strings.Date;
             string separatorDaty = StringTable.Get(1008);
             Paragraph dataAkapit = komorkaDaty.AddParagraph(etykietaDaty + separatorDaty + DateTime.Now.Date.ToShortDateString());
-            dataAkapit.Format.SpaceBefore = (Unit)15;
-            dataAkapit.Format.LeftIndent = (Unit)5;
-            dataAkapit.Format.SpaceAfter = (Unit)15;
+            dataAkapit.Format.SpaceBefore = 15;
+            dataAkapit.Format.LeftIndent = 5;
+            dataAkapit.Format.SpaceAfter = 15;
             Paragraph projektAkapit = drugiWiersz.Cells[1].AddParagraph(EC4.Strings.ProjectName + StringTable.Get(1016) + tytul);
-            projektAkapit.Format.SpaceBefore = (Unit)15;
-            projektAkapit.Format.LeftIndent = (Unit)5;
-            projektAkapit.Format.SpaceAfter = (Unit)15;
+            projektAkapit.Format.SpaceBefore = 15;
+            projektAkapit.Format.LeftIndent = 5;
+            projektAkapit.Format.SpaceAfter = 15;
             sekcja.AddParagraph(EC4.Strings.Wymiarowanie + StringTable.Get(1022)).Style = StringTable.Get(1028);
             sekcja.AddParagraph(EC4.Strings.Zalozenia + StringTable.Get(1048)).Style = StringTable.Get(1054);
             sekcja.AddParagraph(EC4.Strings.Count_mode + StringTable.Get(1074) + (strop.wspolpracujace ? EC4.Strings.Cooperating : EC4.Strings.NotCooperating) + StringTable.Get(1082)).Style = StringTable.Get(1088);
@@ -310,7 +310,7 @@ namespace EC4CS.Raporty
             string sciezkaRysunku = AppDomain.CurrentDomain.BaseDirectory + StringTable.Get(1766) + nazwaRysunku + StringTable.Get(1780);
             Image rysunek = sekcja.AddImage(sciezkaRysunku);
             rysunek.Left = ShapePosition.Center;
-            rysunek.Width = (Unit)(szerokosc * 0.6);
+            rysunek.Width = szerokosc * 0.6;
             double gruboscNadBlacha = Convert.ToDouble(strop.GruboscPlytyStropowej) * 10 - strop.Blacha.hp;
             sekcja.AddParagraph(string.Concat(new object[]
             {
@@ -378,7 +378,7 @@ namespace EC4CS.Raporty
             if (File.Exists(zrodloSchematu))
                 File.Copy(zrodloSchematu, kopiaSchematu, true);
             Image schemat = sekcja.AddImage(kopiaSchematu);
-            schemat.Width = (Unit)szerokosc;
+            schemat.Width = szerokosc;
             sekcja.AddParagraph(StringTable.Get(2410) + EC4.Strings.MaksymalneMomentyWPrzesle).Style = StringTable.Get(2428);
             List<string[]> momentyWPrzesle = new List<string[]>();
             momentyWPrzesle.Add(new string[2] { EC4.Strings.Przeslo, EC4.Strings.WartosckNm });
@@ -480,13 +480,13 @@ namespace EC4CS.Raporty
                 File.Copy(katalogTymczasowy + wykresUgiec, katalogTymczasowy + wykresUgiec + StringTable.Get(2834), true);
             Image obrazMomentow = sekcja.AddImage(katalogTymczasowy + wykresMomentow + StringTable.Get(2846));
             obrazMomentow.Left = ShapePosition.Center;
-            obrazMomentow.Width = (Unit)szerokosc;
+            obrazMomentow.Width = szerokosc;
             Image obrazTnacych = sekcja.AddImage(katalogTymczasowy + wykresTnacych + StringTable.Get(2858));
             obrazTnacych.Left = ShapePosition.Center;
-            obrazTnacych.Width = (Unit)szerokosc;
+            obrazTnacych.Width = szerokosc;
             Image obrazUgiec = sekcja.AddImage(katalogTymczasowy + wykresUgiec + StringTable.Get(2870));
             obrazUgiec.Left = ShapePosition.Center;
-            obrazUgiec.Width = (Unit)szerokosc;
+            obrazUgiec.Width = szerokosc;
             sekcja.AddParagraph(StringTable.Get(2882) + EC4.Strings.Wymiarowanie).Style = StringTable.Get(2892);
             if (poprawnie)
             {
@@ -516,7 +516,7 @@ namespace EC4CS.Raporty
             sekcja.AddParagraph(wyniki[6].Zamien(StringTable.Get(3280), StringTable.Get(3288)));
             sekcja.AddParagraph(EC4.Strings.Drgania).Style = StringTable.Get(3294);
             sekcja.AddParagraph(wyniki[7].Zamien(StringTable.Get(3314), StringTable.Get(3322)));
-            if (Convert.ToInt32(strop.rei) > 30)
+            if (strop.rei > 30)
             {
                 sekcja.AddParagraph(StringTable.Get(3328) + EC4.Strings.OdpornoscOgniowa).Style = StringTable.Get(3346);
                 sekcja.AddParagraph(EC4.Strings.OdpornoscOgniowa_R ?? "").Style = StringTable.Get(3366);
