@@ -25,7 +25,7 @@ namespace EC4{
 		/// <summary>
 		/// Dane wyjściowe dla obciążeń
 		/// </summary>
-		#region 1
+		#region Dane wyjściowe
 		public bool policzone;
 		//reakcje od obciążenia
 		public List<double> va, vb;
@@ -43,7 +43,7 @@ namespace EC4{
 		//wektory ugięć, po 10 punktów na przęsle [przęsło][punkty]
 		public List<double[]> ListaUgiec;
 		#endregion
-		#region Propery
+		#region Konstruktor
 		/// <summary>
 		/// Konstruktor
 		/// </summary>
