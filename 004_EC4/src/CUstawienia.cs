@@ -110,8 +110,7 @@ namespace EC4
         {
             StringReader reader = new StringReader(File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EC4 Plyta Kanalowa\Config.xml"));
             XmlSerializer serializer = new XmlSerializer(typeof(CUstawienia));
-            CUstawienia wynik = (CUstawienia)serializer.Deserialize(reader);
-            return wynik;
+            return (CUstawienia)serializer.Deserialize(reader);
         }
 
         public void PrzywrocDomyslneMaterialyWspolpracujace()
