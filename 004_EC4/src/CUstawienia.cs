@@ -110,8 +110,7 @@ namespace EC4
         {
             StringReader reader = new StringReader(File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EC4 Plyta Kanalowa\Config.xml"));
             XmlSerializer serializer = new XmlSerializer(typeof(CUstawienia));
-            CUstawienia wynik = (CUstawienia)serializer.Deserialize(reader);
-            return wynik;
+            return (CUstawienia)serializer.Deserialize(reader);
         }
 
         public void PrzywrocDomyslneMaterialyWspolpracujace()
@@ -120,7 +119,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM MaterialyWspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ProducentWspolpracujace = Convert.ToString(rd[1]);
@@ -142,7 +141,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM MaterialyNiewspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ProducentNiewspolpracujace = Convert.ToString(rd[1]);
@@ -165,7 +164,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM ParametryWspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ParametryWspolpracujace.UgiecieDopuszczalneMontazowe = Convert.ToString(rd[10]);
@@ -182,7 +181,7 @@ namespace EC4
                 return;
 
             cmd.CommandText = "SELECT * FROM ParametryNiewspolpracujace";
-            SQLiteDataReader rd = (SQLiteDataReader)cmd.ExecuteReader();
+            SQLiteDataReader rd = cmd.ExecuteReader();
             while (rd.Read())
             {
                 ParametryNiewspolpracujace.UgiecieDopuszczalneMontazowe = Convert.ToString(rd[10]);
