@@ -53,13 +53,13 @@ namespace CommunicationComponents {
             ServerBrowser browser = null;
             CommunicationComponents.Configuration.CommonCommunicationSettings.ICommonCommunicationSettings communicationConfig = null;
 
-            if (CommunicationConfigurationHandelr() == null)
+            if (GetCommunicationSettings() == null)
             {
                 return;
             }
 
             queryString = CommunicationComponentsHelper.QueryStringRandomizer();
-            currentPage = CommunicationConfigurationHandelr().ContactAddress;
+            currentPage = GetCommunicationSettings().ContactAddress;
 
             if (GetAddress != null)
             {
@@ -71,7 +71,7 @@ namespace CommunicationComponents {
                 }
             }
 
-            communicationConfig = CommunicationConfigurationHandelr();
+            communicationConfig = GetCommunicationSettings();
 
             if (currentPage.Contains("?"))
             {
@@ -104,7 +104,7 @@ namespace CommunicationComponents {
 
         #region Settings Handelrs
 
-        private CommunicationComponents.Configuration.CommonCommunicationSettings.ICommonCommunicationSettings CommunicationConfigurationHandelr()
+        private CommunicationComponents.Configuration.CommonCommunicationSettings.ICommonCommunicationSettings GetCommunicationSettings()
         {
 
             if (this.settings != null)
@@ -130,19 +130,19 @@ namespace CommunicationComponents {
             {
                 if (sender is System.Windows.Forms.WebBrowser)
                 {
-                    if (CommunicationConfigurationHandelr() != null)
+                    if (GetCommunicationSettings() != null)
                     {
                         System.Windows.Forms.WebBrowser wb = (System.Windows.Forms.WebBrowser)sender;
 
                         String localOfflineFilePath = null;
-                        String tempHTML = null;
+                        String randomQuery = null;
 
-                        String localContactFile = ((Module[])Assembly.GetExecutingAssembly().GetModules())[0].Assembly.Location;
+                        String assemblyLocation = Assembly.GetExecutingAssembly().GetModules()[0].Assembly.Location;
 
-                        tempHTML = CommunicationComponentsHelper.QueryStringRandomizer();
+                        randomQuery = CommunicationComponentsHelper.QueryStringRandomizer();
 
                         // local offline file
-                        localOfflineFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(localContactFile), CommunicationConfigurationHandelr().OfflineContactFile);
+                        localOfflineFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assemblyLocation), GetCommunicationSettings().OfflineContactFile);
 
                         // the offline page itself failed or is missing
                         if (localOfflineFilePath.ToLower().Equals(new Uri(e.Url.Split('?')[0]).LocalPath.ToLower()) || (!File.Exists(localOfflineFilePath)))
@@ -151,7 +151,7 @@ namespace CommunicationComponents {
                             return;
                         }
 
-                        wb.Navigate(localOfflineFilePath + "?" + tempHTML);
+                        wb.Navigate(localOfflineFilePath + "?" + randomQuery);
 
                         return;
                     }
@@ -171,20 +171,20 @@ namespace CommunicationComponents {
         {
             Thread notifyThread;
 
-            if (debugThread == null)
+            if (errorMessageStart == null)
             {
-                debugThread = new System.Threading.ThreadStart(DoErrorMessage);
+                errorMessageStart = new System.Threading.ThreadStart(DoErrorMessage);
             }
 
-            notifyThread = new Thread(debugThread);
+            notifyThread = new Thread(errorMessageStart);
 
             notifyThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
             notifyThread.Start();
         }
 
 
-        // holder for debug thread
-        private static System.Threading.ThreadStart debugThread;
+        // holder for the error message thread's start
+        private static System.Threading.ThreadStart errorMessageStart;
         
         // actual offline or login error
         private static void DoErrorMessage()
