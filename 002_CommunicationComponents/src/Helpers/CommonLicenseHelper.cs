@@ -66,12 +66,12 @@ namespace CommunicationComponents.Helpers
 
         public virtual DialogResult ShowLicenseModeDialogBase(string title, IWin32Window parent)
         {
-            return this.ShowLicenseModeWindow(title, parent, (Icon)null, true);
+            return this.ShowLicenseModeWindow(title, parent, null, true);
         }
 
         public virtual DialogResult ShowLicenseModeDialogBase(string title)
         {
-            return this.ShowLicenseModeDialogBase(title, (IWin32Window)null, (Icon)null, true);
+            return this.ShowLicenseModeDialogBase(title, null, null, true);
         }
 
         private DialogResult ShowLicenseModeWindow(
@@ -80,22 +80,21 @@ namespace CommunicationComponents.Helpers
           Icon ico,
           bool enableDemoOrTrial)
         {
-            LicenseModeWindow licenseModeWindow = (LicenseModeWindow)
-                null;
+            LicenseModeWindow licenseModeWindow = null;
             try
             {
                 licenseModeWindow = new LicenseModeWindow(this.CreateLicenseSettings(), title, ico, enableDemoOrTrial);
                 if (licenseModeWindow != null && licenseModeWindow.LicenseControl != null)
                 {
-                    LicenseMode licenseControl = (LicenseMode)licenseModeWindow.LicenseControl;
+                    LicenseMode licenseControl = licenseModeWindow.LicenseControl;
                     licenseControl.TrialLicenseDelivered += new LicenseMode.TrialLicenseDeliveredDelegate(HandleTrialLicenseDelivered);
                     licenseControl.NodelockedLicenseDelivered +=
                       new LicenseMode.NodelockedLicenseDeliveredDelegate(StoreNodelockedLicense);
                     licenseControl.RegisterTrialLicenseLoggerEvent +=
-                      new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(Error_RegisterTrialLicenseLoggerEvent);
+                      new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(HandleRegisterTrialLicenseLoggerEvent);
                     licenseControl.RegisterTrialLicenseNavigateError +=
                       new LicenseMode.RegisterTrialLicenseNavigateErrorDelegate(HandleRegisterTrialLicenseNavigateError);
-                    ((LicenseMode)licenseModeWindow.LicenseControl).ActivateTrialLicenseLoggerEvent +=
+                    licenseControl.ActivateTrialLicenseLoggerEvent +=
                       new LicenseMode.ActivateTrialLicenseLoggerEventDelegate(HandleActivateTrialLicenseLoggerEvent);
                     licenseControl.ActivateTrialLicenseNavigateError +=
                       new LicenseMode.ActivateTrialLicenseNavigateErrorDelegate(HandleActivateTrialLicenseNavigateError);
@@ -118,12 +117,12 @@ namespace CommunicationComponents.Helpers
                 {
                     if (licenseModeWindow.LicenseControl != null)
                     {
-                        LicenseMode licenseControl = (LicenseMode)licenseModeWindow.LicenseControl;
+                        LicenseMode licenseControl = licenseModeWindow.LicenseControl;
                         licenseControl.TrialLicenseDelivered -= new LicenseMode.TrialLicenseDeliveredDelegate(HandleTrialLicenseDelivered);
                         licenseControl.NodelockedLicenseDelivered -=
                   new LicenseMode.NodelockedLicenseDeliveredDelegate(StoreNodelockedLicense);
                         licenseControl.RegisterTrialLicenseLoggerEvent -=
-                          new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(Error_RegisterTrialLicenseLoggerEvent);
+                          new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(HandleRegisterTrialLicenseLoggerEvent);
                         licenseControl.RegisterTrialLicenseNavigateError -=
                           new LicenseMode.RegisterTrialLicenseNavigateErrorDelegate(HandleRegisterTrialLicenseNavigateError);
                         licenseControl.ActivateTrialLicenseLoggerEvent -=
@@ -142,7 +141,7 @@ namespace CommunicationComponents.Helpers
                     catch
                     {
                     }
-                    licenseModeWindow = (LicenseModeWindow)null;
+                    licenseModeWindow = null;
                 }
             }
             return DialogResult.None;
@@ -175,24 +174,23 @@ namespace CommunicationComponents.Helpers
                 if (CommonLicenseHelper._licenseModeWpfHost == null || CommonLicenseHelper._licenseModeWpfHost.IsDisposed)
                 {
                     CommunicationComponents.Configuration.CommonLicenseSettings.ICommonLicenseSettings cls = CreateLicenseSettings();
-                    LicenseMode _licenseControl = new LicenseMode(cls, ico) { EnableDemoOrTrial = enableDemoOrTrial };
-                    licenseControl = _licenseControl;
+                    licenseControl = new LicenseMode(cls, ico) { EnableDemoOrTrial = enableDemoOrTrial };
 
                     CommonLicenseHelper._licenseModeWpfHost = new WPFHost<LicenseMode>(licenseControl, title, ico);
                     licenseControl.TrialLicenseDelivered += new LicenseMode.TrialLicenseDeliveredDelegate(HandleTrialLicenseDelivered);
                     licenseControl.NodelockedLicenseDelivered +=
                       new LicenseMode.NodelockedLicenseDeliveredDelegate(StoreNodelockedLicense);
                     licenseControl.RegisterTrialLicenseLoggerEvent +=
-                      new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(Error_RegisterTrialLicenseLoggerEvent);
+                      new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(HandleRegisterTrialLicenseLoggerEvent);
                     licenseControl.RegisterTrialLicenseNavigateError +=
                       new LicenseMode.RegisterTrialLicenseNavigateErrorDelegate(HandleRegisterTrialLicenseNavigateError);
-                    _licenseControl.ActivateTrialLicenseLoggerEvent +=
+                    licenseControl.ActivateTrialLicenseLoggerEvent +=
                       new LicenseMode.ActivateTrialLicenseLoggerEventDelegate(HandleActivateTrialLicenseLoggerEvent);
                     licenseControl.ActivateTrialLicenseNavigateError +=
                       new LicenseMode.ActivateTrialLicenseNavigateErrorDelegate(HandleActivateTrialLicenseNavigateError);
-                    _licenseControl.ActivateNodelockedLicenseLoggerEvent +=
+                    licenseControl.ActivateNodelockedLicenseLoggerEvent +=
                       new LicenseMode.ActivateNodelockedLicenseLoggerEventDelegate(HandleActivateNodelockedLicenseLoggerEvent);
-                    _licenseControl.ActivateNodelockedLicenseNavigateError +=
+                    licenseControl.ActivateNodelockedLicenseNavigateError +=
                       new LicenseMode.ActivateNodelockedLicenseNavigateErrorDelegate(HandleActivateNodelockedLicenseNavigateError);
 
                     _licenseModeWpfHost.Width = 351;
@@ -227,18 +225,18 @@ namespace CommunicationComponents.Helpers
                     licenseControl.NodelockedLicenseDelivered -=
               new LicenseMode.NodelockedLicenseDeliveredDelegate(StoreNodelockedLicense);
                     licenseControl.RegisterTrialLicenseLoggerEvent -=
-                      new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(Error_RegisterTrialLicenseLoggerEvent);
+                      new LicenseMode.RegisterTrialLicenseLoggerEventDelegate(HandleRegisterTrialLicenseLoggerEvent);
                     licenseControl.RegisterTrialLicenseNavigateError -=
                       new LicenseMode.RegisterTrialLicenseNavigateErrorDelegate(HandleRegisterTrialLicenseNavigateError);
-                    ((LicenseMode)licenseControl).ActivateTrialLicenseLoggerEvent -=
+                    licenseControl.ActivateTrialLicenseLoggerEvent -=
                       new LicenseMode.ActivateTrialLicenseLoggerEventDelegate(HandleActivateTrialLicenseLoggerEvent);
                     licenseControl.ActivateTrialLicenseNavigateError -=
                       new LicenseMode.ActivateTrialLicenseNavigateErrorDelegate(HandleActivateTrialLicenseNavigateError);
-                    ((LicenseMode)licenseControl).ActivateNodelockedLicenseLoggerEvent -=
+                    licenseControl.ActivateNodelockedLicenseLoggerEvent -=
                       new LicenseMode.ActivateNodelockedLicenseLoggerEventDelegate(HandleActivateNodelockedLicenseLoggerEvent);
                     licenseControl.ActivateNodelockedLicenseNavigateError -=
                       new LicenseMode.ActivateNodelockedLicenseNavigateErrorDelegate(HandleActivateNodelockedLicenseNavigateError);
-                    licenseControl = (LicenseMode)null;
+                    licenseControl = null;
                     if (CommonLicenseHelper._licenseModeWpfHost != null)
                     {
                         try
@@ -333,7 +331,7 @@ namespace CommunicationComponents.Helpers
             System.Windows.Forms.MessageBox.Show(Resources.NavigationProblem + e.Url, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        private void Error_RegisterTrialLicenseLoggerEvent(string message)
+        private void HandleRegisterTrialLicenseLoggerEvent(string message)
         {
         }
 
