@@ -295,7 +295,7 @@ namespace CommunicationComponents
 			browser.ContentProvider += new ServerBrowser.ContentProviderDelegate(HandleDeliveredTrialLicense);
 
 			browser.NavigateErrorEvent+=new ServerBrowser.NavigateErrorDelegate(activateTrialBrowser_NavigateErrorEvent);
-			browser.LoggerEvent += new ServerBrowser.LoggerDelegate(ActLogEvent);
+			browser.LoggerEvent += new ServerBrowser.LoggerDelegate(ActTrialLogEvent);
 			
 			LoadIE(browser,CommunicationComponents.Properties.Resources.LicenseMode_ActivateTrialTitle);
 		}
@@ -359,7 +359,7 @@ namespace CommunicationComponents
 				} while (newHandler != oldHandler);
 			}
 		}
-		private void ActLogEvent(String b)
+		private void ActTrialLogEvent(String b)
 		{
 			if (_onActivateTrialLicenseLoggerEvent != null)
 				_onActivateTrialLicenseLoggerEvent("Message from Activating Trial License: " + b);
@@ -384,7 +384,7 @@ namespace CommunicationComponents
 
 			browser.NavigateErrorEvent+=new ServerBrowser.NavigateErrorDelegate(activateNodelockedBrowser_NavigateErrorEvent);
 			browser.ContentProvider+= HandleDeliveredNodelockedLicense;
-			browser.LoggerEvent += new ServerBrowser.LoggerDelegate(ActLogEvent1);
+			browser.LoggerEvent += new ServerBrowser.LoggerDelegate(ActNodelockedLogEvent);
 
 			LoadIE(browser, CommunicationComponents.Properties.Resources.LicenseMode_ActivateNodelockedTitle);
 		}
@@ -448,7 +448,7 @@ namespace CommunicationComponents
 				} while (newHandler != oldHandler);
 			}
 		}
-		private void ActLogEvent1(String b)
+		private void ActNodelockedLogEvent(String b)
 		{
 			if (_onActivateNodelockedLicenseLoggerEvent != null)
 				_onActivateNodelockedLicenseLoggerEvent("Message from activating Nodelocked License: " + b);
@@ -558,10 +558,10 @@ namespace CommunicationComponents
 				IntPtr intPtr = hwnd.Handle;
 
 
-				System.Windows.Forms.Integration.ElementHost ie = System.Windows.Forms.Control.FromChildHandle(intPtr) as System.Windows.Forms.Integration.ElementHost;
-				if (ie != null)
+				System.Windows.Forms.Integration.ElementHost elementHost = System.Windows.Forms.Control.FromChildHandle(intPtr) as System.Windows.Forms.Integration.ElementHost;
+				if (elementHost != null)
 				{
-					System.Windows.Forms.Control c = ie.Parent;
+					System.Windows.Forms.Control c = elementHost.Parent;
 
 					while (c != null)
 					{
@@ -654,10 +654,10 @@ namespace CommunicationComponents
 				return;
 
 			txtServerAddress.Text = GetLicenseSettings().ServerAddress;
-			bool? @checked = rbNetwork.IsChecked;
+			bool? networkChecked = rbNetwork.IsChecked;
 
-			txtServerAddress.IsEnabled = ((bool?)@checked == true);
-			btnApply.IsEnabled = ((bool?)@checked == true);
+			txtServerAddress.IsEnabled = (networkChecked == true);
+			btnApply.IsEnabled = (networkChecked == true);
 			btnBorrow.IsEnabled = false;
 		}
 
