@@ -70,7 +70,7 @@ namespace CommunicationComponents
                 wpfh.Text = title;
             }
 
-            ((CommonForm<ContactControl>)wpfh).Show(owner);
+            wpfh.Show(owner);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,11 +131,11 @@ namespace CommunicationComponents
             del.BeginInvoke(settings, (b) =>
             {
                 var ar = (System.Runtime.Remoting.Messaging.AsyncResult)b;
-                Func<ICommonAppSettings, bool> del2 = (Func<ICommonAppSettings, bool>)ar.AsyncDelegate;
-                Action<bool> ccb = (Action<bool>)ar.AsyncState;
+                Func<ICommonAppSettings, bool> check = (Func<ICommonAppSettings, bool>)ar.AsyncDelegate;
+                Action<bool> callback = (Action<bool>)ar.AsyncState;
 
-                bool r = del2.EndInvoke(b);
-                ccb(r);
+                bool r = check.EndInvoke(b);
+                callback(r);
 
             }, callmeback);
         }
