@@ -21,7 +21,7 @@ namespace CommunicationComponents
         public static string SAX_GZ_PACK;
         public static string SE_SNIPPET;
         public static string UPDATES_STATUS;
-        // hidden in the pool too; their ids are not in the first commit
+        // hidden in the pool too; nothing sets them
         public static string TrialLicenseRequestKeyVal;
         public static string ActivateTrialKeyVal;
         public static string ActivateNodelockedKeyVal;
@@ -79,7 +79,7 @@ namespace CommunicationComponents
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPublicKeyToken9(object assemblyName)
+        internal static object GetPublicKeyToken(object assemblyName)
         {
             return ((AssemblyName)assemblyName).GetPublicKeyToken();
         }

@@ -1,7 +1,7 @@
 namespace CommunicationComponents.AppText
 {
     /// <summary>
-    /// The obfuscator's string pool. Its encoded pool is not in the first commit and nothing is decoded: every id gives an empty string.
+    /// The obfuscator's string pool. Nothing is decoded: every id gives an empty string.
     /// </summary>
     internal static class TextLookup
     {
