@@ -357,7 +357,7 @@ namespace CommunicationComponents
             public void NavigateError(object pDisp, ref object url, ref object frame, ref object statusCode, ref bool cancel)
             {
                 WebBrowserNavigateErrorEventArgs e = new WebBrowserNavigateErrorEventArgs((string)url, (string)frame, (int)statusCode, cancel);
-                (browser).OnNavigateError(e);
+                browser.OnNavigateError(e);
                 cancel = e.Cancel;
             }
 
@@ -372,7 +372,7 @@ namespace CommunicationComponents
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void DownloadComplete()
             {
-                (browser).OnDownloadComplete();
+                browser.OnDownloadComplete();
             }
 
             // Other Code
