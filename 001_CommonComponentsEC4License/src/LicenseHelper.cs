@@ -27,16 +27,16 @@ namespace CommonComponentsEC4.License
         }
         public static DialogResult ShowLicenseModeDialog(string title)
         {
-            return ((CommonLicenseHelper)Instance()).ShowLicenseModeDialogBase(title);
+            return Instance().ShowLicenseModeDialogBase(title);
         }
         public static DialogResult ShowLicenseModeDialog(string title, IWin32Window parent)
         {
-            return ((CommonLicenseHelper)Instance()).ShowLicenseModeDialogBase(title, parent);
+            return Instance().ShowLicenseModeDialogBase(title, parent);
 
         }
         public static DialogResult ShowLicenseModeDialog(string title, IWin32Window parent, Icon ico)
         {
-            return ((CommonLicenseHelper)Instance()).ShowLicenseModeDialogBase(title, parent, ico);
+            return Instance().ShowLicenseModeDialogBase(title, parent, ico);
         }
 
         private class InstanceHolder
