@@ -90,12 +90,12 @@ namespace CommonControls
                MainContextMenu.Items[1].Visible = true;
                MainContextMenu.Items[2].Visible = true;
                MainContextMenu.Items[3].Visible = true;
-               MainContextMenu.Show(new System.Drawing.Point((int)point.X, (int)point.Y));
+               MainContextMenu.Show(point);
             }
             else if (MainContextMenu.Items.Count == 1)
             {
                MainContextMenu.Items[0].Visible = false;
-               MainContextMenu.Show(new System.Drawing.Point((int)point.X, (int)point.Y));
+               MainContextMenu.Show(point);
             }
          }
          else if (e.Button == MouseButtons.Left && grid != null)

@@ -30,7 +30,7 @@ namespace CommonControls.Containers
 			hostedElement = element;
 			_contentLoaded = true;
 			AssemblyName assemblyName = this.GetType().Assembly.GetName();
-			string path = this.GetType().FullName.Replace(assemblyName.Name, (string)null).Replace('.', '/');
+			string path = this.GetType().FullName.Replace(assemblyName.Name, null).Replace('.', '/');
 			System.Windows.Application.LoadComponent(this, new System.Uri(String.Format("/{0};V{1};component{2}.xaml", assemblyName.Name, assemblyName.Version, path), System.UriKind.Relative));
 			InitializeComponent();
 			this.Title = title;

@@ -17,7 +17,7 @@ namespace CommonControls.Help
                 {
                     Form UIThreadMarshaller = new Form();
                     UIThreadMarshaller.CreateControl();
-                    System.Windows.Forms.Help.ShowHelp(UIThreadMarshaller, (@"" + chmFile));
+                    System.Windows.Forms.Help.ShowHelp(UIThreadMarshaller, chmFile);
                 }
             }
             catch (Exception)

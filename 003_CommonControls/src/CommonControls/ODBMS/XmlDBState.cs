@@ -95,7 +95,7 @@ namespace CommonControls.ODBMS
         {
             XmlNode xmlNode = null;
             //Get xml node to work with
-            xmlNode = (XmlNode)MainNode.SelectSingleNode(typeString);
+            xmlNode = MainNode.SelectSingleNode(typeString);
             if (data.Node != null)
             {
                 try

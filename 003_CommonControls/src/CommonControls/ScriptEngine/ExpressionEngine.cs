@@ -79,7 +79,7 @@ namespace CommonControls.ScriptEngine
             memMethod.ReturnType = new CodeTypeReference(typeof(Object));
 
             //Add method params
-            memMethod.Parameters.Add(new CodeParameterDeclarationExpression(Type.GetTypeFromHandle(typeof(Object).TypeHandle), "item"));
+            memMethod.Parameters.Add(new CodeParameterDeclarationExpression(typeof(Object), "item"));
 
             //Add method body snippet...just wrap code-behind that was provided
             memMethod.Statements.Add(new CodeSnippetExpression(codeBehind));

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
-using System.Text;
 using System.Security.Permissions;
 
 namespace CommonControls.SpecialFolders
@@ -25,7 +24,7 @@ namespace CommonControls.SpecialFolders
 
             // validate the argument
             if (!Enum.IsDefined(typeof(SpecialFolderEx), folder))
-                throw new ArgumentException((string)("Illegal enum value: "+ folder.ToString()));
+                throw new ArgumentException("Illegal enum value: "+ folder.ToString());
 
             SHGetFolderPath(IntPtr.Zero, (int)folder, IntPtr.Zero, 0, sb);
             
