@@ -15,50 +15,50 @@ namespace CommonControls.Units
         // To m2
         public static double SqCm2SqMeters(double squaredCm)
         {
-            return (double)(squaredCm * 0.0001);
+            return squaredCm * 0.0001;
         }
 
         // To m2
         public static double SqIn2SqMeters(double squaredIn)
         {
 
-            return (double)(squaredIn * 0.00064516);
+            return squaredIn * 0.00064516;
         }
 
         // Conversion Metric
         public static double DensityI2M(double densityImperial)
         {
-            return (double)(densityImperial * 16.018460);
+            return densityImperial * 16.018460;
         }
 
         // To Imparial
         public static double DensityM2I(double densityMetric)
         {
-            return (double)(densityMetric * 0.0624279620);
+            return densityMetric * 0.0624279620;
         }
 
 
         // Length Converter
         public static double LengthCm2Metr(double cm)
         {
-            return (double)(cm / 100d);
+            return cm / 100d;
         }
 
         public static double LengthMetr2Cm(double metres)
         {
-            return (double)(metres * 100d);
+            return metres * 100d;
         }
 
         // To m
         public static double LengthInch2Metr(double inches)
         {
 
-            return (double)(inches * 0.0254000);
+            return inches * 0.0254000;
         }
 
         public static double LengthMetr2Inch(double metres)
         {
-            return (double)(metres / 0.0254000);
+            return metres / 0.0254000;
         }
 
         // Conversion day R hr ft2 F / Btu to watt K/m2
@@ -68,21 +68,20 @@ namespace CommonControls.Units
                 return null;
             else
             {
-                double? rb = lambdaImperial;
-                return (rb == null) ? (double?)null : ((double?)(rb).Value * 0.14422800000);
+                return lambdaImperial.Value * 0.14422800000;
             }
         }
 
         // To Metric
         public static double LambdaI2M(double lambdaImperial)
         {
-            return (double)(lambdaImperial * 0.14422800000);
+            return lambdaImperial * 0.14422800000;
         }
 
         // Conversion watt K/m2 to day R hr ft2 F / Btu
         public static double LambdaM2I(double lambdaMetric)
         {
-            return (double)(lambdaMetric * 6.93347180000);
+            return lambdaMetric * 6.93347180000;
         }
 
         // To Imperial
@@ -98,60 +97,60 @@ namespace CommonControls.Units
         // Conversion day R hr ft2 F / US perm to ng/(Pa sec m2)
         public static double Ma_GcI2M(double ma_gcImperial)
         {
-            return (double)(ma_gcImperial / 29.493524700);
+            return ma_gcImperial / 29.493524700;
         }
 
         // Conversion ng/(Pa sec m2) to day R hr ft2 F / US perm 
         public static double Ma_GcM2I(double ma_gcMetric)
         {
-            return (double)(ma_gcMetric * 29.493524700);
+            return ma_gcMetric * 29.493524700;
         }
 
         public static double PressureI2M(double psatImperial)
         {
-            return (double)(psatImperial * 6894.757000);
+            return psatImperial * 6894.757000;
         }
 
         public static double PressureM2I(double psatMetric)
         {
-            return (double)(psatMetric / 6894.757000);
+            return psatMetric / 6894.757000;
         }
 
         // Conversion Imperial F to Metric Celcium
         public static double TemperatureI2M(double tempImperial)
         {
-            return (double)(((double)tempImperial - 32d) / 1.800000);
+            return (tempImperial - 32d) / 1.800000;
         }
 
         // Conversion Metric Celcium to Imperial F
         public static double TemperatureM2I(double tempMetric)
         {
-            return (double)((double)tempMetric * 1.800000 + 32d);
+            return tempMetric * 1.800000 + 32d;
         }
 
         // Conversion day R hr ft2 F / Btu to watt / (m2 K)
         public static double UTransmittanceI2M(double uImperial)
         {
-            return (double)(uImperial * 5.678263000);
+            return uImperial * 5.678263000;
         }
 
         // Conversion watt / (m2 K) to day R hr ft2 F / Btu
         public static double UTransmittanceM2I(double uMetric)
         {
-            return (double)((double)uMetric * 0.1761101820);
+            return uMetric * 0.1761101820;
         }
 
         // Conversion day R hr ft2 F / Btu to m2 K /watt
         public static double ResistanceI2M(double rImperial)
         {
-            return (double)(rImperial * 0.176110182);
+            return rImperial * 0.176110182;
         }
 
         public static double? ResistanceI2M(double? rImperial)
         {
             if (rImperial != null)
             {
-                return (double)ResistanceI2M((double)rImperial);
+                return ResistanceI2M((double)rImperial);
             }
             return null;
         }
@@ -159,14 +158,14 @@ namespace CommonControls.Units
         // Conversion m2 K /watt to day R hr ft2 F / Btu
         public static double ResistanceM2I(double rMetric)
         {
-            return (double)((double)rMetric * 5.678263398);
+            return rMetric * 5.678263398;
         }
 
         public static double? ResistanceM2I(double? rMetric)
         {
             if (rMetric != null)
             {
-                return (double)ResistanceM2I((double)rMetric);
+                return ResistanceM2I((double)rMetric);
             }
             return null;
         }
@@ -183,7 +182,7 @@ namespace CommonControls.Units
         {
             if (miImperial != null)
             {
-                return (double)MiI2M((double)miImperial);
+                return MiI2M((double)miImperial);
             }
             return null;
         } // MiI2M
@@ -199,7 +198,7 @@ namespace CommonControls.Units
         {
             if (miMetric != null)
             {
-                return (double)MiM2I((double)miMetric);
+                return MiM2I((double)miMetric);
             }
             return null;
         }
@@ -237,8 +236,7 @@ namespace CommonControls.Units
         {
             if (sdImperial != null)
             {
-                var sdi = (double)sdImperial;
-                if ((double)sdi != 0d)
+                if ((double)sdImperial != 0d)
                 {
                     return SdI2M((double)sdImperial);
                 }
@@ -250,8 +248,7 @@ namespace CommonControls.Units
         {
             if (cpImperial != null)
             {
-                var cpi = (double)cpImperial;
-                if ((double)cpi != 0d)
+                if ((double)cpImperial != 0d)
                 {
                     return CpI2M((double)cpImperial);
                 }
@@ -261,7 +258,7 @@ namespace CommonControls.Units
 
         public static double CpI2M(double cpImperial)
         {
-            return (double)(cpImperial * 4186.7998046875);
+            return cpImperial * 4186.7998046875;
         }
 
         // Conversion J/(kg K) to Btu/(lb F)
@@ -269,8 +266,7 @@ namespace CommonControls.Units
         {
             if (cpMetric != null)
             {
-                var cpm = (double)cpMetric;
-                if ((double)cpm != 0d)
+                if ((double)cpMetric != 0d)
                 {
                     return CpM2I((double)cpMetric);
                 }
@@ -280,7 +276,7 @@ namespace CommonControls.Units
 
         public static double CpM2I(double cpMetric)
         {
-            return (double)((double)cpMetric / 4186.7998046875);
+            return cpMetric / 4186.7998046875;
         }
 
     }
