@@ -13,13 +13,11 @@ namespace CommonControls.TreeViewHelper
         }
 
         /// <summary>ItemsControlのすべてを展開する</summary>
-        private static void ExpandAll(ItemsControl e)
+        private static void ExpandAll(ItemsControl itemsControl)
         {
-            foreach (var x in e.Items)
+            foreach (var item in itemsControl.Items)
             {
-                var xx = x;
-
-                TreeViewItem currentContainer = e.ItemContainerGenerator.ContainerFromItem(xx) as TreeViewItem;
+                TreeViewItem currentContainer = itemsControl.ItemContainerGenerator.ContainerFromItem(item) as TreeViewItem;
 
                 if (currentContainer == null) continue;
 
@@ -32,18 +30,18 @@ namespace CommonControls.TreeViewHelper
                         ExpandAll(currentContainer);
                     else
                     {
-                        EventHandler tmp = null;
-                        tmp = (param0, param1) =>
+                        EventHandler onStatusChanged = null;
+                        onStatusChanged = (sender, args) =>
                         {
                             if (currentContainer.ItemContainerGenerator.Status ==
                                 System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated)
                             {
                                 ExpandAll(currentContainer);
-                                currentContainer.ItemContainerGenerator.StatusChanged -= tmp;
+                                currentContainer.ItemContainerGenerator.StatusChanged -= onStatusChanged;
                             }
                         };
 
-                        currentContainer.ItemContainerGenerator.StatusChanged += tmp;
+                        currentContainer.ItemContainerGenerator.StatusChanged += onStatusChanged;
                     }
                 }
             }
@@ -56,28 +54,26 @@ namespace CommonControls.TreeViewHelper
         }
 
         /// <summary>ItemsControlの中にある対象のTreeViewItemを選択する</summary>
-        private static bool SelectItem(ItemsControl e, object x)
+        private static bool SelectItem(ItemsControl itemsControl, object itemToSelect)
         {
-            foreach (var item in e.Items)
+            foreach (var item in itemsControl.Items)
             {
-                TreeViewItem tmp = e.ItemContainerGenerator.ContainerFromItem(item) as TreeViewItem;
+                TreeViewItem container = itemsControl.ItemContainerGenerator.ContainerFromItem(item) as TreeViewItem;
 
-                if (tmp == null) continue;
+                if (container == null) continue;
 
-                if (item == x)
+                if (item == itemToSelect)
                 {
-                    tmp.IsSelected = true;
-                    tmp.BringIntoView();
-                    tmp.Focus();
+                    container.IsSelected = true;
+                    container.BringIntoView();
+                    container.Focus();
                     return true;
                 }
             }
 
-            foreach (var item in e.Items)
+            foreach (var item in itemsControl.Items)
             {
-                var itemToSelect = x;
-
-                TreeViewItem currentContainer = e.ItemContainerGenerator.ContainerFromItem(item) as TreeViewItem;
+                TreeViewItem currentContainer = itemsControl.ItemContainerGenerator.ContainerFromItem(item) as TreeViewItem;
 
                 if (currentContainer == null) continue;
 
@@ -97,8 +93,8 @@ namespace CommonControls.TreeViewHelper
                     }
                     else
                     {
-                        EventHandler tmp = null;
-                        tmp = (param0, param1) =>
+                        EventHandler onStatusChanged = null;
+                        onStatusChanged = (sender, args) =>
                         {
                             if (currentContainer.ItemContainerGenerator.Status !=
                                 System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated)
@@ -107,10 +103,10 @@ namespace CommonControls.TreeViewHelper
                             if (!SelectItem(currentContainer, itemToSelect))
                                 currentContainer.IsExpanded = false;
 
-                            currentContainer.ItemContainerGenerator.StatusChanged -= tmp;
+                            currentContainer.ItemContainerGenerator.StatusChanged -= onStatusChanged;
                         };
 
-                        currentContainer.ItemContainerGenerator.StatusChanged += tmp;
+                        currentContainer.ItemContainerGenerator.StatusChanged += onStatusChanged;
                     }
                 }
             }
