@@ -55,9 +55,9 @@ namespace CommonControls.ScriptEngine
 
             object exprInstance = Activator.CreateInstance(exprType);
 
-            MethodInfo _evaluate = exprType.GetMethod("Evaluate");
+            MethodInfo evaluateMethod = exprType.GetMethod("Evaluate");
 
-            return ((_evaluate.Invoke(exprInstance, new object[] { item }))?.ToString());
+            return ((evaluateMethod.Invoke(exprInstance, new object[] { item }))?.ToString());
         }
 
         [SuppressMessage("Microsoft.Security", "CA2103:ReviewImperativeSecurity")]
@@ -156,22 +156,22 @@ namespace CommonControls.ScriptEngine
 
                 asmsList.Add(exeAssembly.Location);
 
-                foreach (Assembly item1 in AppDomain.CurrentDomain.GetAssemblies())
+                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     //If the location property for the assembly cannot be obtained, it
                     //will throw an exception.  If it can be accessed, we will add it to the list.
                     try
                     {
-                        asmsList.Add(item1.Location);
+                        asmsList.Add(assembly.Location);
                     }
                     catch { }
                 }
                 
-                foreach (string item1 in asmsList)
+                foreach (string location in asmsList)
                 {
                     try
                     {
-                        parms.ReferencedAssemblies.Add(item1);
+                        parms.ReferencedAssemblies.Add(location);
                     }
                     catch { }
                 }
