@@ -2,21 +2,21 @@ using System.Reflection;
 
 namespace CommonControls.ScriptEngine {
 	public class AssemblyCache {
-		static System.Collections.Hashtable Hashtable;
+		static System.Collections.Hashtable assemblies;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool ContainsKey(string key) {
-			return Hashtable.ContainsKey(key);
+			return assemblies.ContainsKey(key);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void Add(Assembly ass, string key) {
-			Hashtable.Add(key, ass);
+		public static void Add(Assembly assembly, string key) {
+			assemblies.Add(key, assembly);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static Assembly GetAssembly(string key) {
-			return (Assembly)Hashtable[key];
+			return (Assembly)assemblies[key];
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -25,7 +25,7 @@ namespace CommonControls.ScriptEngine {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static AssemblyCache() {
-			Hashtable = new System.Collections.Hashtable();
+			assemblies = new System.Collections.Hashtable();
 		}
 	}
 }
