@@ -213,12 +213,12 @@ namespace CommonControls.ControlsCache
 
             if (xmlserialize)
             {
-                object tmp = datagrid.DataSource;
-                if (tmp is System.Windows.Forms.BindingSource)
-                    tmp = (tmp as System.Windows.Forms.BindingSource).DataSource;
-                if (tmp is DataTable)
+                object source = datagrid.DataSource;
+                if (source is System.Windows.Forms.BindingSource)
+                    source = (source as System.Windows.Forms.BindingSource).DataSource;
+                if (source is DataTable)
                 {
-                    DataTable dt = (tmp as DataTable);
+                    DataTable dt = (source as DataTable);
                     StringBuilder stb = new StringBuilder();
                     StringWriter sw = new StringWriter(stb);
                     if (dt.TableName.Length == 0) dt.TableName = datagridcontent;
@@ -232,17 +232,17 @@ namespace CommonControls.ControlsCache
             }
             else
             {
-                object tmp = null;
+                object source = null;
                 if (datagrid.DataSource is System.Windows.Forms.BindingSource)
                 {
                     if ((datagrid.DataSource as System.Windows.Forms.BindingSource).DataSource is DataTable)
-                        tmp = (datagrid.DataSource as System.Windows.Forms.BindingSource).DataSource as DataTable;
+                        source = (datagrid.DataSource as System.Windows.Forms.BindingSource).DataSource as DataTable;
                 }
                 else if (datagrid.DataSource is DataTable)
-                    tmp = datagrid.DataSource as DataTable;
+                    source = datagrid.DataSource as DataTable;
                 else
-                    tmp = datagrid.DataSource;
-                cache.Add(datagridcontent, tmp);
+                    source = datagrid.DataSource;
+                cache.Add(datagridcontent, source);
             }
         }
 
